@@ -12,6 +12,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 using System.Text.RegularExpressions;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
 namespace KW_reader
 {

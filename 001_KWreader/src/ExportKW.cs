@@ -1,5 +1,4 @@
 using KW_reader.Dz_1;
-using KW_reader.ZBDMdl;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,15 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HtmlAgilityPack;
 using KW_reader.Dz_1;
-using KW_reader.Dz_2;
 using KW_reader.Ewid;
 using KW_reader._Dane;
-using KW_reader._Firebird;
 using KW_reader._Tools;
 
 
@@ -376,11 +375,76 @@ namespace KW_reader {
            }
         }
 
+        /// <summary>
+        /// The Ewid twin of zapiszExcelEwOpis: one row per parcel found in the book or in the Ewid
+        /// table, with the precinct name compared as well. Only rows with a difference are written.
+        /// </summary>
+        private void zapiszExcelEwid(string filenameExcel) {
+            var eksel = new ExcelWriter(filenameExcel, TypRaportu.RaportDzialkiWithObr);
+            var list = new List<RaportRow>();
+            int Lp = 0;
+            foreach (KsiegaWieczysta itemKw in _listaKsiagWieczystych.Where(x => x.Dzial1.DzialkaList != null && x.Dzial1.DzialkaList.Count > 0)) {
+                Lp++;
+                List<string> o2 = itemKw.Dzial1.DzialkaList.Select(x => x.NumerDzialki.Trim()).ToList();
+                List<string> o3 = DzialkiEwidTabela.GetListaDzialekByKW(itemKw.NumerKw);
+                string wlascicielKW = string.Join(" ", itemKw.Dzial2.listaWlascicieliToCompareTylkoPojedynczo());
+                foreach (string itemDzialka in o2.Concat(o3).Distinct()) {
+                    if (itemDzialka == null || itemDzialka == "" || itemDzialka == "---") continue;
+                    var kwDzialki = itemKw.Dzial1.DzialkaList.Where(x => x.NumerDzialki.ToLower().Trim() == itemDzialka.ToLower()).ToList();
+                    var row = new RaportRow {
+                        Lp = Lp, nrKW = itemKw.NumerKw, uwagi = " ", uwagiDoRozbieznosci = " ",
+                        nrDzKW = o2.Contains(itemDzialka) ? itemDzialka : "",
+                        nrDzPorownanie = o3.Contains(itemDzialka) ? itemDzialka : "",
+                        obrKw = string.Join("  ", kwDzialki.Select(x => x.NazwaObrebu)),
+                        obrPorownanie = string.Join("  ", DzialkiEwidTabela.GetListaObrebNazwaByKWEwid(itemKw.NumerKw, itemDzialka)),
+                        powKW = string.Join("  ", kwDzialki.Select(x => x.PrzylaczenieObszar)).Trim(),
+                        powPorownanie = string.Join("  ", DzialkiEwidTabela.GetListaPowierchniByKWEwid(itemKw.NumerKw, itemDzialka)),
+                        wlascicielKW = wlascicielKW,
+                        wlascicielPorownanie = string.Join(" | ", DzialkiEwidTabela.GetListaWlascicieliByKW(itemKw.NumerKw, itemDzialka))
+                    };
+                    row.nrDzOK = row.nrDzPorownanie == row.nrDzKW;
+                    row.obrOK = row.obrKw.ToLower().Trim() == row.obrPorownanie.ToLower().Trim();
+                    row.powOK = powownajPowierzchnieDzialkiEwOpis(row.powPorownanie, row.powKW);
+                    // Owners are wrong when either side is empty or the Ewid comparison stored an
+                    // owner error for this parcel.
+                    row.wlascicielOK = row.wlascicielKW.Trim() != "" && row.wlascicielPorownanie.Trim() != "" &&
+                        !_bledyKwList.Where(x => x.NumerKw.ToUpper().Trim() == itemKw.NumerKw.ToUpper().Trim())
+                            .Any(b => b.ListaBledow.Any(c => c._Rubryka.Trim() == "Dział II Własność" && c._NumerObiektu.ToUpper().Trim() == itemDzialka.ToUpper().Trim()));
+                    list.Add(row);
+                }
+            }
+            if (list.Count > 0) eksel.AddHeader(list[0].GetHeader());
+            foreach (var row in list.Where(x => !(x.nrDzOK && x.obrOK && x.powOK && x.wlascicielOK)))
+            {
+                eksel.WriteRow(row.ToList());
+            }
+            if (list.Count > 0) eksel.setColorsInExcel(TypRaportu.RaportDzialkiWithObr);
+            eksel.SaveExcel();
+            MessageBox.Show("Zakończono eksport", "Gotowe", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+        }
+
+        /// <summary>
+        /// Both texts are areas joined with two spaces. They are compared as numbers when both
+        /// parse (decimal comma or point, the unit dropped), otherwise as trimmed text.
+        /// </summary>
+        private bool powownajPowierzchnieDzialkiEwOpis(string powPorownanie, string powKW) {
+            double porownanie, kw;
+            if (parsePowierzchnia(powPorownanie, out porownanie) && parsePowierzchnia(powKW, out kw))
+                return porownanie == kw;
+            return (powPorownanie ?? "").Trim() == (powKW ?? "").Trim();
+        }
+
+        private static bool parsePowierzchnia(string pow, out double wartosc) {
+            var separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            return double.TryParse((pow ?? "").ToUpper().Replace(",", separator).Replace(".", separator)
+                .Replace("M2", string.Empty).Replace("HA", string.Empty).Trim(), out wartosc);
+        }
+
       private void zapiszExcelEwOpis(string filenameExcel) {
             var eksel = new ExcelWriter(filenameExcel, TypRaportu.RaportInny);
             var list = new List<RaportRow>();
             int Lp = 0;
-            foreach (KsiegaWieczysta itemKw in _listaKsiagWieczystych.Where(x => x.StronaTytulowa.DzialGReadSelected)) {
+            foreach (KsiegaWieczysta itemKw in _listaKsiagWieczystych.Where(x => x.Dzial1.DzialkaList != null && x.Dzial1.DzialkaList.Count > 0)) {
                 // Lp counts distinct register numbers, not rows. Every parcel row of one register
                 // entry shares the same ordinal.
                 if (!list.Select(x => x.nrKW).ToList().Contains(itemKw.NumerKw))

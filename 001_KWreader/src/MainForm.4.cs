@@ -3,20 +3,10 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using KW_reader.Dz_I;
 using KW_reader.Dz_1;
-using KW_reader.Dz_2;
-using KW_reader.Dz_III;
-using KW_reader.Dz_Ip;
 using FirebirdSql.Data.FirebirdClient;
-using TableExters;
-using PlanSytuacyjny;
 using NPOI.HSSF.UserModel;
 using NPOI.OpenXmlFormats.Dml;
-using BuildingLibrary.Dz_1;
-using BuildingLibrary;
-using TreeListView1_vs2017;
-using PartedFastaList;
 using KW_reader._Dane;
 
 namespace KW_reader

@@ -7,7 +7,7 @@ using System.IO;
 using System.Text;
 using NPOI.HSSF.UserModel;
 using KW_reader.Properties;
-using KW_reader_kw;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace KW_reader
 {

@@ -1,4 +1,3 @@
-using KW_reader.Ewid.useful;
 
 namespace KW_reader.Dz_1
 {

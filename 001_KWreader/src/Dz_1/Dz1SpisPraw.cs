@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using HtmlAgilityPack;
-using UstawieniaStart;
 
 namespace KW_reader.Dz_1
 {

@@ -1,4 +1,3 @@
-using KW_reader.Ewid.useful;
 using System;
 using System.Collections.Generic;
 using System.Linq;

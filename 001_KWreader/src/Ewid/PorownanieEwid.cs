@@ -749,7 +749,7 @@ namespace KW_reader.Ewid
         public void AnalizujBudynkiSwdeManager(EwidTable tabelaSwdeBudynki, string zbiorczyPath, bool eachKwFile, bool isAll = false)
         {
             int i = 0;
-            foreach (var kw in _listaKsiagWieczystych.Where(x => x.Dzial1.DzialkaList?.Count > 0))
+            foreach (var kw in _listaKsiagWieczystych.Where(x => x.Dzial1.BudynekList?.Count > 0))
             {
                 var ewRec = tabelaSwdeBudynki.swdeGetRowsByKw(kw.NumerKw);
                 if (ewRec.Count == 0)
@@ -902,6 +902,40 @@ namespace KW_reader.Ewid
                 foreach (var itemRow in targetSW)
                 {
                     PorownajDzialkaSwdeManager(ref _bledyKw_podstawa, kwDzialka, itemRow, kw, _tabelaSwdeManager);
+                }
+            }
+
+            return _bledyKw_podstawa;
+        }
+
+        private BledyPorownaniaEwid AnalizujKwZswdeManagerBudynki(KsiegaWieczysta kw, List<EwidRow> swdeManagerRows, EwidTable _tabelaSwdeManager)
+        {
+            _bledyKw_podstawa = new BledyPorownaniaEwid(kw.NumerKw, "bd");
+            if (kw.Dzial1.BudynekList == null) return _bledyKw_podstawa;
+            if (kw.Dzial1.BudynekList.Count == 0) return _bledyKw_podstawa;
+
+            // Rows are paired with the KW buildings by the whole building identifier.
+            var checkedIdList = swdeManagerRows.Select(x => x[_tabelaSwdeManager.GetColIndexByName("Identyfikator")]).ToList();
+            foreach (var budSwde in checkedIdList)
+            {
+                if (kw.Dzial1.BudynekList.Where(x => x.IdentyfikatorBudynku == budSwde).ToList().Count == 0)
+                {
+                    _bledyKw_podstawa.AddBladPorownania(new BladPorownaniaEwid(budSwde + " ", "Brak budynku z Ewid", "Podrubryka 1.4.2 - Budynek",
+                                                                                "", "Budynek", "", "", budSwde, ""));
+                }
+            }
+
+            foreach (var kwBudynek in kw.Dzial1.BudynekList)
+            {
+                var targetSW = swdeManagerRows.Where(x => x[_tabelaSwdeManager.GetColIndexByName("Identyfikator")] == kwBudynek.IdentyfikatorBudynku).ToList();
+                if (targetSW.Count == 0)
+                {
+                    _bledyKw_podstawa.AddBladPorownania(new BladPorownaniaEwid(kwBudynek.Lp, "Brak budynku z KW w Danych ewid", "Podrubryka 1.4.2 - Budynek",
+                                                                                kwBudynek.Lp, "Budynek", "", kwBudynek.IdentyfikatorBudynku, "", ""));
+                }
+                foreach (var itemRow in targetSW)
+                {
+                    PorownajBudynek(ref _bledyKw_podstawa, kwBudynek, itemRow, kw, _tabelaSwdeManager);
                 }
             }
 
