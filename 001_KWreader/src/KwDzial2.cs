@@ -870,7 +870,7 @@ namespace KW_reader
             var listWalsciciele = new List<string>();
             foreach (var itemline in wlasciciel.Split(new[] { '\n' }))
             {
-                var line = itemline.ToUpper().Split(new[] { "Malż.:".ToUpper() }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                var line = itemline.ToUpper().Split(new[] { "Małż.:".ToUpper() }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 if (line.Count > 1)
                 {
                     // swdeUdzial is overwritten on every split line, so after the loop it holds

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using KW_reader;
+using LicenseNORLARA;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace KW.Tests
+{
+    /// <summary>
+    /// Runs the program's code on a UI thread as the program joins it, and answers every window it
+    /// opens meanwhile, since nobody clicks under Xvfb.
+    /// </summary>
+    static class Ui
+    {
+        public static readonly string Data = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Ui).Assembly.CodeBase).LocalPath), "data");
+        public static readonly string Ksiegi = Path.Combine(Data, "ksiegi");
+
+        /// <summary>Titles and texts of the windows answered during the last Run.</summary>
+        public static readonly List<string> Seen = new List<string>();
+
+        /// <summary>
+        /// A window with an accept button has it pressed when accept says so for it; every other
+        /// window is closed (a message box answers OK or Cancel, a file dialog Cancel).
+        /// </summary>
+        public static void Run(Action body, Func<Form, bool> accept = null)
+        {
+            Exception error = null;
+            bool done = false;
+            lock (Seen) Seen.Clear();
+            var ui = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception ex) { error = ex; }
+                finally { done = true; }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            var answered = new HashSet<Form>();
+            while (!done)
+            {
+                Thread.Sleep(100);
+                Form[] open;
+                try { open = Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { continue; }
+                foreach (var f in open.Where(f => !(f is MainForm) && f.Visible && f.IsHandleCreated && answered.Add(f)))
+                {
+                    var press = accept != null && accept(f) && f.AcceptButton != null;
+                    try
+                    {
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f);
+                            lock (Seen) Seen.Add(f.Text + ": " + (text ?? string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))));
+                            if (press) f.AcceptButton.PerformClick(); else f.Close();
+                        }));
+                    }
+                    catch (InvalidOperationException) { answered.Remove(f); }
+                }
+            }
+            if (error != null) throw new Exception(error.Message + "\nWindows: " + string.Join(" | ", Seen), error);
+        }
+
+        /// <summary>
+        /// A fresh working directory: the program reads and writes its lists, logs and settings there.
+        /// </summary>
+        public static string NewWorkDir()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "kw-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            return dir;
+        }
+
+        /// <summary>
+        /// The main window as Program.Main makes it, behind the licence check (which refuses here).
+        /// </summary>
+        public static MainForm NewMainForm()
+        {
+            var checker = new LicenseChecker();
+            checker.checkLicense("KW_reader", "00000000-0000-0000-0000-000000000000", "");
+            return new MainForm(checker);
+        }
+
+        public static MainForm LoadedMainForm(string folder = null)
+        {
+            var form = NewMainForm();
+            Get<TextBox>(form, "InputTxtBoxMainPath").Text = folder ?? Ksiegi;
+            Call(form, "InputBtnRun_Click", null, EventArgs.Empty);
+            return form;
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+    }
+}
