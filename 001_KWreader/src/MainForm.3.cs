@@ -349,6 +349,50 @@ namespace KW_reader {
             }
         }
 
+        private void listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem_Click(object sender, EventArgs e) {
+            var dzialki = new List<string>();
+            foreach (KsiegaWieczysta itemKw in _listaKsiagWieczystych.Where(x => x.Dzial1.DzialkaList != null))
+            {
+                foreach (var dz in itemKw.Dzial1.DzialkaList.Where(x => x.NumerKsiegiDawnejList != null)) {
+                    foreach (Dz1NumerKsiegi dawna in dz.NumerKsiegiDawnejList) {
+                        // A repeated parcel and former number of one book is written once.
+                        var line = itemKw.NumerKw + " -> działka nr: " + dz.NumerDzialki + " \t " + dawna.NumerKsiegi;
+                        if (!dzialki.Contains(line))
+                            dzialki.Add(line);
+                    }
+                }
+            }
+            using (var sw = new StreamWriter(@"ListaDzialekKsiegaDawnaKW.txt")) {
+                foreach (var cs in dzialki) {
+                    sw.WriteLine(cs);
+                }
+            }
+        }
+
+        private void wypiszListeZPESELToolStripMenuItem_Click(object sender, EventArgs e) {
+            if (_listaKsiagWieczystych == null || _listaKsiagWieczystych.Count == 0) {
+                MessageBox.Show("Brak wczytanych ksiąg", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            var osoby = new List<string>();
+            foreach (KsiegaWieczysta itemKw in _listaKsiagWieczystych) {
+                foreach (Dz2OsobaFizyczna osoba in itemKw.Dzial2.ListaOsobFizycznychKW()) {
+                    var line = itemKw.NumerKw + " -> " + osoba.toPeselString();
+                    if (!osoby.Contains(line))
+                        osoby.Add(line);
+                }
+            }
+            using (var sw = new StreamWriter(@"ListaPESEL.txt")) {
+                foreach (var cs in osoby) {
+                    sw.WriteLine(cs);
+                }
+            }
+        }
+
+        private void eksportKWDoPlikuToolStripMenuItem_Click(object sender, EventArgs e) {
+            new ExportKW(_listaKsiagWieczystych).ShowDialog();
+        }
+
         private void raportRozbieznosciDlaGminyToolStripMenuItem_Click(object sender, EventArgs e) {
             if (DzialkiEwidTabela == null && DzialkiEwOpisTabela == null) {
                 MessageBox.Show("Niewykonano porównania działek.\nOperacja przerwana", "Błąd", MessageBoxButtons.OK,

@@ -1451,16 +1451,19 @@ namespace KW_reader
             this.wypiszListeZPESELToolStripMenuItem1});
             this.wypiszListeZPESELToolStripMenuItem.Name = "wypiszListeZPESELToolStripMenuItem";
             this.wypiszListeZPESELToolStripMenuItem.Text = "Lista PESEL";
+            this.wypiszListeZPESELToolStripMenuItem.Click += new System.EventHandler(this.wypiszListeZPESELToolStripMenuItem_Click);
             // 
             // wypiszListeZPESELToolStripMenuItem1
             // 
             this.wypiszListeZPESELToolStripMenuItem1.Name = "wypiszListeZPESELToolStripMenuItem1";
             this.wypiszListeZPESELToolStripMenuItem1.Text = "Wypisz listę z PESEL";
+            this.wypiszListeZPESELToolStripMenuItem1.Click += new System.EventHandler(this.wypiszListeZPESELToolStripMenuItem_Click);
             // 
             // listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem
             // 
             this.listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem.Name = "listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem";
             this.listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem.Text = "Lista KW działki z nr księgi dawnej";
+            this.listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem.Click += new System.EventHandler(this.listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem_Click);
             // 
             // tabSwdeManager
             // 
@@ -1610,6 +1613,7 @@ namespace KW_reader
             // 
             this.eksportKWDoPlikuToolStripMenuItem.Name = "eksportKWDoPlikuToolStripMenuItem";
             this.eksportKWDoPlikuToolStripMenuItem.Text = "Eksport KW do pliku";
+            this.eksportKWDoPlikuToolStripMenuItem.Click += new System.EventHandler(this.eksportKWDoPlikuToolStripMenuItem_Click);
             // 
             // MainForm
             // 

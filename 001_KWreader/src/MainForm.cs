@@ -101,6 +101,7 @@ namespace KW_reader
             generujBudynkiZLokaliToolStripMenuItem.Enabled = false;
             listaKWLokaliZBudynkowToolStripMenuItem.Enabled = false;
             listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem.Enabled = false;
+            eksportKWDoPlikuToolStripMenuItem.Enabled = false;
             raportyToolStripMenuItem.Enabled = false;
 
 
@@ -626,6 +627,7 @@ namespace KW_reader
             generujBudynkiZLokaliToolStripMenuItem.Enabled = false;
             listaKWLokaliZBudynkowToolStripMenuItem.Enabled = false;
             listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem.Enabled = false;
+            eksportKWDoPlikuToolStripMenuItem.Enabled = false;
             raportyToolStripMenuItem.Enabled = false;
 
             // A blank or whitespace-only path is rejected here. A non-existent path is left to the
@@ -672,6 +674,7 @@ namespace KW_reader
                 generujBudynkiZLokaliToolStripMenuItem.Enabled = true;
                 listaKWLokaliZBudynkowToolStripMenuItem.Enabled = true;
                 listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem.Enabled = true;
+                eksportKWDoPlikuToolStripMenuItem.Enabled = true;
 
             }
         }

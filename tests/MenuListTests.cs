@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using KW_reader;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace KW.Tests
+{
+    public class MenuListTests
+    {
+        [Fact]
+        public void ExportKWWritesTheFourWorkbooks()
+        {
+            Ui.Run(() =>
+            {
+                var dir = Ui.NewWorkDir();
+                var form = Ui.LoadedMainForm();
+                var export = new ExportKW(Ui.Get<List<KsiegaWieczysta>>(form, "_listaKsiagWieczystych"));
+                Ui.Get<CheckBox>(export, "checkUrzadzenia").Checked = true;
+                Ui.Set(export, "path", dir);
+                Ui.Call(export, "btnExport_Click", null, EventArgs.Empty);
+
+                foreach (var name in new[] { "Dzialki.xls", "Budynki.xls", "Lokale.xls", "Urzadzenia.xls" })
+                    Assert.True(File.Exists(Path.Combine(dir, name)), name);
+                var sheet = WorkbookFactory.Create(Path.Combine(dir, "Dzialki.xls")).GetSheetAt(0);
+                var cells = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
+                    .Select(r => string.Join(";", r.Cells.Select(c => c.ToString()))).ToList();
+                Assert.Contains(cells, r => r.Contains("AB1C/00012345/4") && r.Contains("141201_1.0001.12/3"));
+            });
+        }
+
+        [Fact]
+        public void ThePeselAndFormerBookListsHoldOneLineEach()
+        {
+            Ui.Run(() =>
+            {
+                var dir = Ui.NewWorkDir();
+                var form = Ui.LoadedMainForm();
+                Ui.Call(form, "wypiszListeZPESELToolStripMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(form, "wypiszListeZPESELToolStripMenuItem_Click", null, EventArgs.Empty);
+                Ui.Call(form, "listaKWDziałkiZNrKsięgiDawnejToolStripMenuItem_Click", null, EventArgs.Empty);
+
+                var pesel = File.ReadAllLines(Path.Combine(dir, "ListaPESEL.txt"));
+                Assert.Equal(3, pesel.Length);
+                Assert.Contains("AB1C/00012345/4 -> JAN PIOTR KOWALSKI (ADAM, EWA)  PESEL: 80010112345", pesel);
+                Assert.Equal(new[] { "AB1C/00012345/4 -> działka nr: 12/3 \t WA1G/00001111/1" },
+                    File.ReadAllLines(Path.Combine(dir, "ListaDzialekKsiegaDawnaKW.txt")));
+            });
+        }
+
+        [Fact]
+        public void ThePeselListWithoutBooksSaysSo()
+        {
+            Ui.Run(() =>
+            {
+                var dir = Ui.NewWorkDir();
+                Ui.Call(Ui.NewMainForm(), "wypiszListeZPESELToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Contains(Ui.Seen, s => s.Contains("Brak wczytanych ksiąg"));
+                Assert.False(File.Exists(Path.Combine(dir, "ListaPESEL.txt")));
+            });
+        }
+    }
+}
