@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using KW_reader;
-using NPOI.SS.UserModel;
 using Xunit;
 
 namespace KW.Tests
@@ -25,10 +24,7 @@ namespace KW.Tests
 
                 foreach (var name in new[] { "Dzialki.xls", "Budynki.xls", "Lokale.xls", "Urzadzenia.xls" })
                     Assert.True(File.Exists(Path.Combine(dir, name)), name);
-                var sheet = WorkbookFactory.Create(Path.Combine(dir, "Dzialki.xls")).GetSheetAt(0);
-                var cells = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
-                    .Select(r => string.Join(";", r.Cells.Select(c => c.ToString()))).ToList();
-                Assert.Contains(cells, r => r.Contains("AB1C/00012345/4") && r.Contains("141201_1.0001.12/3"));
+                Assert.Contains(Ui.Sheet(Path.Combine(dir, "Dzialki.xls")), r => r.Contains("AB1C/00012345/4") && r.Contains("141201_1.0001.12/3"));
             });
         }
 

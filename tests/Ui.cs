@@ -73,6 +73,7 @@ namespace KW.Tests
         {
             var dir = Path.Combine(Path.GetTempPath(), "kw-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(Data, "..", "zalacznik.csv"), Path.Combine(dir, "zalacznik.csv"));
             Environment.CurrentDirectory = dir;
             return dir;
         }
@@ -105,6 +106,14 @@ namespace KW.Tests
         public static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>Every non-empty cell text of the first sheet, a line a row joined with ";".</summary>
+        public static List<string> Sheet(string path)
+        {
+            var sheet = NPOI.SS.UserModel.WorkbookFactory.Create(path).GetSheetAt(0);
+            return Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow).Where(r => r != null)
+                .Select(r => string.Join(";", r.Cells.Select(c => c.ToString()))).ToList();
         }
 
         public static void Set(object target, string field, object value)

@@ -151,8 +151,8 @@ namespace KW_reader
             }
             else if (node.InnerText.Trim() == "2. Sposób korzystania")
             {
-                PrawoUzytkownika.OkresUzytkownika.IndexWpisu = node.NextSibling.InnerText.Trim();
-                PrawoUzytkownika.OkresUzytkownika.TrescPola = node.NextSibling.NextSibling.InnerText.Trim();
+                PrawoUzytkownika.SposobKorzystania.IndexWpisu = node.NextSibling.InnerText.Trim();
+                PrawoUzytkownika.SposobKorzystania.TrescPola = node.NextSibling.NextSibling.InnerText.Trim();
 
             }
             else

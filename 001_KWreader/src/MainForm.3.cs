@@ -10,6 +10,7 @@ using KW_reader.Dz_1;
 using KW_reader.Ewid;
 using KW_reader._Dane;
 using KW_reader._Tools;
+using KW_reader._SwdeManager;
 
 
 namespace KW_reader {
@@ -258,6 +259,50 @@ namespace KW_reader {
             porownanieEwidKw.ExportZbiorczy(engElementFilePath, chx_eachKwFile.Checked);
             statusLabel.Text = "Pomyślnie zakończono eksport";
             raportyToolStripMenuItem.Enabled = true;
+        }
+
+        private void btn_dz_SwdeM_wybierz_Click(object sender, EventArgs e) {
+            dz_SwdeM_filePath.Text = AppTools.GetWynikFileOpenXlsx(dz_SwdeM_filePath.Text);
+        }
+
+        private void btn_bud_SwdeM_wybierz_Click(object sender, EventArgs e) {
+            bud_SwdeM_filePath.Text = AppTools.GetWynikFileOpenXlsx(bud_SwdeM_filePath.Text);
+        }
+
+        private void btn_lok_SwdeM_Wybierz_Click(object sender, EventArgs e) {
+            lok_SwdeM_filePath.Text = AppTools.GetWynikFileOpenXlsx(lok_SwdeM_filePath.Text);
+        }
+
+        private void btn_dz_SwdeM_Uruchom_Click(object sender, EventArgs e) {
+            var filePath = GetSwdeManagerPorownanie(dz_SwdeM_filePath.Text, "SwdeManager\\dz_zbiorczy.xls", out SwdeManagerTable table);
+            if (filePath == null) return;
+            porownanieSwdeManagerKw.AnalizujDzialkiSwdeManager(table, filePath, chx_eachKwFile.Checked);
+        }
+
+        private void btn_bud_SwdeM_Uruchom_Click(object sender, EventArgs e) {
+            var filePath = GetSwdeManagerPorownanie(bud_SwdeM_filePath.Text, "SwdeManager\\bd_zbiorczy.xls", out SwdeManagerTable table);
+            if (filePath == null) return;
+            porownanieSwdeManagerKw.AnalizujBudynkiSwdeManager(table, filePath, chx_eachKwFile.Checked);
+        }
+
+        /// <summary>
+        /// Reads the SWDE Manager export, completes its KW numbers and asks where to save the
+        /// summary. A fresh comparer is made for each run, since its error list accumulates.
+        /// Returns null when the file is missing or the save is cancelled.
+        /// </summary>
+        private string GetSwdeManagerPorownanie(string path, string filename, out SwdeManagerTable table) {
+            table = null;
+            if (!File.Exists(path)) {
+                MessageBox.Show("Nie znaleziono pliku!", "Błąd", MessageBoxButtons.OK,
+                                MessageBoxIcon.Warning);
+                return null;
+            }
+            table = new SwdeManagerTable(path, this);
+            table.updateKwNumber_SWDE_Manager("KW");
+            string filePath = GetExcelFileSave(filename);
+            if (filePath == null) return null;
+            porownanieSwdeManagerKw = new PorownanieEwid(_listaKsiagWieczystych, this);
+            return filePath;
         }
 
         private string GetExcelFileSave(string filename) {

@@ -1496,6 +1496,7 @@ namespace KW_reader
             this.btn_dz_SwdeM_Uruchom.TabIndex = 85;
             this.btn_dz_SwdeM_Uruchom.Text = "Porównaj działki";
             this.btn_dz_SwdeM_Uruchom.UseVisualStyleBackColor = true;
+            this.btn_dz_SwdeM_Uruchom.Click += new System.EventHandler(this.btn_dz_SwdeM_Uruchom_Click);
             // 
             // dz_SwdeM_filePath
             // 
@@ -1512,6 +1513,7 @@ namespace KW_reader
             this.btn_dz_SwdeM_wybierz.TabIndex = 87;
             this.btn_dz_SwdeM_wybierz.Text = "Wybierz";
             this.btn_dz_SwdeM_wybierz.UseVisualStyleBackColor = true;
+            this.btn_dz_SwdeM_wybierz.Click += new System.EventHandler(this.btn_dz_SwdeM_wybierz_Click);
             // 
             // label5
             // 
@@ -1540,6 +1542,7 @@ namespace KW_reader
             this.btn_bud_SwdeM_Uruchom.TabIndex = 88;
             this.btn_bud_SwdeM_Uruchom.Text = "Porównaj budynki";
             this.btn_bud_SwdeM_Uruchom.UseVisualStyleBackColor = true;
+            this.btn_bud_SwdeM_Uruchom.Click += new System.EventHandler(this.btn_bud_SwdeM_Uruchom_Click);
             // 
             // bud_SwdeM_filePath
             // 
@@ -1556,6 +1559,7 @@ namespace KW_reader
             this.btn_bud_SwdeM_wybierz.TabIndex = 90;
             this.btn_bud_SwdeM_wybierz.Text = "Wybierz";
             this.btn_bud_SwdeM_wybierz.UseVisualStyleBackColor = true;
+            this.btn_bud_SwdeM_wybierz.Click += new System.EventHandler(this.btn_bud_SwdeM_wybierz_Click);
             // 
             // label6
             // 
@@ -1601,6 +1605,7 @@ namespace KW_reader
             this.btn_lok_SwdeM_Wybierz.TabIndex = 93;
             this.btn_lok_SwdeM_Wybierz.Text = "Wybierz";
             this.btn_lok_SwdeM_Wybierz.UseVisualStyleBackColor = true;
+            this.btn_lok_SwdeM_Wybierz.Click += new System.EventHandler(this.btn_lok_SwdeM_Wybierz_Click);
             // 
             // label7
             // 

@@ -27,10 +27,10 @@ namespace KW_reader.Ewid
 		// A missing file leaves the list empty, so every later lookup returns an empty string.
 		if(File.Exists(fileName) && fileName.Trim() != "")
 		{
-			// The result of the conversion is read and then deleted, so the converted path must be
-			// a separate copy and never zalacznik.csv itself.
-			fileName = AppTools.ConvertToUtf8(fileName);
-			using(StreamReader fReader = new StreamReader(fileName))
+			// The conversion may return zalacznik.csv itself (a UTF-8 file with a BOM); only a
+			// separate converted copy is deleted after reading.
+			string converted = AppTools.ConvertToUtf8(fileName);
+			using(StreamReader fReader = new StreamReader(converted))
 			{
 				String line;
 				while ( (line=fReader.ReadLine()) != null)
@@ -44,7 +44,7 @@ namespace KW_reader.Ewid
 					}
 				}
 			}
-			File.Delete(fileName);
+			if (converted != fileName) File.Delete(converted);
 		} else {
 			MessageBox.Show("Nie można załadować listy sposobów korzysatania\nBrak pliku zalacznik.csv w katalogu aplikacji", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}

@@ -503,7 +503,7 @@ namespace KW_reader.Ewid
             }
             foreach (var polozenie in kwDzialka.PolozenieList)
             {
-                var found = kW.Dzial1.PolozenieList.Select(x => x.NumerPorzadkowy = polozenie.PolozenieId).ToList();
+                var found = kW.Dzial1.PolozenieList.Where(x => x.NumerPorzadkowy == polozenie.PolozenieId).ToList();
                 var foundliczbyPorzadkowe = kW.Dzial1.PolozenieList.Where(x => x.NumerPorzadkowy.Trim().ToLower() == polozenie.PolozenieId.ToLower().Trim()).Select(y => y.Miejscowosc.ToLower().Trim()).ToList();
                 if (found.Count == 0)
                 {
@@ -1021,7 +1021,7 @@ namespace KW_reader.Ewid
 
             foreach (var polozenie in kwDzialka.PolozenieList)
             {
-                var found = kW.Dzial1.PolozenieList.Select(x => x.NumerPorzadkowy = polozenie.PolozenieId).ToList();
+                var found = kW.Dzial1.PolozenieList.Where(x => x.NumerPorzadkowy == polozenie.PolozenieId).ToList();
                 if (found.Count == 0)
                 {
                     bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, EwidSlownik.BlBrkPolozenia, EwidSlownik.PodRubDzialka,
@@ -1320,7 +1320,7 @@ namespace KW_reader.Ewid
 
             foreach (var polozenie in kwDzialka.PolozenieList)
             {
-                var found = kW.Dzial1.PolozenieList.Select(x => x.NumerPorzadkowy = polozenie.PolozenieId).ToList();
+                var found = kW.Dzial1.PolozenieList.Where(x => x.NumerPorzadkowy == polozenie.PolozenieId).ToList();
                 var foundliczbyPorzadkowe = kW.Dzial1.PolozenieList.Where(x => x.NumerPorzadkowy.Trim().ToLower() == polozenie.PolozenieId.ToLower().Trim()).Select(y => y.Miejscowosc.ToLower().Trim()).ToList();
                 if (found.Count == 0)
                 {
@@ -1428,7 +1428,7 @@ namespace KW_reader.Ewid
 
             foreach (var polozenie in kwBudynek.PolozenieList)
             {
-                var found = kW.Dzial1.PolozenieList.Select(x => x.NumerPorzadkowy = polozenie.PolozenieId).ToList();
+                var found = kW.Dzial1.PolozenieList.Where(x => x.NumerPorzadkowy == polozenie.PolozenieId).ToList();
                 if (found.Count == 0)
                 {
                     bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwBudynek.Lp, EwidSlownik.BlBrkPolozenia, EwidSlownik.PodRubDzialka,
@@ -1610,10 +1610,11 @@ namespace KW_reader.Ewid
         {
             var excel = new ExcelWriter(filePath, TypRaportu.RaportInny);
             excel.AddHeader(GetheaderBleadyKw(true));
-            // The CSV name is derived from filePath by lowercasing it and removing every dot
-            // before adding ".csv". For example, "C:\Wyniki\raport.xls" gives
-            // "c:\wyniki\raportxls.csv". A dot in a folder name is removed too.
-            System.IO.StreamWriter csvFile = new System.IO.StreamWriter(filePath.ToLower().Replace(".", string.Empty) + ".csv");
+            // The CSV name is derived from the file name by lowercasing it and removing every dot
+            // before adding ".csv"; the folder stays as it is. For example, "C:\Wyniki\Raport.xls"
+            // gives "C:\Wyniki\raportxls.csv".
+            System.IO.StreamWriter csvFile = new System.IO.StreamWriter(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(filePath),
+                System.IO.Path.GetFileName(filePath).ToLower().Replace(".", string.Empty) + ".csv"));
             if (eachKwFile)
             {
                 // The per-KW folder is resolved against the current working directory. It is

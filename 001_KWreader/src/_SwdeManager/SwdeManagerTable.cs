@@ -46,7 +46,7 @@ namespace KW_reader._SwdeManager
                 // only printed; each stored row keeps its own width.
                 colCount = xlWorksheet.GetRow(0).LastCellNum;
 
-                for (int i = 0; i < xlWorksheet.LastRowNum; i++)
+                for (int i = 0; i <= xlWorksheet.LastRowNum; i++)
                 {
                     if (xlWorksheet.GetRow(i) != null && xlWorksheet.GetRow(i).LastCellNum > colCount)
                     {
@@ -59,7 +59,7 @@ namespace KW_reader._SwdeManager
                 List<string> rowList = new List<string>();
                 mainForm.SetStatusLabel("Rozpoczęto wczytywanie danych");
                 // Row 0 is skipped. The first later row with text in column 0 becomes the header.
-                for (int i = 1; i < rowCount; i++)
+                for (int i = 1; i <= rowCount; i++)
                 {
                     // Progress is shown every 50 rows, e.g. "Wczytano: 100/2500.".
                     if (i % 50 == 0) mainForm.SetStatusLabel("Wczytano: " + i + "/" + rowCount + ".");
