@@ -25,7 +25,8 @@ namespace KW.Tests
         public static readonly List<string> Seen = new List<string>();
 
         /// <summary>
-        /// A window with an accept button has it pressed when accept says so for it; every other
+        /// A window with an accept button has it pressed when accept (run on the window's thread,
+        /// where it may also fill the window in) says so for it; every other
         /// window is closed (a message box answers OK or Cancel, a file dialog Cancel).
         /// </summary>
         public static void Run(Action body, Func<Form, bool> accept = null)
@@ -50,11 +51,11 @@ namespace KW.Tests
                 catch (InvalidOperationException) { continue; }
                 foreach (var f in open.Where(f => !(f is MainForm) && f.Visible && f.IsHandleCreated && answered.Add(f)))
                 {
-                    var press = accept != null && accept(f) && f.AcceptButton != null;
                     try
                     {
                         f.BeginInvoke((Action)(() =>
                         {
+                            var press = accept != null && accept(f) && f.AcceptButton != null;
                             var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f);
                             lock (Seen) Seen.Add(f.Text + ": " + (text ?? string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))));
                             if (press) f.AcceptButton.PerformClick(); else f.Close();
