@@ -11,6 +11,8 @@ using KW_reader.Ewid;
 using KW_reader._Dane;
 using KW_reader._Tools;
 using KW_reader._SwdeManager;
+using KW_reader._EWOpis.sqlFirebird;
+using KW_reader._Forms;
 
 
 namespace KW_reader {
@@ -304,6 +306,106 @@ namespace KW_reader {
             porownanieSwdeManagerKw = new PorownanieEwid(_listaKsiagWieczystych, this);
             return filePath;
         }
+
+        #region EWOpis
+
+        private void btnCreateConnection_Click(object sender, EventArgs e) {
+            // The form is kept, so its values stay for the next connection.
+            if (firebirdConnectionForm == null) firebirdConnectionForm = new FirebirdConnectorForm();
+            if (firebirdConnectionForm.ShowDialog() != DialogResult.OK) return;
+            connector = firebirdConnectionForm.Connector;
+            lblConnection.Text = connector.getConnectionName();
+        }
+
+        private void btnEWOpisDzUruchom_Click(object sender, EventArgs e) {
+            var filePath = GetEwOpisFileSave("EwOpis\\dz_zbiorczy.xls");
+            if (filePath == null) return;
+            _bledyKwListEwOpis = PorownajDzialkiEwOpis(filePath);
+            raportyToolStripMenuItem.Enabled = true;
+        }
+
+        private void btnEWOpisBudUruchom_Click(object sender, EventArgs e) {
+            var filePath = GetEwOpisFileSave("EwOpis\\bd_zbiorczy.xls");
+            if (filePath == null) return;
+            _bledyKwListEwOpis = PorownajBudynkiEwOpis(filePath);
+            raportyToolStripMenuItem.Enabled = true;
+        }
+
+        private void btnEWOpisLokUruchom_Click(object sender, EventArgs e) {
+            var filePath = GetEwOpisFileSave("EwOpis\\lk_zbiorczy.xls");
+            if (filePath == null) return;
+            _bledyKwListEwOpis = PorownajLokaleEwOpis(filePath);
+            raportyToolStripMenuItem.Enabled = true;
+        }
+
+        /// <summary>
+        /// The three comparisons in turn, each to its own file beside the chosen summary, which
+        /// then gets all their errors. The report keeps the parcels' errors.
+        /// </summary>
+        private void btnEWOpisRunAll_Click(object sender, EventArgs e) {
+            var filePath = GetEwOpisFileSave("EwOpis\\zbiorczy.xls");
+            if (filePath == null) return;
+            var folder = Path.GetDirectoryName(filePath);
+            _bledyKwListEwOpis = PorownajDzialkiEwOpis(Path.Combine(folder, "dz_zbiorczy.xls"));
+            _bledyKwListEwOpisAll = new List<BledyPorownaniaEwid>(_bledyKwListEwOpis);
+            _bledyKwListEwOpisAll.AddRange(PorownajBudynkiEwOpis(Path.Combine(folder, "bd_zbiorczy.xls")));
+            _bledyKwListEwOpisAll.AddRange(PorownajLokaleEwOpis(Path.Combine(folder, "lk_zbiorczy.xls")));
+            porownanieEwOpisKw.ExportBledyKwToExcel(_bledyKwListEwOpisAll, filePath);
+            raportyToolStripMenuItem.Enabled = true;
+        }
+
+        /// <summary>
+        /// Without a connection it says so and returns null; otherwise the chosen save path, or
+        /// null on cancel.
+        /// </summary>
+        private string GetEwOpisFileSave(string filename) {
+            if (connector == null) {
+                MessageBox.Show("Brak połączenia z bazą EWOPIS", "Błąd", MessageBoxButtons.OK,
+                                MessageBoxIcon.Warning);
+                return null;
+            }
+            return GetExcelFileSave(filename);
+        }
+
+        private List<BledyPorownaniaEwid> PorownajDzialkiEwOpis(string filePath) {
+            DzialkiEwOpisTabela = ToEwidTable(connector.executeSelectQuery(FirebirdQuery.DzialkiQuery));
+            DzialkiEwOpisTabela.updateKwNumber_DzialkiEwOpis("DOKUMENTY");
+            porownanieEwOpisKw = new PorownanieEwid(_listaKsiagWieczystych, this);
+            porownanieEwOpisKw.AnalizujDzialkiEwOpis(DzialkiEwOpisTabela, filePath);
+            return porownanieEwOpisKw.GetListaBledowEwOpis();
+        }
+
+        private List<BledyPorownaniaEwid> PorownajBudynkiEwOpis(string filePath) {
+            BudynkiEwOpisTabela = ToEwidTable(connector.executeSelectQuery(FirebirdQuery.BudynkiQuery));
+            BudynkiEwOpisTabela.updateKwNumber_BudynkiEwOpis("NRDZ_DOK");
+            porownanieEwOpisKw = new PorownanieEwid(_listaKsiagWieczystych, this);
+            porownanieEwOpisKw.AnalizujBudynkiEwOpis(BudynkiEwOpisTabela, filePath);
+            return porownanieEwOpisKw.GetListaBledowEwOpis();
+        }
+
+        private List<BledyPorownaniaEwid> PorownajLokaleEwOpis(string filePath) {
+            LokaleEwOpisTabela = ToEwidTable(connector.executeSelectQuery(FirebirdQuery.LokaleQuery));
+            LokaleEwOpisTabela.updateKwNumber_LokaleEwOpis("DOK");
+            porownanieEwOpisKw = new PorownanieEwid(_listaKsiagWieczystych, this);
+            porownanieEwOpisKw.AnalizujLokaleEwOpis(LokaleEwOpisTabela, filePath);
+            return porownanieEwOpisKw.GetListaBledowEwOpis();
+        }
+
+        /// <summary>
+        /// A query's rows as an EwidTable, in ExcelReader.ToEwitTable's pattern: the column names
+        /// as the header, a row each, NULL read as "" and values trimmed.
+        /// </summary>
+        private static EwidTable ToEwidTable(IDataReader reader) {
+            var table = new EwidTable();
+            using (reader) {
+                table.AddHeader(Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToList());
+                while (reader.Read())
+                    table.AddRow(new EwidRow(Enumerable.Range(0, reader.FieldCount).Select(i => reader.IsDBNull(i) ? "" : reader.GetValue(i).ToString().Trim())));
+            }
+            return table;
+        }
+
+        #endregion
 
         private string GetExcelFileSave(string filename) {
 

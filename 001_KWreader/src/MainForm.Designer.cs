@@ -1356,6 +1356,7 @@ namespace KW_reader
             this.btnCreateConnection.TabIndex = 80;
             this.btnCreateConnection.Text = "Połącz";
             this.btnCreateConnection.UseVisualStyleBackColor = true;
+            this.btnCreateConnection.Click += new System.EventHandler(this.btnCreateConnection_Click);
             // 
             // groupBox11
             // 
@@ -1390,6 +1391,7 @@ namespace KW_reader
             this.btnEWOpisRunAll.TabIndex = 81;
             this.btnEWOpisRunAll.Text = "Porównaj wszystkie";
             this.btnEWOpisRunAll.UseVisualStyleBackColor = true;
+            this.btnEWOpisRunAll.Click += new System.EventHandler(this.btnEWOpisRunAll_Click);
             // 
             // groupBox14
             // 
@@ -1408,6 +1410,7 @@ namespace KW_reader
             this.btnEWOpisBudUruchom.TabIndex = 82;
             this.btnEWOpisBudUruchom.Text = "Porównaj budynki";
             this.btnEWOpisBudUruchom.UseVisualStyleBackColor = true;
+            this.btnEWOpisBudUruchom.Click += new System.EventHandler(this.btnEWOpisBudUruchom_Click);
             // 
             // groupBox13
             // 
@@ -1426,6 +1429,7 @@ namespace KW_reader
             this.btnEWOpisLokUruchom.TabIndex = 83;
             this.btnEWOpisLokUruchom.Text = "Porównaj lokale";
             this.btnEWOpisLokUruchom.UseVisualStyleBackColor = true;
+            this.btnEWOpisLokUruchom.Click += new System.EventHandler(this.btnEWOpisLokUruchom_Click);
             // 
             // groupBox12
             // 
@@ -1444,6 +1448,7 @@ namespace KW_reader
             this.btnEWOpisDzUruchom.TabIndex = 84;
             this.btnEWOpisDzUruchom.Text = "Porównaj działki";
             this.btnEWOpisDzUruchom.UseVisualStyleBackColor = true;
+            this.btnEWOpisDzUruchom.Click += new System.EventHandler(this.btnEWOpisDzUruchom_Click);
             // 
             // wypiszListeZPESELToolStripMenuItem
             // 
