@@ -32,25 +32,27 @@ namespace KW.Tests
         public static void Run(Action body, Func<Form, bool> accept = null)
         {
             Exception error = null;
-            bool done = false;
+            var done = new ManualResetEvent(false);
             lock (Seen) Seen.Clear();
-            var ui = new Thread(() =>
+            UiThread.BeginInvoke((Action)(() =>
             {
                 try { body(); }
                 catch (Exception ex) { error = ex; }
-                finally { done = true; }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
+                finally { done.Set(); }
+            }));
             var answered = new HashSet<Form>();
-            while (!done)
+            var seen = new Dictionary<Form, DateTime>();
+            while (!done.WaitOne(100))
             {
-                Thread.Sleep(100);
                 Form[] open;
                 try { open = Application.OpenForms.Cast<Form>().ToArray(); }
                 catch (InvalidOperationException) { continue; }
-                foreach (var f in open.Where(f => !(f is MainForm) && f.Visible && f.IsHandleCreated && answered.Add(f)))
+                // A window is answered once it has settled for a moment.
+                foreach (var f in open.Where(f => !(f is MainForm) && f != UiThread && f.Visible && f.IsHandleCreated && !answered.Contains(f)))
                 {
+                    if (!seen.ContainsKey(f)) seen[f] = DateTime.Now;
+                    if (DateTime.Now - seen[f] < TimeSpan.FromMilliseconds(200)) continue;
+                    answered.Add(f);
                     try
                     {
                         f.BeginInvoke((Action)(() =>
@@ -65,6 +67,30 @@ namespace KW.Tests
                 }
             }
             if (error != null) throw new Exception(error.Message + "\nWindows: " + string.Join(" | ", Seen), error);
+        }
+
+        /// <summary>
+        /// One UI thread for every test, living as long as the run, as the program's own does:
+        /// windows made on a thread that has ended crash Mono when they are collected.
+        /// </summary>
+        static readonly Form UiThread = StartUiThread();
+
+        static Form StartUiThread()
+        {
+            Form marshal = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                marshal = new Form();
+                marshal.Load += (s, e) => ready.Set();
+                marshal.HandleCreated += (s, e) => ready.Set();
+                var handle = marshal.Handle;
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return marshal;
         }
 
         /// <summary>

@@ -350,10 +350,12 @@ namespace KW_reader
         }
         /// <summary>
         /// Shows the message on its own thread so the caller keeps working while the box is open;
-        /// the caller does not wait for it to close.
+        /// the caller does not wait for it to close. Not under Mono, whose Windows Forms crashes
+        /// now and then when a second thread shows a window while the UI thread works.
         /// </summary>
         public static void showWaitMessage(string message = null)
         {
+            if (Type.GetType("Mono.Runtime") != null) return;
             new Thread(() =>
             {
                 if (message != null)
