@@ -447,17 +447,17 @@ namespace KW_reader
             // 
             // groupBox2
             // 
+            this.groupBox2.Controls.Add(this.okl_chxNumerKsiegi);
             this.groupBox2.Controls.Add(this.okl_chxNazwaSadu);
             this.groupBox2.Controls.Add(this.okl_txtNazwaSadu);
-            this.groupBox2.Controls.Add(this.okl_chxNazwaWydzialu);
-            this.groupBox2.Controls.Add(this.okl_txtNazwaWydzialu);
             this.groupBox2.Controls.Add(this.okl_chxSiedzibaSadu);
             this.groupBox2.Controls.Add(this.okl_txtSiedzibaSadu);
-            this.groupBox2.Controls.Add(this.okl_chxNumerWydzialu);
-            this.groupBox2.Controls.Add(this.okl_txtNumerWydzialu);
             this.groupBox2.Controls.Add(this.okl_chxKodWydzialu);
             this.groupBox2.Controls.Add(this.okl_txtKodWydzialu);
-            this.groupBox2.Controls.Add(this.okl_chxNumerKsiegi);
+            this.groupBox2.Controls.Add(this.okl_chxNumerWydzialu);
+            this.groupBox2.Controls.Add(this.okl_txtNumerWydzialu);
+            this.groupBox2.Controls.Add(this.okl_chxNazwaWydzialu);
+            this.groupBox2.Controls.Add(this.okl_txtNazwaWydzialu);
             this.groupBox2.Controls.Add(this.okl_chxTypKsiegi);
             this.groupBox2.Controls.Add(this.okl_btnCheckAll);
             this.groupBox2.Controls.Add(this.okl_btnSetDefault);
@@ -479,7 +479,7 @@ namespace KW_reader
             // 
             // okl_chxNazwaSadu
             // 
-            this.okl_chxNazwaSadu.Location = new System.Drawing.Point(10, 22);
+            this.okl_chxNazwaSadu.Location = new System.Drawing.Point(10, 48);
             this.okl_chxNazwaSadu.AutoSize = true;
             this.okl_chxNazwaSadu.Name = "okl_chxNazwaSadu";
             this.okl_chxNazwaSadu.TabIndex = 9;
@@ -489,21 +489,21 @@ namespace KW_reader
             // 
             // okl_txtNazwaWydzialu
             // 
-            this.okl_txtNazwaWydzialu.Location = new System.Drawing.Point(330, 46);
+            this.okl_txtNazwaWydzialu.Location = new System.Drawing.Point(330, 150);
             this.okl_txtNazwaWydzialu.Size = new System.Drawing.Size(380, 20);
             this.okl_txtNazwaWydzialu.Name = "okl_txtNazwaWydzialu";
             this.okl_txtNazwaWydzialu.TabIndex = 10;
             // 
             // okl_txtNazwaSadu
             // 
-            this.okl_txtNazwaSadu.Location = new System.Drawing.Point(330, 20);
+            this.okl_txtNazwaSadu.Location = new System.Drawing.Point(330, 46);
             this.okl_txtNazwaSadu.Size = new System.Drawing.Size(380, 20);
             this.okl_txtNazwaSadu.Name = "okl_txtNazwaSadu";
             this.okl_txtNazwaSadu.TabIndex = 11;
             // 
             // okl_chxNazwaWydzialu
             // 
-            this.okl_chxNazwaWydzialu.Location = new System.Drawing.Point(10, 48);
+            this.okl_chxNazwaWydzialu.Location = new System.Drawing.Point(10, 152);
             this.okl_chxNazwaWydzialu.AutoSize = true;
             this.okl_chxNazwaWydzialu.Name = "okl_chxNazwaWydzialu";
             this.okl_chxNazwaWydzialu.TabIndex = 12;
@@ -523,7 +523,7 @@ namespace KW_reader
             // 
             // okl_txtNumerWydzialu
             // 
-            this.okl_txtNumerWydzialu.Location = new System.Drawing.Point(330, 98);
+            this.okl_txtNumerWydzialu.Location = new System.Drawing.Point(330, 124);
             this.okl_txtNumerWydzialu.Size = new System.Drawing.Size(380, 20);
             this.okl_txtNumerWydzialu.Name = "okl_txtNumerWydzialu";
             this.okl_txtNumerWydzialu.TabIndex = 14;
@@ -537,7 +537,7 @@ namespace KW_reader
             // 
             // okl_chxNumerWydzialu
             // 
-            this.okl_chxNumerWydzialu.Location = new System.Drawing.Point(10, 100);
+            this.okl_chxNumerWydzialu.Location = new System.Drawing.Point(10, 126);
             this.okl_chxNumerWydzialu.AutoSize = true;
             this.okl_chxNumerWydzialu.Name = "okl_chxNumerWydzialu";
             this.okl_chxNumerWydzialu.TabIndex = 16;
@@ -547,7 +547,7 @@ namespace KW_reader
             // 
             // okl_chxKodWydzialu
             // 
-            this.okl_chxKodWydzialu.Location = new System.Drawing.Point(10, 126);
+            this.okl_chxKodWydzialu.Location = new System.Drawing.Point(10, 100);
             this.okl_chxKodWydzialu.AutoSize = true;
             this.okl_chxKodWydzialu.Name = "okl_chxKodWydzialu";
             this.okl_chxKodWydzialu.TabIndex = 17;
@@ -557,14 +557,14 @@ namespace KW_reader
             // 
             // okl_txtKodWydzialu
             // 
-            this.okl_txtKodWydzialu.Location = new System.Drawing.Point(330, 124);
+            this.okl_txtKodWydzialu.Location = new System.Drawing.Point(330, 98);
             this.okl_txtKodWydzialu.Size = new System.Drawing.Size(380, 20);
             this.okl_txtKodWydzialu.Name = "okl_txtKodWydzialu";
             this.okl_txtKodWydzialu.TabIndex = 18;
             // 
             // okl_chxNumerKsiegi
             // 
-            this.okl_chxNumerKsiegi.Location = new System.Drawing.Point(10, 152);
+            this.okl_chxNumerKsiegi.Location = new System.Drawing.Point(10, 22);
             this.okl_chxNumerKsiegi.AutoSize = true;
             this.okl_chxNumerKsiegi.Name = "okl_chxNumerKsiegi";
             this.okl_chxNumerKsiegi.TabIndex = 19;
@@ -594,17 +594,17 @@ namespace KW_reader
             // 
             // groupBox3
             // 
-            this.groupBox3.Controls.Add(this.pol_chxDzielnica);
-            this.groupBox3.Controls.Add(this.pol_chxMiejscowosc);
-            this.groupBox3.Controls.Add(this.pol_txtMiejscowosc);
-            this.groupBox3.Controls.Add(this.pol_chxGmina);
-            this.groupBox3.Controls.Add(this.pol_txtGmina);
-            this.groupBox3.Controls.Add(this.pol_chxPowiat);
-            this.groupBox3.Controls.Add(this.pol_txtPowiat);
+            this.groupBox3.Controls.Add(this.pol_chxNumerBiezacyNieruchomosci);
+            this.groupBox3.Controls.Add(this.pol_chxNumerPorzadkowy);
             this.groupBox3.Controls.Add(this.pol_chxWojewodztwo);
             this.groupBox3.Controls.Add(this.pol_txtWojewodztwo);
-            this.groupBox3.Controls.Add(this.pol_chxNumerPorzadkowy);
-            this.groupBox3.Controls.Add(this.pol_chxNumerBiezacyNieruchomosci);
+            this.groupBox3.Controls.Add(this.pol_chxPowiat);
+            this.groupBox3.Controls.Add(this.pol_txtPowiat);
+            this.groupBox3.Controls.Add(this.pol_chxGmina);
+            this.groupBox3.Controls.Add(this.pol_txtGmina);
+            this.groupBox3.Controls.Add(this.pol_chxMiejscowosc);
+            this.groupBox3.Controls.Add(this.pol_txtMiejscowosc);
+            this.groupBox3.Controls.Add(this.pol_chxDzielnica);
             this.groupBox3.Controls.Add(this.pol_btnCheckAll);
             this.groupBox3.Controls.Add(this.pol_btmSetDefault);
             this.groupBox3.Location = new System.Drawing.Point(6, 6);
@@ -615,7 +615,7 @@ namespace KW_reader
             // 
             // pol_chxDzielnica
             // 
-            this.pol_chxDzielnica.Location = new System.Drawing.Point(10, 22);
+            this.pol_chxDzielnica.Location = new System.Drawing.Point(10, 178);
             this.pol_chxDzielnica.AutoSize = true;
             this.pol_chxDzielnica.Name = "pol_chxDzielnica";
             this.pol_chxDzielnica.TabIndex = 22;
@@ -625,14 +625,14 @@ namespace KW_reader
             // 
             // pol_txtMiejscowosc
             // 
-            this.pol_txtMiejscowosc.Location = new System.Drawing.Point(330, 46);
+            this.pol_txtMiejscowosc.Location = new System.Drawing.Point(330, 150);
             this.pol_txtMiejscowosc.Size = new System.Drawing.Size(380, 20);
             this.pol_txtMiejscowosc.Name = "pol_txtMiejscowosc";
             this.pol_txtMiejscowosc.TabIndex = 23;
             // 
             // pol_chxMiejscowosc
             // 
-            this.pol_chxMiejscowosc.Location = new System.Drawing.Point(10, 48);
+            this.pol_chxMiejscowosc.Location = new System.Drawing.Point(10, 152);
             this.pol_chxMiejscowosc.AutoSize = true;
             this.pol_chxMiejscowosc.Name = "pol_chxMiejscowosc";
             this.pol_chxMiejscowosc.TabIndex = 24;
@@ -642,14 +642,14 @@ namespace KW_reader
             // 
             // pol_txtGmina
             // 
-            this.pol_txtGmina.Location = new System.Drawing.Point(330, 72);
+            this.pol_txtGmina.Location = new System.Drawing.Point(330, 124);
             this.pol_txtGmina.Size = new System.Drawing.Size(380, 20);
             this.pol_txtGmina.Name = "pol_txtGmina";
             this.pol_txtGmina.TabIndex = 25;
             // 
             // pol_chxGmina
             // 
-            this.pol_chxGmina.Location = new System.Drawing.Point(10, 74);
+            this.pol_chxGmina.Location = new System.Drawing.Point(10, 126);
             this.pol_chxGmina.AutoSize = true;
             this.pol_chxGmina.Name = "pol_chxGmina";
             this.pol_chxGmina.TabIndex = 26;
@@ -676,14 +676,14 @@ namespace KW_reader
             // 
             // pol_txtWojewodztwo
             // 
-            this.pol_txtWojewodztwo.Location = new System.Drawing.Point(330, 124);
+            this.pol_txtWojewodztwo.Location = new System.Drawing.Point(330, 72);
             this.pol_txtWojewodztwo.Size = new System.Drawing.Size(380, 20);
             this.pol_txtWojewodztwo.Name = "pol_txtWojewodztwo";
             this.pol_txtWojewodztwo.TabIndex = 29;
             // 
             // pol_chxWojewodztwo
             // 
-            this.pol_chxWojewodztwo.Location = new System.Drawing.Point(10, 126);
+            this.pol_chxWojewodztwo.Location = new System.Drawing.Point(10, 74);
             this.pol_chxWojewodztwo.AutoSize = true;
             this.pol_chxWojewodztwo.Name = "pol_chxWojewodztwo";
             this.pol_chxWojewodztwo.TabIndex = 30;
@@ -693,7 +693,7 @@ namespace KW_reader
             // 
             // pol_chxNumerPorzadkowy
             // 
-            this.pol_chxNumerPorzadkowy.Location = new System.Drawing.Point(10, 152);
+            this.pol_chxNumerPorzadkowy.Location = new System.Drawing.Point(10, 48);
             this.pol_chxNumerPorzadkowy.AutoSize = true;
             this.pol_chxNumerPorzadkowy.Name = "pol_chxNumerPorzadkowy";
             this.pol_chxNumerPorzadkowy.TabIndex = 31;
@@ -703,7 +703,7 @@ namespace KW_reader
             // 
             // pol_chxNumerBiezacyNieruchomosci
             // 
-            this.pol_chxNumerBiezacyNieruchomosci.Location = new System.Drawing.Point(10, 178);
+            this.pol_chxNumerBiezacyNieruchomosci.Location = new System.Drawing.Point(10, 22);
             this.pol_chxNumerBiezacyNieruchomosci.AutoSize = true;
             this.pol_chxNumerBiezacyNieruchomosci.Name = "pol_chxNumerBiezacyNieruchomosci";
             this.pol_chxNumerBiezacyNieruchomosci.TabIndex = 32;
@@ -763,12 +763,12 @@ namespace KW_reader
             // 
             // groupBox4
             // 
-            this.groupBox4.Controls.Add(this.dzi_chxSposobKorzystania);
-            this.groupBox4.Controls.Add(this.dzi_chxUlica);
-            this.groupBox4.Controls.Add(this.dzi_chxPolozenie);
-            this.groupBox4.Controls.Add(this.dzi_chxObrebEwidencyjny);
-            this.groupBox4.Controls.Add(this.dzi_chxNumerDzialki);
             this.groupBox4.Controls.Add(this.dzi_chxIdentyfikatorDzialki);
+            this.groupBox4.Controls.Add(this.dzi_chxNumerDzialki);
+            this.groupBox4.Controls.Add(this.dzi_chxObrebEwidencyjny);
+            this.groupBox4.Controls.Add(this.dzi_chxPolozenie);
+            this.groupBox4.Controls.Add(this.dzi_chxUlica);
+            this.groupBox4.Controls.Add(this.dzi_chxSposobKorzystania);
             this.groupBox4.Controls.Add(this.dzi_btnCheckAll);
             this.groupBox4.Location = new System.Drawing.Point(6, 6);
             this.groupBox4.Size = new System.Drawing.Size(734, 380);
@@ -788,7 +788,7 @@ namespace KW_reader
             // 
             // dzi_chxSposobKorzystania
             // 
-            this.dzi_chxSposobKorzystania.Location = new System.Drawing.Point(10, 22);
+            this.dzi_chxSposobKorzystania.Location = new System.Drawing.Point(10, 152);
             this.dzi_chxSposobKorzystania.AutoSize = true;
             this.dzi_chxSposobKorzystania.Name = "dzi_chxSposobKorzystania";
             this.dzi_chxSposobKorzystania.TabIndex = 39;
@@ -798,7 +798,7 @@ namespace KW_reader
             // 
             // dzi_chxUlica
             // 
-            this.dzi_chxUlica.Location = new System.Drawing.Point(10, 48);
+            this.dzi_chxUlica.Location = new System.Drawing.Point(10, 126);
             this.dzi_chxUlica.AutoSize = true;
             this.dzi_chxUlica.Name = "dzi_chxUlica";
             this.dzi_chxUlica.TabIndex = 40;
@@ -808,7 +808,7 @@ namespace KW_reader
             // 
             // dzi_chxPolozenie
             // 
-            this.dzi_chxPolozenie.Location = new System.Drawing.Point(10, 74);
+            this.dzi_chxPolozenie.Location = new System.Drawing.Point(10, 100);
             this.dzi_chxPolozenie.AutoSize = true;
             this.dzi_chxPolozenie.Name = "dzi_chxPolozenie";
             this.dzi_chxPolozenie.TabIndex = 41;
@@ -818,7 +818,7 @@ namespace KW_reader
             // 
             // dzi_chxObrebEwidencyjny
             // 
-            this.dzi_chxObrebEwidencyjny.Location = new System.Drawing.Point(10, 100);
+            this.dzi_chxObrebEwidencyjny.Location = new System.Drawing.Point(10, 74);
             this.dzi_chxObrebEwidencyjny.AutoSize = true;
             this.dzi_chxObrebEwidencyjny.Name = "dzi_chxObrebEwidencyjny";
             this.dzi_chxObrebEwidencyjny.TabIndex = 42;
@@ -828,7 +828,7 @@ namespace KW_reader
             // 
             // dzi_chxNumerDzialki
             // 
-            this.dzi_chxNumerDzialki.Location = new System.Drawing.Point(10, 126);
+            this.dzi_chxNumerDzialki.Location = new System.Drawing.Point(10, 48);
             this.dzi_chxNumerDzialki.AutoSize = true;
             this.dzi_chxNumerDzialki.Name = "dzi_chxNumerDzialki";
             this.dzi_chxNumerDzialki.TabIndex = 43;
@@ -838,7 +838,7 @@ namespace KW_reader
             // 
             // dzi_chxIdentyfikatorDzialki
             // 
-            this.dzi_chxIdentyfikatorDzialki.Location = new System.Drawing.Point(10, 152);
+            this.dzi_chxIdentyfikatorDzialki.Location = new System.Drawing.Point(10, 22);
             this.dzi_chxIdentyfikatorDzialki.AutoSize = true;
             this.dzi_chxIdentyfikatorDzialki.Name = "dzi_chxIdentyfikatorDzialki";
             this.dzi_chxIdentyfikatorDzialki.TabIndex = 44;
@@ -848,17 +848,17 @@ namespace KW_reader
             // 
             // groupBox5
             // 
-            this.groupBox5.Controls.Add(this.bud_chxNieruchomoscUsytuowanie);
-            this.groupBox5.Controls.Add(this.bud_chxPrzeznaczenieBudynku);
-            this.groupBox5.Controls.Add(this.bud_chxPowierzchniaUzytkowa);
-            this.groupBox5.Controls.Add(this.bud_chxLiczbaSamodzielnychLokali);
-            this.groupBox5.Controls.Add(this.bud_chxLiczbaKondygnacji);
-            this.groupBox5.Controls.Add(this.bud_chxDaneAdresowe);
-            this.groupBox5.Controls.Add(this.bud_chxPolozenie);
-            this.groupBox5.Controls.Add(this.bud_chxIdentyfikatorDzialki);
             this.groupBox5.Controls.Add(this.bud_chxIdentyfikatorBudynku);
-            this.groupBox5.Controls.Add(this.bud_chxCzesciWspolne);
+            this.groupBox5.Controls.Add(this.bud_chxIdentyfikatorDzialki);
+            this.groupBox5.Controls.Add(this.bud_chxPolozenie);
+            this.groupBox5.Controls.Add(this.bud_chxDaneAdresowe);
+            this.groupBox5.Controls.Add(this.bud_chxLiczbaKondygnacji);
+            this.groupBox5.Controls.Add(this.bud_chxLiczbaSamodzielnychLokali);
+            this.groupBox5.Controls.Add(this.bud_chxPowierzchniaUzytkowa);
+            this.groupBox5.Controls.Add(this.bud_chxPrzeznaczenieBudynku);
+            this.groupBox5.Controls.Add(this.bud_chxNieruchomoscUsytuowanie);
             this.groupBox5.Controls.Add(this.bud_chxOdrebnosc);
+            this.groupBox5.Controls.Add(this.bud_chxCzesciWspolne);
             this.groupBox5.Controls.Add(this.bud_btnCheckAll);
             this.groupBox5.Location = new System.Drawing.Point(6, 6);
             this.groupBox5.Size = new System.Drawing.Size(734, 380);
@@ -868,7 +868,7 @@ namespace KW_reader
             // 
             // bud_chxNieruchomoscUsytuowanie
             // 
-            this.bud_chxNieruchomoscUsytuowanie.Location = new System.Drawing.Point(10, 22);
+            this.bud_chxNieruchomoscUsytuowanie.Location = new System.Drawing.Point(10, 230);
             this.bud_chxNieruchomoscUsytuowanie.AutoSize = true;
             this.bud_chxNieruchomoscUsytuowanie.Name = "bud_chxNieruchomoscUsytuowanie";
             this.bud_chxNieruchomoscUsytuowanie.TabIndex = 45;
@@ -878,7 +878,7 @@ namespace KW_reader
             // 
             // bud_chxPrzeznaczenieBudynku
             // 
-            this.bud_chxPrzeznaczenieBudynku.Location = new System.Drawing.Point(10, 48);
+            this.bud_chxPrzeznaczenieBudynku.Location = new System.Drawing.Point(10, 204);
             this.bud_chxPrzeznaczenieBudynku.AutoSize = true;
             this.bud_chxPrzeznaczenieBudynku.Name = "bud_chxPrzeznaczenieBudynku";
             this.bud_chxPrzeznaczenieBudynku.TabIndex = 46;
@@ -888,7 +888,7 @@ namespace KW_reader
             // 
             // bud_chxPowierzchniaUzytkowa
             // 
-            this.bud_chxPowierzchniaUzytkowa.Location = new System.Drawing.Point(10, 74);
+            this.bud_chxPowierzchniaUzytkowa.Location = new System.Drawing.Point(10, 178);
             this.bud_chxPowierzchniaUzytkowa.AutoSize = true;
             this.bud_chxPowierzchniaUzytkowa.Name = "bud_chxPowierzchniaUzytkowa";
             this.bud_chxPowierzchniaUzytkowa.TabIndex = 47;
@@ -898,7 +898,7 @@ namespace KW_reader
             // 
             // bud_chxLiczbaSamodzielnychLokali
             // 
-            this.bud_chxLiczbaSamodzielnychLokali.Location = new System.Drawing.Point(10, 100);
+            this.bud_chxLiczbaSamodzielnychLokali.Location = new System.Drawing.Point(10, 152);
             this.bud_chxLiczbaSamodzielnychLokali.AutoSize = true;
             this.bud_chxLiczbaSamodzielnychLokali.Name = "bud_chxLiczbaSamodzielnychLokali";
             this.bud_chxLiczbaSamodzielnychLokali.TabIndex = 48;
@@ -918,7 +918,7 @@ namespace KW_reader
             // 
             // bud_chxDaneAdresowe
             // 
-            this.bud_chxDaneAdresowe.Location = new System.Drawing.Point(10, 152);
+            this.bud_chxDaneAdresowe.Location = new System.Drawing.Point(10, 100);
             this.bud_chxDaneAdresowe.AutoSize = true;
             this.bud_chxDaneAdresowe.Name = "bud_chxDaneAdresowe";
             this.bud_chxDaneAdresowe.TabIndex = 50;
@@ -928,7 +928,7 @@ namespace KW_reader
             // 
             // bud_chxPolozenie
             // 
-            this.bud_chxPolozenie.Location = new System.Drawing.Point(10, 178);
+            this.bud_chxPolozenie.Location = new System.Drawing.Point(10, 74);
             this.bud_chxPolozenie.AutoSize = true;
             this.bud_chxPolozenie.Name = "bud_chxPolozenie";
             this.bud_chxPolozenie.TabIndex = 51;
@@ -938,7 +938,7 @@ namespace KW_reader
             // 
             // bud_chxIdentyfikatorDzialki
             // 
-            this.bud_chxIdentyfikatorDzialki.Location = new System.Drawing.Point(10, 204);
+            this.bud_chxIdentyfikatorDzialki.Location = new System.Drawing.Point(10, 48);
             this.bud_chxIdentyfikatorDzialki.AutoSize = true;
             this.bud_chxIdentyfikatorDzialki.Name = "bud_chxIdentyfikatorDzialki";
             this.bud_chxIdentyfikatorDzialki.TabIndex = 52;
@@ -948,7 +948,7 @@ namespace KW_reader
             // 
             // bud_chxIdentyfikatorBudynku
             // 
-            this.bud_chxIdentyfikatorBudynku.Location = new System.Drawing.Point(10, 230);
+            this.bud_chxIdentyfikatorBudynku.Location = new System.Drawing.Point(10, 22);
             this.bud_chxIdentyfikatorBudynku.AutoSize = true;
             this.bud_chxIdentyfikatorBudynku.Name = "bud_chxIdentyfikatorBudynku";
             this.bud_chxIdentyfikatorBudynku.TabIndex = 53;
@@ -958,7 +958,7 @@ namespace KW_reader
             // 
             // bud_chxCzesciWspolne
             // 
-            this.bud_chxCzesciWspolne.Location = new System.Drawing.Point(10, 256);
+            this.bud_chxCzesciWspolne.Location = new System.Drawing.Point(10, 282);
             this.bud_chxCzesciWspolne.AutoSize = true;
             this.bud_chxCzesciWspolne.Name = "bud_chxCzesciWspolne";
             this.bud_chxCzesciWspolne.TabIndex = 54;
@@ -968,7 +968,7 @@ namespace KW_reader
             // 
             // bud_chxOdrebnosc
             // 
-            this.bud_chxOdrebnosc.Location = new System.Drawing.Point(10, 282);
+            this.bud_chxOdrebnosc.Location = new System.Drawing.Point(10, 256);
             this.bud_chxOdrebnosc.AutoSize = true;
             this.bud_chxOdrebnosc.Name = "bud_chxOdrebnosc";
             this.bud_chxOdrebnosc.TabIndex = 55;
@@ -989,8 +989,8 @@ namespace KW_reader
             // groupBox6
             // 
             this.groupBox6.Controls.Add(this.urz_chxIdentyfikatorDzialki);
-            this.groupBox6.Controls.Add(this.urz_chxOpis);
             this.groupBox6.Controls.Add(this.urz_chxPolozenie);
+            this.groupBox6.Controls.Add(this.urz_chxOpis);
             this.groupBox6.Controls.Add(this.urz_btnCheckAll);
             this.groupBox6.Location = new System.Drawing.Point(6, 6);
             this.groupBox6.Size = new System.Drawing.Size(734, 380);
@@ -1020,7 +1020,7 @@ namespace KW_reader
             // 
             // urz_chxOpis
             // 
-            this.urz_chxOpis.Location = new System.Drawing.Point(10, 48);
+            this.urz_chxOpis.Location = new System.Drawing.Point(10, 74);
             this.urz_chxOpis.AutoSize = true;
             this.urz_chxOpis.Name = "urz_chxOpis";
             this.urz_chxOpis.TabIndex = 59;
@@ -1030,7 +1030,7 @@ namespace KW_reader
             // 
             // urz_chxPolozenie
             // 
-            this.urz_chxPolozenie.Location = new System.Drawing.Point(10, 74);
+            this.urz_chxPolozenie.Location = new System.Drawing.Point(10, 48);
             this.urz_chxPolozenie.AutoSize = true;
             this.urz_chxPolozenie.Name = "urz_chxPolozenie";
             this.urz_chxPolozenie.TabIndex = 60;
@@ -1040,15 +1040,15 @@ namespace KW_reader
             // 
             // groupBox7
             // 
-            this.groupBox7.Controls.Add(this.lok_chxOdrebnosc);
+            this.groupBox7.Controls.Add(this.lok_chxIdentyfikatorLokalu);
+            this.groupBox7.Controls.Add(this.lok_chxUlica);
+            this.groupBox7.Controls.Add(this.lok_chxNumerBudynku);
+            this.groupBox7.Controls.Add(this.lok_chxNumerLokalu);
+            this.groupBox7.Controls.Add(this.lok_chxPrzeznaczenieLokalu);
+            this.groupBox7.Controls.Add(this.lok_chxOpisLokalu);
             this.groupBox7.Controls.Add(this.lok_chxOpisPomiesczen);
             this.groupBox7.Controls.Add(this.lok_chxKondygnacja);
-            this.groupBox7.Controls.Add(this.lok_chxOpisLokalu);
-            this.groupBox7.Controls.Add(this.lok_chxPrzeznaczenieLokalu);
-            this.groupBox7.Controls.Add(this.lok_chxNumerLokalu);
-            this.groupBox7.Controls.Add(this.lok_chxNumerBudynku);
-            this.groupBox7.Controls.Add(this.lok_chxUlica);
-            this.groupBox7.Controls.Add(this.lok_chxIdentyfikatorLokalu);
+            this.groupBox7.Controls.Add(this.lok_chxOdrebnosc);
             this.groupBox7.Controls.Add(this.lok_btnCheckAll);
             this.groupBox7.Location = new System.Drawing.Point(6, 6);
             this.groupBox7.Size = new System.Drawing.Size(734, 380);
@@ -1058,7 +1058,7 @@ namespace KW_reader
             // 
             // lok_chxOdrebnosc
             // 
-            this.lok_chxOdrebnosc.Location = new System.Drawing.Point(10, 22);
+            this.lok_chxOdrebnosc.Location = new System.Drawing.Point(10, 230);
             this.lok_chxOdrebnosc.AutoSize = true;
             this.lok_chxOdrebnosc.Name = "lok_chxOdrebnosc";
             this.lok_chxOdrebnosc.TabIndex = 61;
@@ -1068,7 +1068,7 @@ namespace KW_reader
             // 
             // lok_chxOpisPomiesczen
             // 
-            this.lok_chxOpisPomiesczen.Location = new System.Drawing.Point(10, 48);
+            this.lok_chxOpisPomiesczen.Location = new System.Drawing.Point(10, 178);
             this.lok_chxOpisPomiesczen.AutoSize = true;
             this.lok_chxOpisPomiesczen.Name = "lok_chxOpisPomiesczen";
             this.lok_chxOpisPomiesczen.TabIndex = 62;
@@ -1078,7 +1078,7 @@ namespace KW_reader
             // 
             // lok_chxKondygnacja
             // 
-            this.lok_chxKondygnacja.Location = new System.Drawing.Point(10, 74);
+            this.lok_chxKondygnacja.Location = new System.Drawing.Point(10, 204);
             this.lok_chxKondygnacja.AutoSize = true;
             this.lok_chxKondygnacja.Name = "lok_chxKondygnacja";
             this.lok_chxKondygnacja.TabIndex = 63;
@@ -1088,7 +1088,7 @@ namespace KW_reader
             // 
             // lok_chxOpisLokalu
             // 
-            this.lok_chxOpisLokalu.Location = new System.Drawing.Point(10, 100);
+            this.lok_chxOpisLokalu.Location = new System.Drawing.Point(10, 152);
             this.lok_chxOpisLokalu.AutoSize = true;
             this.lok_chxOpisLokalu.Name = "lok_chxOpisLokalu";
             this.lok_chxOpisLokalu.TabIndex = 64;
@@ -1108,7 +1108,7 @@ namespace KW_reader
             // 
             // lok_chxNumerLokalu
             // 
-            this.lok_chxNumerLokalu.Location = new System.Drawing.Point(10, 152);
+            this.lok_chxNumerLokalu.Location = new System.Drawing.Point(10, 100);
             this.lok_chxNumerLokalu.AutoSize = true;
             this.lok_chxNumerLokalu.Name = "lok_chxNumerLokalu";
             this.lok_chxNumerLokalu.TabIndex = 66;
@@ -1118,7 +1118,7 @@ namespace KW_reader
             // 
             // lok_chxNumerBudynku
             // 
-            this.lok_chxNumerBudynku.Location = new System.Drawing.Point(10, 178);
+            this.lok_chxNumerBudynku.Location = new System.Drawing.Point(10, 74);
             this.lok_chxNumerBudynku.AutoSize = true;
             this.lok_chxNumerBudynku.Name = "lok_chxNumerBudynku";
             this.lok_chxNumerBudynku.TabIndex = 67;
@@ -1128,7 +1128,7 @@ namespace KW_reader
             // 
             // lok_chxUlica
             // 
-            this.lok_chxUlica.Location = new System.Drawing.Point(10, 204);
+            this.lok_chxUlica.Location = new System.Drawing.Point(10, 48);
             this.lok_chxUlica.AutoSize = true;
             this.lok_chxUlica.Name = "lok_chxUlica";
             this.lok_chxUlica.TabIndex = 68;
@@ -1138,7 +1138,7 @@ namespace KW_reader
             // 
             // lok_chxIdentyfikatorLokalu
             // 
-            this.lok_chxIdentyfikatorLokalu.Location = new System.Drawing.Point(10, 230);
+            this.lok_chxIdentyfikatorLokalu.Location = new System.Drawing.Point(10, 22);
             this.lok_chxIdentyfikatorLokalu.AutoSize = true;
             this.lok_chxIdentyfikatorLokalu.Name = "lok_chxIdentyfikatorLokalu";
             this.lok_chxIdentyfikatorLokalu.TabIndex = 69;
