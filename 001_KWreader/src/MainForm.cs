@@ -667,7 +667,7 @@ namespace KW_reader
                     MessageBox.Show(@"Nie udało się załadować danych", @"Błąd", MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
                 }
-                // The run button and the three menus are re-enabled whether or not the load
+                // The run button and the menus that need books are re-enabled whether or not the load
                 // succeeded. The reports menu stays disabled here.
                 InputBtnRun.Enabled = true;
 
