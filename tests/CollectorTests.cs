@@ -13,13 +13,19 @@ namespace KW.Tests
 {
     public class CollectorTests
     {
-        /// <summary>The register site's stand-in (stubs/ekw) served on 127.0.0.1 for one test.</summary>
-        static Process StandIn(out string address)
+        static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
+            return port;
+        }
+
+        /// <summary>The register site's stand-in (stubs/ekw) served on 127.0.0.1 for one test.</summary>
+        static Process StandIn(out string address)
+        {
+            var port = FreePort();
             var server = Process.Start(new ProcessStartInfo("python3", $"-m http.server --bind 127.0.0.1 --directory \"{Ui.Ksiegi}\" {port}")
             { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             server.ErrorDataReceived += (s, e) => { };
@@ -76,11 +82,7 @@ namespace KW.Tests
                 File.WriteAllText(lista, "AB1C/00012345/4\n");
                 new LicenseChecker().checkLicense("KW_collector", "00000000-0000-0000-0000-000000000000", "");
                 var form = new Kw_collector();
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-                listener.Stop();
-                Ui.Get<TextBox>(form, "txtAdres").Text = $"http://127.0.0.1:{port}/";
+                Ui.Get<TextBox>(form, "txtAdres").Text = $"http://127.0.0.1:{FreePort()}/";
                 form.WczytajListe(lista);
                 Ui.Call(form, "btnStart_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "AB1C/00012345/4" }, File.ReadAllLines(lista));

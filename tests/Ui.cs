@@ -70,8 +70,7 @@ namespace KW.Tests
         }
 
         /// <summary>
-        /// One UI thread for every test, living as long as the run, as the program's own does:
-        /// windows made on a thread that has ended crash Mono when they are collected.
+        /// One UI thread for every test, living as long as the run, as the program's own does.
         /// </summary>
         static readonly Form UiThread = StartUiThread();
 
@@ -82,9 +81,8 @@ namespace KW.Tests
             var thread = new Thread(() =>
             {
                 marshal = new Form();
-                marshal.Load += (s, e) => ready.Set();
-                marshal.HandleCreated += (s, e) => ready.Set();
-                var handle = marshal.Handle;
+                _ = marshal.Handle;
+                ready.Set();
                 Application.Run();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
