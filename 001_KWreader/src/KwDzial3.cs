@@ -60,7 +60,8 @@ namespace KW_reader
             string title = "";
             foreach (HtmlNode td in tdCollection)
             {
-                switch (td.InnerText.Trim())
+                string text = Label(td);
+                switch (text)
                 {
                     case "Rubryka 3.2 - Numer wpisu":
                     case "Rubryka 3.3 - Napis":
@@ -72,13 +73,13 @@ namespace KW_reader
                     case "Podrubryka 3.4.6 - Wskazanie innej nieruchomości":
                     case "Rubryka 3.5 - Podstawa wpisu":
                     case "Podrubryka 3.7 - Komentarz":
-                        title = td.InnerText.Trim(); continue;
+                        title = text; continue;
                 }
 
                 switch (title)
                 {
                     case "Rubryka 3.2 - Numer wpisu":
-                        if (Label(td) == "1. Numer wpisu")
+                        if (text == "1. Numer wpisu")
                         {
                             if (tmpWpis != null) WpisyList.Add(tmpWpis);
                             tmpWpis = new Dz_3_WpisDzial();
@@ -86,7 +87,7 @@ namespace KW_reader
                         }
                         break;
                     case "Rubryka 3.3 - Napis":
-                        if (Label(td) == "1. Napis") Fill(tmpWpis.NapisRubryka, td);
+                        if (text == "1. Napis") Fill(tmpWpis.NapisRubryka, td);
                         break;
                     case "Podrubryka 3.4.1 - Treść":
                         parseTresc_341(td, tmpWpis.TrescWpisuRubryka.TrescPrawa);

@@ -6,7 +6,6 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using HtmlAgilityPack;
 
 namespace KW_collector
 {
