@@ -48,12 +48,15 @@ namespace KW.Tests
         }
 
         [Fact]
-        public void ThePeselListWithoutBooksSaysSo()
+        public void ThePeselListWithoutBooksSaysSoOnlyFromItsItem()
         {
             Ui.Run(() =>
             {
                 var dir = Ui.NewWorkDir();
-                Ui.Call(Ui.NewMainForm(), "wypiszListeZPESELToolStripMenuItem_Click", null, EventArgs.Empty);
+                var form = Ui.NewMainForm();
+                Ui.Get<ToolStripMenuItem>(form, "wypiszListeZPESELToolStripMenuItem").PerformClick();
+                Assert.DoesNotContain(Ui.Seen, s => s.Contains("Brak wczytanych ksiąg"));
+                Ui.Get<ToolStripMenuItem>(form, "wypiszListeZPESELToolStripMenuItem1").PerformClick();
                 Assert.Contains(Ui.Seen, s => s.Contains("Brak wczytanych ksiąg"));
                 Assert.False(File.Exists(Path.Combine(dir, "ListaPESEL.txt")));
             });

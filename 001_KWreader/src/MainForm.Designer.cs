@@ -1456,7 +1456,6 @@ namespace KW_reader
             this.wypiszListeZPESELToolStripMenuItem1});
             this.wypiszListeZPESELToolStripMenuItem.Name = "wypiszListeZPESELToolStripMenuItem";
             this.wypiszListeZPESELToolStripMenuItem.Text = "Lista PESEL";
-            this.wypiszListeZPESELToolStripMenuItem.Click += new System.EventHandler(this.wypiszListeZPESELToolStripMenuItem_Click);
             // 
             // wypiszListeZPESELToolStripMenuItem1
             // 
