@@ -103,13 +103,14 @@ namespace KW.Tests
 
             var dir = Ui.NewWorkDir();
             var lista = Path.Combine(dir, "lista.txt");
-            // The most common court code completes the partial numbers; markers set the states.
-            File.WriteAllText(lista, "+AB1C/00012345/4\n#AB1C/00012346/1\nWA1G/00000001/0\nKW 123\n\n123x\n");
+            // The most common court code completes the partial numbers, each in its own line, a bare
+            // or marked one too; markers set the states.
+            File.WriteAllText(lista, "+AB1C/00012345/4\n#AB1C/00012346/1\nWA1G/00000001/0\nKW 123\n\n123x\n1234\n+1235\nKW 1236\n");
             var plik = new ListaKwPlik(lista);
-            Assert.Equal(new[] { "+", "#", " ", " ", " " }, plik.ListaNumerowKw.ConvertAll(x => x.Stan));
+            Assert.Equal(new[] { "+", "#", " ", " ", " ", " ", " ", " " }, plik.ListaNumerowKw.ConvertAll(x => x.Stan));
             Assert.Equal("AB1C/00000123/5", plik.ListaNumerowKw[3].NrKw.ToString());
             Assert.True(plik.ListaNumerowKw[3].NrKw.isValid());
-            Assert.Equal("+AB1C/00012345/4\n#AB1C/00012346/1\nWA1G/00000001/0\nAB1C/00000123/5\n\n123x\n", File.ReadAllText(lista));
+            Assert.Equal("+AB1C/00012345/4\n#AB1C/00012346/1\nWA1G/00000001/0\nAB1C/00000123/5\n\n123x\nAB1C/00001234/3\nAB1C/00001235/0\nAB1C/00001236/7\n", File.ReadAllText(lista));
             Assert.Contains("Bład wartosci -> KW 123X", File.ReadAllText(Path.Combine(dir, "zamienionoStareNowe.txt")));
         }
     }

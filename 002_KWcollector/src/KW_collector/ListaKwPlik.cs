@@ -15,6 +15,7 @@ namespace KW_collector
         string FilePath;
         public List<NumerKwPlik> ListaNumerowKw;
         int counter = 0;
+        List<string> linie = new List<string>();
 
         /// <summary>
         /// Matches a full number: four word characters, eight digits and one check digit, separated
@@ -66,19 +67,20 @@ namespace KW_collector
                         else
                         {
                             String bareKw;
-                            // Both branches strip "KW" and "[S]" the same way and prefix "KW ", so
+                            // Both branches strip "KW", "[S]" and the state marker the same way and prefix "KW ", so
                             // an unmatched line becomes "KW " plus what remains of it.
                             if (line.ToUpper().Contains("KW") || line.ToUpper().Contains("[S]"))
                             {
-                                bareKw = line.ToUpper().Replace("KW", String.Empty).Replace("[S]", String.Empty).Trim();
+                                bareKw = line.ToUpper().Replace("KW", String.Empty).Replace("[S]", String.Empty).Trim().TrimStart(stan[0]).Trim();
                                 ListaNumerowKw.Add(new NumerKwPlik(stan,"KW "+bareKw));
                             }
                             else
                             {
-                                bareKw = line.ToUpper().Replace("KW", String.Empty).Replace("[S]", String.Empty).Trim();
+                                bareKw = line.ToUpper().Replace("KW", String.Empty).Replace("[S]", String.Empty).Trim().TrimStart(stan[0]).Trim();
                                 ListaNumerowKw.Add(new NumerKwPlik(stan,"KW "+bareKw));
                             }
                         }
+                        linie.Add(line);
                         counter++;
                     }
                 } finally {
@@ -150,9 +152,8 @@ namespace KW_collector
                             item.Stan = " ";
                             sw.Write("zaminiono -> " + stary + "  >>  "  + item.NrKw + "\n");
                             Console.WriteLine("zaminiono -> " + stary + "  >>  "+ item.NrKw);
-                            // Every occurrence of the old text in the file is replaced, including
-                            // any inside longer strings.
-                            AllFile = AllFile.Replace(stary, item.NrKw.ToString() );
+                            // The item's own line is replaced whole, as the file holds it.
+                            AllFile = Regex.Replace(AllFile, "^" + Regex.Escape(linie[ListaNumerowKw.IndexOf(item)]) + @"(?=\r?$)", m => item.NrKw.ToString(), RegexOptions.Multiline);
                         }
                         else
                         {
