@@ -218,7 +218,7 @@ namespace KW_reader
             if (bom[0] == 0xfe && bom[1] == 0xff) return System.Text.Encoding.BigEndianUnicode; //UTF-16BE
             // Checked after the UTF-16 tests, but those need 0xff or 0xfe in the first byte, so a
             // leading zero byte never matches them.
-            if (bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff) return System.Text.Encoding.UTF32;
+            if (bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff) return new System.Text.UTF32Encoding(true, true); //UTF-32BE
             return System.Text.Encoding.Default;
         }
 

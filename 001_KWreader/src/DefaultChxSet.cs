@@ -191,9 +191,9 @@ namespace KW_reader
                     // an empty name.
                     if (line.LastIndexOf(':') > 0)
                     {
-                        // Only the text between the first and second colon becomes the value. For
-                        // "NazwaSaduTXT : Sad : X" the value is "Sad".
-                        string[] temp = line.Split(':');
+                        // The text after the first colon becomes the value. For
+                        // "NazwaSaduTXT : Sad : X" the value is "Sad : X".
+                        string[] temp = line.Split(new[] { ':' }, 2);
                         SetParam(temp[0].Trim(), temp[1].Trim());
                     }
                 }

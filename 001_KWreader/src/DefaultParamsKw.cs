@@ -73,9 +73,8 @@ namespace KW_reader
         {
             if (add == null || add == "" || add == "---") return;
 
-            // The check is a substring test on the whole joined string, not a comparison with each
-            // separate item.
-            if (!lista.Contains(add))
+            // The check compares with each separate item.
+            if (Array.IndexOf(lista.Split(','), add) < 0)
                 if(lista != "")
                     lista += "," + add;
                 else

@@ -255,7 +255,7 @@ namespace KW_reader
                             // another register's.
                             if (!IsInPolozenieList(polItem.PolozenieId, itemKw.Dzial1.PolozenieList))
                             {
-                                wynikList.Add(new _Dane.BladPorownaniaEwid(urzItem.Lp, "Brak takiego położenia", "Podrubryka 1.4.1 - Działka ewidencyjna", urzItem.Lp, "4. Położenie, Lp: ", polItem.Lp, polItem.PolozenieId, "", ""));
+                                wynikList.Add(new _Dane.BladPorownaniaEwid(urzItem.Lp, "Brak takiego położenia", "Podrubryka 1.4.3 - Urządzenie", urzItem.Lp, "2. Położenie, Lp: ", polItem.Lp, polItem.PolozenieId, "", ""));
                             }
                         }
                     #endregion UrzPolozenie
@@ -322,7 +322,7 @@ namespace KW_reader
                             // must name an existing entry of section 1.3 in this register.
                             if (!IsInPolozenieList(polozenieItem.PolozenieId, itemKw.Dzial1.PolozenieList))
                             {
-                                wynikList.Add(new _Dane.BladPorownaniaEwid(budynekItem.Lp, "Brak takiego położenia", "Podrubryka 1.4.1 - Działka ewidencyjna", budynekItem.Lp, "4. Położenie, Lp: ", polozenieItem.Lp, polozenieItem.PolozenieId, "", ""));
+                                wynikList.Add(new _Dane.BladPorownaniaEwid(budynekItem.Lp, "Brak takiego położenia", "Podrubryka 1.4.2 - Budynek", budynekItem.Lp, "3. Położenie, Lp: ", polozenieItem.Lp, polozenieItem.PolozenieId, "", ""));
                             }
                         }
                     #endregion BudPolozenie
@@ -795,7 +795,7 @@ namespace KW_reader
             // The reference is valid only if some location in section 1.3 has the same Lp,
             // compared after trimming both sides. The comparison is ordinal and case-sensitive,
             // unlike IsInString.
-            return listaPolozenia.Any(item => item.Lp.Trim() == lp.Trim());
+            return lp != null && listaPolozenia != null && listaPolozenia.Any(item => item.Lp?.Trim() == lp.Trim());
         }
 
 

@@ -344,11 +344,13 @@ namespace KW_reader
                                 // A cut is made only at a line starting with "\nWłasność:",
                                 // searched from 30000 characters past the previous cut. This keeps
                                 // each owner entry whole. When no such line follows, the remainder
-                                // goes into the current piece.
+                                // goes into the current piece. A piece past Excel's 32767 characters
+                                // is cut at 30000.
                                 if (preindex + maxCharInCell < collection[i].Length)
                                 {
                                     index = collection[i].IndexOf("\nWłasność:", preindex + maxCharInCell, StringComparison.CurrentCultureIgnoreCase);
                                     if (index < 0) index = collection[i].Length;
+                                    if (index - preindex > 32767) index = preindex + maxCharInCell;
                                 }
                                 else
                                 {
@@ -783,7 +785,6 @@ namespace KW_reader
 
 
                     }
-                    else
                     {
                         if (i == (cellKWMask.Length - 1))
                         {
@@ -1055,7 +1056,6 @@ namespace KW_reader
                                     indexMinimum = i;
                                     act = valuesEWID[i];
                                 }
-                                else
                                 {
                                     if (i == (valuesEWID.Length - 1))
                                     {

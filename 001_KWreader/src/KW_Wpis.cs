@@ -31,7 +31,7 @@ namespace KW_reader
 		public bool isEmptyZIndeksemWpisu()
 		{
 			if (TrescPola == null || TrescPola == "" || TrescPola == "---") return true;
-			else if (TrescPola == null || TrescPola == "" || TrescPola == "---") return true;
+			else if (IndexWpisu == null || IndexWpisu == "" || IndexWpisu == "---") return true;
 			else return false;
 		}
 

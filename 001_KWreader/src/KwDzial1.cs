@@ -183,9 +183,9 @@ namespace KW_reader
                     _tmpPolozenie = new Dz_1.Dz1Polozenie();
                 }
                 _tmpPolozenie.NumerPorzadkowy = node.NextSibling.NextSibling.InnerText.Trim();
-                // The ordinal comes from the cell before the label; dots become spaces but the
-                // result is not trimmed again, so "1." becomes "1 " with a trailing space.
-                _tmpPolozenie.Lp = node.PreviousSibling.InnerText.Trim().Replace('.',' ');
+                // The ordinal comes from the cell before the label; dots become spaces and the
+                // result is trimmed again, so "1." becomes "1".
+                _tmpPolozenie.Lp = node.PreviousSibling.InnerText.Trim().Replace('.',' ').Trim();
             }
             else if (node.InnerText.Trim() == "2. Województwo")
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using KW_reader;
 
 namespace KW_reader
@@ -93,7 +94,7 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                 var tmpStringList = new List<string>();
                 tmpStringList = tmpList.OrderBy(x => x.Lp)
                     .Select(x => itemUdzial.WielkoscUdzialu + " "  + x.ToEWOpisFormat()).ToList();
@@ -139,7 +140,7 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                 var tmpStringList = new List<string>();
                 tmpStringList = tmpList.OrderBy(x => x.Lp)
                     .Select(x => itemUdzial.WielkoscUdzialu + " "  + x.ToEWOpisFormat()).ToList();
@@ -181,7 +182,7 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                 var tmpStringList = new List<string>();
                 tmpStringList = tmpList.OrderBy(x => x.Lp)
                     .Select(x => itemUdzial.WielkoscUdzialu + " "  + x.ToEWOpisFormat()).ToList();
@@ -205,24 +206,24 @@ namespace KW_reader
         }
 
         /// <summary>
-        /// Non-person owners from the main section, 2.4 and 2.5, in the '#'-separated descriptive
-        /// format. Natural persons are handled separately by the callers.
+        /// Non-person owners from the main section, 2.4 and 2.5, in the descriptive format, one
+        /// owner an entry. Natural persons are handled separately by the callers.
         /// </summary>
         public List<string> ListaWlascicieliPojedynczychEWopis()
         {
             var tmp = new List<string>();
 
-            tmp.AddRange(createCompareStringEwOpis(SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwOpis(JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwOpis(InnaOsobaPrawnaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwOpis(SkarbPanstwaList, UdzialList));
+            tmp.AddRange(createCompareStringEwOpis(JednostkaSamorzaduList, UdzialList));
+            tmp.AddRange(createCompareStringEwOpis(InnaOsobaPrawnaList, UdzialList));
 
-            tmp.AddRange(createCompareStringEwOpis(UzytkownikWieczysty.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwOpis(UzytkownikWieczysty.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwOpis(UzytkownikWieczysty.InnaOsobaPrawnaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwOpis(UzytkownikWieczysty.SkarbPanstwaList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwOpis(UzytkownikWieczysty.JednostkaSamorzaduList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwOpis(UzytkownikWieczysty.InnaOsobaPrawnaList, UzytkownikWieczysty.UdzialList));
 
-            tmp.AddRange(createCompareStringEwOpis(Uprawniony.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwOpis(Uprawniony.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwOpis(Uprawniony.InnaOsobaPrawnaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwOpis(Uprawniony.SkarbPanstwaList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwOpis(Uprawniony.JednostkaSamorzaduList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwOpis(Uprawniony.InnaOsobaPrawnaList, Uprawniony.UdzialList));
 
             return tmp;
         }
@@ -241,7 +242,7 @@ namespace KW_reader
                         udzialListAll
                             .Where(x => x.NumerUdzialuWPrawie == itemWskazanie.Value)
                             .Select(x => x.WielkoscUdzialu)
-                            .Aggregate("", (temp, next) => (next + " " + item.Nazwa+ ((tmp.Count > 1) ? " #" : " ") + temp)));
+                            .Aggregate("", (temp, next) => (next + " " + item.Nazwa+ " " + temp)));
                 }
             }
             return tmp;
@@ -262,7 +263,7 @@ namespace KW_reader
                         udzialList
                             .Where(x => x.NumerUdzialuWPrawie == itemWskazanie.Value)
                             .Select(x => x.WielkoscUdzialu)
-                            .Aggregate("", (temp, next) => (next + " " + item.Nazwa+ ((tmp.Count > 1) ? " #" : " ") + temp)));
+                            .Aggregate("", (temp, next) => (next + " " + item.Nazwa+ " " + temp)));
                 }
             }
             return tmp;
@@ -282,7 +283,7 @@ namespace KW_reader
                         udzialList
                             .Where(x => x.NumerUdzialuWPrawie == itemWskazanie.Value)
                             .Select(x => x.WielkoscUdzialu)
-                            .Aggregate("", (temp, next) => (next + " " + item.Nazwa+ ((tmp.Count > 1) ? " #" : " ") + temp)));
+                            .Aggregate("", (temp, next) => (next + " " + item.Nazwa+ " " + temp)));
                 }
             }
             return tmp;
@@ -322,17 +323,17 @@ namespace KW_reader
         {
             var tmp = new List<string>();
 
-            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialList));
+            tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialList));
+            tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialList));
 
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UzytkownikWieczysty.UdzialList));
 
-            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, Uprawniony.UdzialList));
 
             return tmp;
         }
@@ -345,9 +346,9 @@ namespace KW_reader
         public List<string> ListaWlascicieliOsobFizycznych()
         {
             var tmp = new List<string>();
-            tmp.AddRange(createCompareStringEwid(OsobaFizycznaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.OsobaFizycznaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.OsobaFizycznaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(OsobaFizycznaList, UdzialList));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.OsobaFizycznaList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.OsobaFizycznaList, Uprawniony.UdzialList));
             return tmp;
         }
 
@@ -389,6 +390,17 @@ namespace KW_reader
         }
 
         /// <summary>
+        /// The natural persons of the section (main, 2.4 or 2.5) that holds the share, since each
+        /// section numbers its shares from 1.
+        /// </summary>
+        private List<Dz2OsobaFizyczna> ListaOsobFizycznychKW(Dz2Udzial udzial)
+        {
+            if (UzytkownikWieczysty.UdzialList.Contains(udzial)) return UzytkownikWieczysty.OsobaFizycznaList;
+            if (Uprawniony.UdzialList.Contains(udzial)) return Uprawniony.OsobaFizycznaList;
+            return OsobaFizycznaList;
+        }
+
+        /// <summary>
         /// Like ListaWlascicieliPojedynczych plus natural persons, but each group of co-owners
         /// appears once, in ascending Lp order only.
         /// </summary>
@@ -397,20 +409,20 @@ namespace KW_reader
             var tmp = new List<string>();
 
 
-            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialListAll));
-            tmp.AddRange(createCompareStringPojedynczo(OsobaFizycznaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialList));
+            tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialList));
+            tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialList));
+            tmp.AddRange(createCompareStringPojedynczo(OsobaFizycznaList, UdzialList));
 
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UdzialListAll));
-            tmp.AddRange(createCompareStringPojedynczo(UzytkownikWieczysty.OsobaFizycznaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringPojedynczo(UzytkownikWieczysty.OsobaFizycznaList, UzytkownikWieczysty.UdzialList));
 
-            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, UdzialListAll));
-            tmp.AddRange(createCompareStringPojedynczo(Uprawniony.OsobaFizycznaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringPojedynczo(Uprawniony.OsobaFizycznaList, Uprawniony.UdzialList));
 
             return tmp;
         }
@@ -418,20 +430,20 @@ namespace KW_reader
         public List<string> listaWlascicieli()
         {
             var tmp = new List<string>();
-            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialListAll));
-           tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialListAll));
-           tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialListAll));
-           tmp.AddRange(createCompareStringPojedynczo(OsobaFizycznaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialList));
+           tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialList));
+           tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialList));
+           tmp.AddRange(createCompareStringPojedynczo(OsobaFizycznaList, UdzialList));
 
-           tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UdzialListAll));
-           tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UdzialListAll));
-            tmp.AddRange(createCompareStringPojedynczo(UzytkownikWieczysty.OsobaFizycznaList, UdzialListAll));
+           tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UzytkownikWieczysty.UdzialList));
+           tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UzytkownikWieczysty.UdzialList));
+            tmp.AddRange(createCompareStringPojedynczo(UzytkownikWieczysty.OsobaFizycznaList, UzytkownikWieczysty.UdzialList));
 
-            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, UdzialListAll));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, UdzialListAll));
-            tmp.AddRange(createCompareStringPojedynczo(Uprawniony.OsobaFizycznaList, UdzialListAll));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, Uprawniony.UdzialList));
+            tmp.AddRange(createCompareStringPojedynczo(Uprawniony.OsobaFizycznaList, Uprawniony.UdzialList));
 
             return tmp;
         }
@@ -898,18 +910,17 @@ namespace KW_reader
 
         /// <summary>
         /// Splits the database text on "UDZIAŁ" and drops the piece before the first marker, so
-        /// each block starts just after a share marker. IndexOf finds the first equal string, which
-        /// means any later block identical to that first piece is dropped as well.
+        /// each block starts just after a share marker.
         /// </summary>
         private List<string> createListswdeUsersFromFullSwdeManaerUserString(string swdeWladajacy)
         {
             var listWalsciciele = new List<string>();
 
-            var temp = swdeWladajacy.ToUpper().Split(new[] { "udział".ToUpper() }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            var temp = swdeWladajacy.ToUpper().Split(new[] { "udział".ToUpper() }, StringSplitOptions.None).ToList();
 
-            foreach (var item in temp)
+            foreach (var item in temp.Skip(1))
             {
-                if (temp.IndexOf(item) != 0) listWalsciciele.Add(item.ToUpper());
+                listWalsciciele.Add(item.ToUpper());
             }
 
             return listWalsciciele;
@@ -942,9 +953,8 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                // Persons are matched to a share by share number alone. A person from any section
-                // matches a share from any section if the numbers are equal.
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                // Persons are matched to a share of their own section by share number.
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                 var tmpString = "";
                 if (tmpList.Count > 1)
                 {
@@ -1091,7 +1101,7 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                 // Two or more persons on a share are joined with " oraz " in ascending Lp order.
                 // If that is not found, the descending order is tried, so that "1/2 A oraz B ; "
                 // also matches a record written as "B oraz A". Only the descending string is
@@ -1143,13 +1153,12 @@ namespace KW_reader
                                 "Dział II Własność", "", "Właściciele", "", itemOsoba.toPeselString(), EwidWladajacy, grupaRejestrowa));
                             }
 
-                            // The PESEL tests below look at the whole owner text, not at the
-                            // matched fragment. Any hyphen anywhere in it sends every person down
-                            // the missing-in-database branch, and a number is accepted if it
-                            // appears for any owner.
+                            // The PESEL tests below look at the whole owner text; a "-" number
+                            // in the matched fragment counts as missing in the database, and a
+                            // number is accepted if it appears for any owner.
                             if (EwidWladajacy.ToUpper().Trim().Contains("PESEL:"))
                             {
-                                if (EwidWladajacy.ToUpper().Trim().Contains("-"))
+                                if (Regex.IsMatch(itemEwid, @"PESEL:\s*-", RegexOptions.IgnoreCase))
                                 {
                                     errorlist.Add(new _Dane.BladPorownaniaEwid(kwDzialka.NumerDzialki, "Brak Peselu w Ewid ",
                                     "Dział II Własność", "", "Właściciele", "", itemOsoba.toPeselString(), EwidWladajacy, grupaRejestrowa));
@@ -1228,7 +1237,7 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                
                 if (tmpList.Count > 1)
                 {
@@ -1328,7 +1337,7 @@ namespace KW_reader
             foreach (var itemUdzial in UdzialListAll)
             {
                 var nrwypraw = itemUdzial.NumerUdzialuWPrawie;
-                var tmpList = ListaOsobFizycznychKW().Where(x => x.isInListaWskazan(nrwypraw)).ToList();
+                var tmpList = ListaOsobFizycznychKW(itemUdzial).Where(x => x.isInListaWskazan(nrwypraw)).ToList();
                 
                 if (tmpList.Count > 1)
                 {
@@ -1426,18 +1435,18 @@ namespace KW_reader
             {
                 foreach (var itemEwid  in ewidWladajacy.Split(new[] { ';' }))
                 {
-                    // A fragment with "PESEL: ---" adds an error for the person being checked even
-                    // when the fragment belongs to someone else, and the loop continues.
-                    if (itemEwid.ToUpper().Trim().Contains(("Pesel: ---").ToUpper()))
+                    // A fragment of this person with "PESEL: ---" adds an error, and the loop
+                    // continues.
+                    if (itemEwid.ToUpper().Trim().Contains(("Pesel: ---").ToUpper()) &&
+                        itemEwid.ToUpper().Contains(itemOsoba.ImiePierwsze.ToUpper().Trim()) && itemEwid.ToUpper().Contains(itemOsoba.Nazwisko.ToUpper().Trim()))
                     {
                         tmpbledyKw.Add(new _Dane.BladPorownaniaEwid(NumerDzialki, "Brak pesel osoby w ewidencji",
                                 "Dział II Własność", "", "Właściciele", null, itemOsoba.toPeselString(), itemEwid + " || " + ewidWladajacy, grupaRejestrowa));
                     }
                     else
                     {
-                       // An empty PESEL in the extract is contained in every fragment, so the
-                       // first fragment without "---" decides based on the name alone.
-                       if (itemEwid.ToUpper().Trim().Contains((itemOsoba.Pesel.ToUpper().Trim())))
+                       // An empty PESEL in the extract matches no fragment by number.
+                       if (itemOsoba.Pesel.Trim() != "" && itemEwid.ToUpper().Trim().Contains((itemOsoba.Pesel.ToUpper().Trim())))
                        {
                            if (itemEwid.ToUpper().Trim().Contains((itemOsoba.ImiePierwsze.ToUpper().Trim())) &&
                                 itemEwid.ToUpper().Trim().Contains((itemOsoba.Nazwisko.ToUpper().Trim())))

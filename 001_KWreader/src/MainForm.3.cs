@@ -79,7 +79,7 @@ namespace KW_reader {
             {
                 DzialkiEwidTabela = new ExcelReader(pathEwidFile).ToEwitTable();
                 // After an Excel import, KW numbers in the "Nr KW" column are normalized before
-                // comparing. The Excel branch of GetBledyKwLokal skips this step.
+                // comparing.
                 DzialkiEwidTabela.updateKwNumber_Ewid("Nr KW");
                 AppTools.addLog("utworzono obiekt");
                 if (porownanieEwidKw == null)
@@ -129,10 +129,9 @@ namespace KW_reader {
                     {
                         porownanieEwidKw = new PorownanieEwid(this._listaKsiagWieczystych, this);
                     }
-                    // Unlike the parcel path, this deletes the CSV before AnalizujBudynki runs. If
-                    // the analysis throws, the source file is already gone.
-                    File.Delete(path);
+                    // As in the parcel path, the CSV is deleted only after a successful analysis.
                     porownanieEwidKw.AnalizujBudynki(BudynkiEwidTabela, filePath, chx_eachKwFile.Checked);
+                    File.Delete(path);
                     return porownanieEwidKw.GetListaBledow();
                 }
                 if (File.Exists(path)) MessageBox.Show("Anulowano", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -189,8 +188,8 @@ namespace KW_reader {
                     {
                         porownanieEwidKw = new PorownanieEwid(this._listaKsiagWieczystych, this);
                     }
-                    File.Delete(path);
                     porownanieEwidKw.AnalizujLokale(LokaleEwidTabela, filePath, chx_eachKwFile.Checked);
+                    File.Delete(path);
                     MessageBox.Show("Zakończono", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return porownanieEwidKw.GetListaBledow();
                 }
@@ -199,6 +198,7 @@ namespace KW_reader {
             else
             {
                 LokaleEwidTabela = new ExcelReader(path).ToEwitTable();
+                LokaleEwidTabela.updateKwNumber_Ewid("Nr KW");
                 if (porownanieEwidKw == null)
                 {
                     porownanieEwidKw = new PorownanieEwid(this._listaKsiagWieczystych, this);

@@ -185,8 +185,7 @@ namespace KW_reader
 
                 // Each subfolder is taken to be one exported book and is read through the
                 // KsiegaWieczysta constructor. An exception thrown here is not caught in this
-                // method. It leaves the list partly filled and skips the tab restore in the
-                // caller.
+                // method. It leaves the list partly filled, and the caller reports a failed load.
                 _listaKsiagWieczystych.Add(new KsiegaWieczysta(sciezkaDoKw));
 
              
@@ -648,7 +647,11 @@ namespace KW_reader
                 InputBtnRun.Enabled = false;
 
                 AppTools.showWaitMessage(null);
-                if (wczytanieDanych_mainThread(statusLabel))
+                bool wczytano = false;
+                // A book that fails to load fails the whole load, reported below.
+                try { wczytano = wczytanieDanych_mainThread(statusLabel); }
+                catch (Exception ex) { Log(ex.Message); }
+                if (wczytano)
                 {
                     // Tabs are added back in this fixed order, which sets their order in the tab
                     // strip.

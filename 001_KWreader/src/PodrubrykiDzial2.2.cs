@@ -324,12 +324,12 @@ namespace KW_reader
         }
         public bool isInListaWskazan(string numer)
         {
-            // This throws NullReferenceException when ListaWskazanUdzialow is null, which the
-            // parameterless constructor leaves it as. It also throws when an entry's Value or
-            // numer is null. Both sides are trimmed, so " 1 " matches "1".
+            // No list (the parameterless constructor leaves it null) or no value matches nothing.
+            // Both sides are trimmed, so " 1 " matches "1".
+            if (this.ListaWskazanUdzialow == null) return false;
             foreach (Dz2WskazanieUdzialu wskazanie in this.ListaWskazanUdzialow)
             {
-                if (wskazanie.Value.Trim() == numer.Trim())
+                if (wskazanie.Value?.Trim() == numer.Trim())
                 {
                     return true;
                 }

@@ -168,8 +168,7 @@ namespace KW_reader.Dz_1
 
             string newLine = "\t";
 
-            // The header text is "=== Ulica id===", the same header Dz1UlicaId prints.
-            string output = newLine + "=== Ulica id===";
+            string output = newLine + "=== Numer ksiegi===";
 
             newLine = "\n" + newLine;
 

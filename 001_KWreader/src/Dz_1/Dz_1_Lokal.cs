@@ -97,8 +97,8 @@ namespace KW_reader.Dz_1
             }
             string returnString = "";
 
-            // A null Ulica or NumerBudynku throws here.
-            if (!Ulica.ToLower().Equals(plausibleUlica.ToLower(), StringComparison.CurrentCultureIgnoreCase))
+            // A null Ulica or NumerBudynku compares as "".
+            if (!(Ulica ?? "").ToLower().Equals(plausibleUlica.ToLower(), StringComparison.CurrentCultureIgnoreCase))
             {
                 Console.WriteLine("Ulica: " + Ulica);
                 Console.WriteLine("tmpAdres: " + plausibleUlica);
@@ -106,7 +106,7 @@ namespace KW_reader.Dz_1
                 returnString += "ulc";
             }
             
-            if (!NumerBudynku.Equals(plausibleNumerBudynek, StringComparison.CurrentCultureIgnoreCase))
+            if (!(NumerBudynku ?? "").Equals(plausibleNumerBudynek, StringComparison.CurrentCultureIgnoreCase))
             {
                 if (returnString != "") returnString += "|";
                 returnString += "bud";
@@ -114,21 +114,21 @@ namespace KW_reader.Dz_1
 
             if (!AppTools.isEmpty(NumerLoaklu))
             {
-               // For premises "1" or "", only a building-number mismatch adds "lok". This lets an
-               // address without a premises number match premises 1.
+               // For premises "1" or "", a building-number mismatch or another premises number in
+               // the address adds "lok". This lets an address without a premises number match
+               // premises 1.
                if (NumerLoaklu.Equals("1", StringComparison.CurrentCultureIgnoreCase) ||
                     NumerLoaklu.Equals("", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    if (!NumerBudynku.Equals(plausibleNumerBudynek, StringComparison.CurrentCultureIgnoreCase))
+                    if (!(NumerBudynku ?? "").Equals(plausibleNumerBudynek, StringComparison.CurrentCultureIgnoreCase) ||
+                        (plausibleLokal != "" && !NumerLoaklu.Equals(plausibleLokal, StringComparison.CurrentCultureIgnoreCase)))
                     {
                         if (returnString != "") returnString += "|";
                         returnString += "lok";
                     }
                 } else
                 {
-                    // This comparison is case-sensitive, unlike the building and street
-                    // comparisons.
-                    if(!NumerLoaklu.Equals(plausibleLokal) )
+                    if(!NumerLoaklu.Equals(plausibleLokal, StringComparison.CurrentCultureIgnoreCase) )
                     {
                         if (returnString != "") returnString += "|";
                         returnString += "lok";
@@ -175,7 +175,7 @@ namespace KW_reader.Dz_1
 
             if (this.PrzeznaczenieLokalu != null)
             {
-                retValue += "\nLp: " + this.PrzeznaczenieLokalu;
+                retValue += "\nprzeznaczenieLokalu: " + this.PrzeznaczenieLokalu;
             }
 
             if(this.OpisLokaluList != null)
@@ -281,7 +281,7 @@ namespace KW_reader.Dz_1
 
         public override string ToString()
         {
-            string retValue = "OpisLokalu";
+            string retValue = "OpisPomieszczen";
 
             if (this.Lp != null)
             {

@@ -36,16 +36,14 @@ namespace KW_reader.Dz_1
                 if (!Napis.isEmpty()) returnValue += " " + Napis.TrescPola;
                 if (!RodzajPrawa.isEmpty()) returnValue += "-" + RodzajPrawa.TrescPola;
                 if (!TrescPrawa.isEmpty()) returnValue += "-" + TrescPrawa.TrescPola;
-                // Each linked item is followed by a comma, including the last one.
-                // Dz1KsiegaPowiazana and Dz1UdzialZwiazany define no ToString of their own, so the
-                // default object text is used.
+                // Each linked item, by its book number, is followed by a comma, including the last one.
                 if (KsiegaPowiazana.Count > 0) returnValue += " " + KsiegaPowiazana.Aggregate(
                     "",
-                    (curr, next) => curr = curr + next.ToString()+",");
+                    (curr, next) => curr = curr + next.NumerKsiegi.TrescPola+",");
 
                 if (UdzialPowiazany.Count > 0) returnValue += " " + UdzialPowiazany.Aggregate(
                     "",
-                    (curr, next) => curr = curr + next.ToString() + ",");
+                    (curr, next) => curr = curr + next.NumerKsiegi.TrescPola + ",");
 
                 return returnValue.Trim();
             } }

@@ -95,7 +95,7 @@ namespace KW_reader.Ewid
                     {
                         foreach (var parameter in _lineRow.Split(_sep))
                         {
-                            if (parameter[0] == '"' && zlaDana == false)
+                            if (parameter.StartsWith("\"") && zlaDana == false)
                             {
                                 if (zlaDana)
                                 {
@@ -423,9 +423,8 @@ namespace KW_reader.Ewid
                         }
 
                         string info = zamienKW(dana, wzorzec);
-                        // Replace swaps every occurrence of the element text in the cell, so a
-                        // short element that also appears inside another number changes that too.
-                        item[GetColIndexByName(columnName)] = item[GetColIndexByName(columnName)].Replace(item2, info);
+                        // Only whole '#' elements equal to this one are swapped.
+                        item[GetColIndexByName(columnName)] = Regex.Replace(item[GetColIndexByName(columnName)], "(?<=^|#)" + Regex.Escape(item2) + "(?=#|$)", t => info);
                         string tmp = item[GetColIndexByName(columnName)];
                         AppTools.addLogZmianaKW("zaminiono w ewOpis-> " + stare + "  >>  " + item[GetColIndexByName(columnName)]);
                     }
@@ -511,7 +510,7 @@ namespace KW_reader.Ewid
                         if (int.TryParse(parameter, out result))
                         {
                             string stare = item[GetColIndexByName(columnName)];
-                            item[GetColIndexByName(columnName)] = item[GetColIndexByName(columnName)].Replace(item2, zamienKW(parameter, wzorzec));
+                            item[GetColIndexByName(columnName)] = Regex.Replace(item[GetColIndexByName(columnName)], "(?<=^|#)" + Regex.Escape(item2) + "(?=#|$)", t => zamienKW(parameter, wzorzec));
                             AppTools.addLogZmianaKW("dla Lokali: zaminiono w ewOpis-> " + stare + "  >>  " + item[GetColIndexByName(columnName)]);
                         }
                         else
@@ -549,7 +548,7 @@ namespace KW_reader.Ewid
                 {
                     foreach (var i2 in i.Split('#'))
                     {
-                        Match m = Regex.Match(i, pattern, RegexOptions.IgnoreCase);
+                        Match m = Regex.Match(i2, pattern, RegexOptions.IgnoreCase);
                         if (m.Success)
                         {
                             stats.Add(m.Captures[0].Value.Substring(0, 4));
@@ -617,9 +616,9 @@ namespace KW_reader.Ewid
                     {
                         string stare = item[GetColIndexByName(columnName)];
                         // The whole cell is upper-cased before the replacement, so the rest of its
-                        // text changes case as well.
-                        item[GetColIndexByName(columnName)] = item[GetColIndexByName(columnName)]
-                            .ToUpper().Replace(item2.ToUpper(), zamienKW(parameter, wzorzec).ToUpper());
+                        // text changes case as well; only a whole number after "dok:" is swapped.
+                        item[GetColIndexByName(columnName)] = Regex.Replace(item[GetColIndexByName(columnName)]
+                            .ToUpper(), @"(?<=DOK:\s*)" + Regex.Escape(item2.ToUpper()) + @"(?=\s*(#|$))", t => zamienKW(parameter, wzorzec).ToUpper());
                         AppTools.addLogZmianaKW("dla Lokali: zaminiono w ewOpis-> " + stare + "  >>  " + item[GetColIndexByName(columnName)]);
                     }
                     else

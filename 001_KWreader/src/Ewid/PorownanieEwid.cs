@@ -118,7 +118,7 @@ namespace KW_reader.Ewid
                 else
                     _zanalizwaneKwLokaleEwopis.Add(kw.NumerKw);
 
-                foreach (var item in ewRec)
+                if (ewRec.Count > 0)
                 {
                     _bledyKwListEwopis.Add(AnalizujKwZEwOpisLokale(kw, ewRec, tabelaEwopisLokale));
                 }
@@ -173,7 +173,7 @@ namespace KW_reader.Ewid
                 else
                     _zanalizwaneKwBudynkiEwopis.Add(kw.NumerKw);
 
-                foreach (var item in ewRec)
+                if (ewRec.Count > 0)
                 {
                     _bledyKwListEwopis.Add(AnalizujKwZEwOpisBudynki(kw, ewRec, tabelaEwopisBudynki));
                 }
@@ -1510,6 +1510,7 @@ namespace KW_reader.Ewid
 
                     }
                 }
+            }
                 if (!kwLokal.PrzeznaczenieLokalu.ToLower().Contains(itemLokalEwid[_tabelaEwid.GetColIndexByName("Funkcja")].ToLower()))
                 {
                     bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwLokal.Lp, "Niewłaściwe przeznaczenie lokalu", "Podrubryka 1.4.4 - Lokal",
@@ -1547,7 +1548,6 @@ namespace KW_reader.Ewid
                                                                                                kwLokal.Lp, "8. Kondygnacja", null, kwLokal.Kondygnacja, itemLokalEwid[_tabelaEwid.GetColIndexByName("Piętro")],
                                                                                                itemLokalEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
                 }
-            }
             bledyKw.AddRangeBladPorownania(kW.Dzial2.GetBledyWlascicieli(itemLokalEwid[_tabelaEwid.GetColIndexByName("Władający")],kwLokal, itemLokalEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
         }
 

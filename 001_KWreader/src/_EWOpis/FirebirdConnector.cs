@@ -22,8 +22,8 @@ namespace KW_reader._EWOpis
             cs.Password = "<password>";
             cs.Charset = "WIN1250";
             cs.Pooling = false;
-            Open();
             conn = new FbConnection(cs.ToString());
+            Open();
         }
 
         /// <summary>

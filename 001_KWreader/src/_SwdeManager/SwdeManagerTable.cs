@@ -23,7 +23,7 @@ namespace KW_reader._SwdeManager
 
         /// <summary>
         /// A missing file leaves the table empty. Any exception while reading ends the constructor
-        /// silently, keeping whatever header and rows were already added.
+        /// with the error in the status label, keeping whatever header and rows were already added.
         /// </summary>
         public SwdeManagerTable(string filePath, MainForm mainForm)
             : base()
@@ -44,7 +44,7 @@ namespace KW_reader._SwdeManager
                 rowCount = xlWorksheet.LastRowNum;
                 // colCount starts at the width of row 0 and grows to the widest row scanned. It is
                 // only printed; each stored row keeps its own width.
-                colCount = xlWorksheet.GetRow(0).LastCellNum;
+                colCount = xlWorksheet.GetRow(0)?.LastCellNum ?? 0;
 
                 for (int i = 0; i <= xlWorksheet.LastRowNum; i++)
                 {
@@ -77,9 +77,8 @@ namespace KW_reader._SwdeManager
                                     //wczytanie naglowka
                                     for (int j = 0; j < xlWorksheet.GetRow(i).LastCellNum; j++)
                                     {
-                                        // A null header cell throws here, and the outer catch then
-                                        // ends the whole read.
-                                        headerList.Add(xlWorksheet.GetRow(i).GetCell(j).ToString());
+                                        // A blank header cell becomes "".
+                                        headerList.Add(xlWorksheet.GetRow(i).GetCell(j)?.ToString() ?? "");
                                     }
                                     // nastepnym krokiem bedzie wczytanie danych
                                     AddHeader(headerList);
@@ -174,9 +173,9 @@ namespace KW_reader._SwdeManager
 
                 mainForm.SetStatusLabel("Zakończono!");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return;
+                mainForm.SetStatusLabel("Błąd wczytywania danych: " + ex.Message);
             }
         }
 

@@ -57,20 +57,18 @@ namespace KW_reader._Tools
                 rowCount = xlWorksheet.LastRowNum;
                 colCount = xlWorksheet.GetRow(0).LastCellNum;
 
-                // Widens colCount to the widest row. This loop stops before the last row, and a
-                // missing row throws, which ends the whole read through the outer catch.
-                for (int i = 0; i < rowCount; i++)
+                // Widens colCount to the widest row; a missing (empty) row is skipped.
+                for (int i = 0; i <= rowCount; i++)
                 {
-                    if (xlWorksheet.GetRow(i).LastCellNum > colCount) colCount = xlWorksheet.GetRow(i).LastCellNum;
+                    if (xlWorksheet.GetRow(i) != null && xlWorksheet.GetRow(i).LastCellNum > colCount) colCount = xlWorksheet.GetRow(i).LastCellNum;
                 }
 
                 List<String> row = new List<string>();
                 for (int x = 0; x <= rowCount; x++)
                 {
                     row = new List<string>();
-                    // LastCellNum is already one past the last cell, so <= reads one extra column,
-                    // which yields "NULL".
-                    for (int j2 = 0; j2 <= colCount; j2++)
+                    // LastCellNum is already one past the last cell, so < reads every column.
+                    for (int j2 = 0; j2 < colCount; j2++)
                     {
                         if (x == 0)
                         {
@@ -88,8 +86,8 @@ namespace KW_reader._Tools
                             }
                         }
                     }
-                    // The first data row is read but never added to Cells.
-                    if (x == 1) continue;
+                    // The header row holds no cells.
+                    if (x == 0) continue;
 
                     Cells.Add(row);
                 }
@@ -103,7 +101,7 @@ namespace KW_reader._Tools
         }
 
         /// <summary>
-        /// Rows with no cells are skipped. Every stored row has colCount+1 entries, so in practice
+        /// Rows with no cells are skipped. Every stored row has colCount entries, so in practice
         /// none is skipped.
         /// </summary>
         public EwidTable ToEwitTable()
