@@ -37,6 +37,12 @@ namespace KW.Tests
                 Assert.Contains(rows, r => r.StartsWith("AB1C/00012346/1") && r.Contains("Brak nazwy wydziału"));
                 Assert.DoesNotContain(rows, r => r.StartsWith("AB1C/00012345/4"));
                 Assert.True(File.Exists(Path.Combine(dir, "last.cfg")));
+
+                // A parcel's location reference without an id is reported, not thrown.
+                Ui.Get<CheckBox>(form, "dzi_chxPolozenie").Checked = true;
+                Ui.Get<List<KsiegaWieczysta>>(form, "_listaKsiagWieczystych").Single(k => k.NumerKw == "AB1C/00012345/4").Dzial1.DzialkaList[0].PolozenieList[0].PolozenieId = null;
+                Ui.Call(form, "btn_emptyCheckRun_Click", null, EventArgs.Empty);
+                Assert.Contains(Ui.Sheet(Path.Combine(dir, "wypelnienie.xls")), r => r.StartsWith("AB1C/00012345/4") && r.Contains("Brak takiego położenia"));
             });
         }
 
@@ -78,7 +84,7 @@ namespace KW.Tests
                 ksiega.Dzial1.DzialkaList[1].PolozenieList[0].PolozenieId = "2";
                 Ui.Get<CheckBox>(form, "chx_eachKwFile").Checked = true;
                 Ui.Get<TextBox>(form, "dz_ewidTxtPath").Text = Csv(dir, "dzialki.csv",
-                    "Nr KW;Nr działki;Nr JR;Identyfikator;Obręb;Adres;Klasoużytki;Władający;Powierzchnia ewidencyjna",
+                    "Nr KW;Nr działki;Nr JR;Identyfikator;Obręb;Adres;Klasoużytki;Władający;Powierzchnia ewidencyjna;",
                     "AB1C/00012345/4;12/3;5;141201_1.0001.12/3;BIELANY;LEŚNA;R 0,1200;1/1 KOWALSKI JAN PIOTR (ADAM, EWA);0,1200",
                     "AB1C/00012345/4;12/4;5;141201_1.0001.12/4;BIELAWA;LEŚNA;Ls 0,1200;1/1 KOWALSKI JAN PIOTR (ADAM, EWA);0,1200");
                 Ui.Call(form, "dz_EwidBtnRun_Click", null, EventArgs.Empty);
@@ -119,7 +125,32 @@ namespace KW.Tests
                 Ui.Call(form, "lok_EwidBtnRun_Click", null, EventArgs.Empty);
                 var lk = Ui.Sheet(Path.Combine(dir, "Ewid", "lk_zbiorczy.xls"));
                 Assert.Contains(lk, r => r.Contains("Niewłaściwy numer budynku") && r.Contains("ul. LEŚNA 7/1"));
+
+                // From Excel: the first data row, past an empty row, its spaced number normalized;
+                // with the address right, the floor is still checked.
+                var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+                var sheet = book.CreateSheet("Lokale");
+                string[][] cells = { new[] { "Nr KW", "Identyfikator", "Adres", "Funkcja", "Liczba izb", "Piętro", "Nr JR", "Władający" },
+                    new[] { "AB1C / 00012346 / 1", "141201_1.0001.12/3.1_BUD.1_LOK", "ul. LEŚNA 5/1", "MIESZKALNY", "1", "2", "8", "1/1 NOWAK ANNA MARIA (JÓZEF, ZOFIA)" },
+                    null, new[] { "AB1C/00099999/6" } };
+                for (int i = 0; i < cells.Length; i++)
+                    for (int j = 0; cells[i] != null && j < cells[i].Length; j++) (sheet.GetRow(i) ?? sheet.CreateRow(i)).CreateCell(j).SetCellValue(cells[i][j]);
+                using (var f = File.Create(Path.Combine(dir, "lokale.xls"))) book.Write(f);
+                Ui.Get<TextBox>(form, "lok_ewidTxtPath").Text = Path.Combine(dir, "lokale.xls");
+                Ui.Call(form, "lok_EwidBtnRun_Click", null, EventArgs.Empty);
+                Assert.Contains(Ui.Sheet(Path.Combine(dir, "Ewid", "lk_zbiorczy.xls")), r => r.Contains("Niewłaściwe piętro") && r.Contains(";1;2;"));
             }, SaveOrFormat);
+        }
+
+        [Fact]
+        public void APremisesAddressIsComparedWithoutCaseAndByItsNumber()
+        {
+            var lokal = new KW_reader.Dz_1.Dz1Lokal { Ulica = "Leśna", NumerBudynku = "7", NumerLoaklu = "2A" };
+            Assert.Equal("", lokal.compareAdres("ul. LEŚNA 7/2a"));
+            lokal.NumerLoaklu = "1";
+            Assert.Equal("lok", lokal.compareAdres("ul. LEŚNA 7/3"));
+            Assert.Equal("", lokal.compareAdres("ul. LEŚNA 7"));
+            Assert.Equal("ulc", new KW_reader.Dz_1.Dz1Lokal { NumerBudynku = "7" }.compareAdres("ul. LEŚNA 7"));
         }
 
         [Fact]
