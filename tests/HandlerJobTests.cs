@@ -178,6 +178,37 @@ namespace KW.Tests
             });
         }
 
+        static List<KW_reader._Dane.BladPorownaniaEwid> Bledy(KwDzial2 dzial2, string method, string wladajacy) =>
+            (List<KW_reader._Dane.BladPorownaniaEwid>)typeof(KwDzial2).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { typeof(string), typeof(KW_reader.Dz_1.Dz1Dzialka), typeof(string) }, null).Invoke(dzial2, new object[] { wladajacy, new KW_reader.Dz_1.Dz1Dzialka(), "" });
+
+        [Fact]
+        public void OwnersAreMatchedToTheSharesOfTheirOwnSection()
+        {
+            // Section 2.4 numbers its share from 1 too; a double surname does not hide the PESEL.
+            var dzial2 = new KwDzial2(Path.Combine(Ui.Ksiegi, "AB1C_00012345_4"));
+            var udzialy = Ui.Get<List<Dz2Udzial>>(dzial2, "UdzialListAll");
+            var udzial = new Dz2Udzial("1", "1", "1/2", "---");
+            dzial2.UzytkownikWieczysty.UdzialList.Add(udzial);
+            udzialy.Add(udzial);
+            dzial2.UzytkownikWieczysty.OsobaFizycznaList.Add(new Dz2OsobaFizyczna("1", new List<Dz2WskazanieUdzialu> { new Dz2WskazanieUdzialu("1", "1") },
+                "EWA", "---", "NOWAK", "ZIELIŃSKA", "JAN", "ANNA", "90010154321"));
+            Assert.Empty(Bledy(dzial2, "GetBledyWlascicieli",
+                "1/1 KOWALSKI JAN PIOTR (ADAM, EWA) PESEL: 80010112345 ; 1/2 NOWAK-ZIELIŃSKA EWA (JAN, ANNA) PESEL: 90010154321"));
+
+            // Three institutions, each named on its own in the database text.
+            dzial2 = new KwDzial2(Path.Combine(Ui.Ksiegi, "AB1C_00012345_4"));
+            dzial2.OsobaFizycznaList.Clear();
+            foreach (var nazwa in new[] { "GMINA A", "GMINA B", "GMINA C" })
+            {
+                udzial = new Dz2Udzial(nazwa, nazwa, "1/3", "---");
+                dzial2.UdzialList.Add(udzial);
+                Ui.Get<List<Dz2Udzial>>(dzial2, "UdzialListAll").Add(udzial);
+                dzial2.SkarbPanstwaList.Add(new Dz2SkarbPanstwa("1", new List<Dz2WskazanieUdzialu> { new Dz2WskazanieUdzialu("1", nazwa) }, nazwa, "", "", ""));
+            }
+            Assert.Empty(Bledy(dzial2, "GetBledyWlascicieliEwOpis", "1/3 GMINA A # 1/3 GMINA B # 1/3 GMINA C"));
+        }
+
         [Fact]
         public void AMarriedCouplesLineGivesItsShare()
         {

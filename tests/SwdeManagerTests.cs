@@ -35,15 +35,16 @@ namespace KW.Tests
                 var dir = Ui.NewWorkDir();
                 var form = Ui.LoadedMainForm();
                 Ui.Get<TextBox>(form, "dz_SwdeM_filePath").Text = Export(dir,
-                    new[] { "KW", "Nr działki", "Obręb ew.", "Jednostka ew.", "Klasoużytki", "Właściciele/Władający" },
-                    new[] { "AB1C/00012345/4", "141201_1.0001.12/3", "0001", "BIELANY", "R 0,1200", "1/1 KOWALSKI JAN PIOTR" },
-                    new[] { null, null, null, null, null, "(ADAM, EWA)" },
-                    new[] { "AB1C/00012345/4", "141201_1.0001.12/4", "0001", "BIELAWA", "B 0,1200", "1/1 KOWALSKI JAN PIOTR (ADAM, EWA)" });
+                    new[] { "KW", "Nr działki", "Obręb ew.", "Jednostka ew.", null, "Klasoużytki", "Właściciele/Władający" },
+                    new[] { "AB1C/00012345/4", "141201_1.0001.12/3", "0001", "BIELANY", null, "R 0,1200", "1/1 KOWALSKI JAN PIOTR" },
+                    new[] { null, null, null, null, null, null, "(ADAM, EWA)" },
+                    new[] { "AB1C/00012345/4", "141201_1.0001.12/4", "0001", "BIELAWA", null, "B 0,1200", "1/1 KOWALSKI JAN PIOTR (ADAM, EWA)" });
                 Ui.Call(form, "btn_dz_SwdeM_Uruchom_Click", null, EventArgs.Empty);
 
                 var rows = Ui.Sheet(Path.Combine(dir, "SwdeManager", "dz_zbiorczy.xls"));
                 Assert.Contains(rows, r => r.Contains("BIELAWA") && r.Contains("BIELANY"));
-                // 12/4 stands in the sheet's last row only: it is read, so it is not missing.
+                // 12/4 stands in the sheet's last row only: it is read, so it is not missing; a blank
+                // header cell is read too.
                 Assert.DoesNotContain(rows, r => r.Contains("12/4") && r.Contains("Brak działki w bazie"));
             }, IsSaveDialog);
         }
