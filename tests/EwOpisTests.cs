@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -103,6 +104,20 @@ namespace KW.Tests
                 Ui.Call(form, "raportRozbieznosciDlaGminyToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Contains(Ui.Sheet(Path.Combine(dir, "Raporty", "RaportRozbieznosciEwOpis.xls")), r => r.Contains("AB1C/00012345/4") && r.Contains("12/5"));
             }, Connect(Password));
+        }
+
+        [Fact]
+        public void NumberCompletionSwapsWholeNumbersOnly()
+        {
+            Ui.NewWorkDir();
+            var table = new KW_reader.Ewid.EwidTable();
+            table.AddHeader(new List<string> { "D", "L", "B" });
+            table.AddRow(new KW_reader.Ewid.EwidRow(new[] { "AB1C/00012345/4", "AB1C/00012345/4", "umowa dok: AB1C/00012345/4" }));
+            table.AddRow(new KW_reader.Ewid.EwidRow(new[] { "123#1234", "123#1234", "umowa dok: 123#umowa dok: 1234" }));
+            table.updateKwNumber_DzialkiEwOpis("D");
+            table.updateKwNumber_LokaleEwOpis("L");
+            table.updateKwNumber_BudynkiEwOpis("B");
+            Assert.Equal(new[] { "AB1C/00000123/5#AB1C/00001234/3", "AB1C/00000123/5#AB1C/00001234/3", "UMOWA DOK: AB1C/00000123/5#UMOWA DOK: AB1C/00001234/3" }, table.Tabela[1]);
         }
 
         [Fact]

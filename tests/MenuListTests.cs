@@ -29,6 +29,17 @@ namespace KW.Tests
         }
 
         [Fact]
+        public void ATextPastACellsLimitIsSplitOverRows()
+        {
+            var path = Path.Combine(Ui.NewWorkDir(), "dlugi.xls");
+            var writer = new ExcelWriter(path);
+            var text = new string('x', 40000);
+            writer.WriteRow(new List<string> { "1", text });
+            writer.SaveExcel();
+            Assert.Equal(text, string.Concat(Ui.Sheet(path).Select(r => r.Split(';')[1])));
+        }
+
+        [Fact]
         public void ThePeselAndFormerBookListsHoldOneLineEach()
         {
             Ui.Run(() =>
