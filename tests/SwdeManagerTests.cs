@@ -46,6 +46,11 @@ namespace KW.Tests
                 // 12/4 stands in the sheet's last row only: it is read, so it is not missing; a blank
                 // header cell is read too.
                 Assert.DoesNotContain(rows, r => r.Contains("12/4") && r.Contains("Brak działki w bazie"));
+
+                // A file that can't be read says so.
+                File.WriteAllText(Ui.Get<TextBox>(form, "dz_SwdeM_filePath").Text, "nie arkusz");
+                Ui.Call(form, "btn_dz_SwdeM_Uruchom_Click", null, EventArgs.Empty);
+                Assert.Contains(Ui.Seen, s => s.Contains("Błąd wczytywania danych"));
             }, IsSaveDialog);
         }
 

@@ -23,7 +23,7 @@ namespace KW_reader._SwdeManager
 
         /// <summary>
         /// A missing file leaves the table empty. Any exception while reading ends the constructor
-        /// with the error in the status label, keeping whatever header and rows were already added.
+        /// with the error shown, keeping whatever header and rows were already added.
         /// </summary>
         public SwdeManagerTable(string filePath, MainForm mainForm)
             : base()
@@ -176,6 +176,7 @@ namespace KW_reader._SwdeManager
             catch (Exception ex)
             {
                 mainForm.SetStatusLabel("Błąd wczytywania danych: " + ex.Message);
+                System.Windows.Forms.MessageBox.Show("Błąd wczytywania danych: " + ex.Message, "Błąd", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
