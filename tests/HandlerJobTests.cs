@@ -118,6 +118,12 @@ namespace KW.Tests
                     "AB1C/00012345/4;141201_1.0001.12/3.1_BUD;12/3;ul. LEŚNA 5;3;1;120;BUDYNKI MIESZKALNE;7;1/1 KOWALSKI JAN PIOTR (ADAM, EWA)");
                 Ui.Call(form, "bud_EwidBtnRun_Click", null, EventArgs.Empty);
                 Assert.Contains(Ui.Sheet(Path.Combine(dir, "Ewid", "bd_zbiorczy.xls")), r => r.Contains("5. Liczba kondygnacji") && r.Contains(";3;"));
+                // A row cut short fails the analysis, and the CSV stays.
+                var krotki = Csv(dir, "krotki.csv", "Nr KW;Identyfikator;Nr działki;Adres;Ilość kond. nadziemnych;Liczba ujawn. lokali samodzielnych;Pow. użytkowa z projektu;Rodzaj wg KŚT;Nr JRB;Władający",
+                    "AB1C/00012345/4;141201_1.0001.12/3.1_BUD");
+                Ui.Get<TextBox>(form, "bud_ewidTxtPath").Text = krotki;
+                Assert.ThrowsAny<Exception>(() => Ui.Call(form, "bud_EwidBtnRun_Click", null, EventArgs.Empty));
+                Assert.True(File.Exists(krotki));
 
                 Ui.Get<TextBox>(form, "lok_ewidTxtPath").Text = Csv(dir, "lokale.csv",
                     "Nr KW;Identyfikator;Adres;Funkcja;Liczba izb;Piętro;Nr JR;Władający",
