@@ -29,8 +29,8 @@ namespace KW_reader
             = new List<Dz2WlascicielWyodrebnionegoLokalu>();
 
         /// <summary>
-        /// Shares from all three sections, built at the end of Parse. Every owner-to-share lookup
-        /// uses this list.
+        /// Shares from all three sections, built at the end of Parse. The owner checks go through
+        /// this list, and each share's owners are looked up in its own section.
         /// </summary>
         private List<Dz2Udzial> UdzialListAll = new List<Dz2Udzial>();
 
