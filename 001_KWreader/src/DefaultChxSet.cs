@@ -184,6 +184,8 @@ namespace KW_reader
             {
                 string line = "";
                 StreamReader sr = new StreamReader(filepath);
+                // The file is closed even when a value throws while it is read.
+                try {
                 while((line = sr.ReadLine()) != null)
                 {
                     // Only lines whose colon is past the first character are taken. This drops
@@ -197,7 +199,7 @@ namespace KW_reader
                         SetParam(temp[0].Trim(), temp[1].Trim());
                     }
                 }
-                sr.Close();
+                } finally { sr.Close(); }
                 return true;
             }
             else return false;
