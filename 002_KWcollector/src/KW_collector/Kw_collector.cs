@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace KW_collector
@@ -74,8 +73,7 @@ namespace KW_collector
                     PobierzKsiege(client, item, folder);
                     // The state is written back into the line at once, so an interrupted run
                     // resumes where it stopped.
-                    _listaKw.AllFile = Regex.Replace(_listaKw.AllFile, @"^(\s*)" + Regex.Escape(stary) + @"(?=\s*$)",
-                        m => m.Groups[1].Value + item.ToString(), RegexOptions.Multiline);
+                    _listaKw.ZamienLinie(stary, item.ToString());
                     _listaKw.FlushToFile();
                     lblStatus.Text = "Pobrano: " + ++licznik + "/" + doPobrania.Count;
                     PokazListe();

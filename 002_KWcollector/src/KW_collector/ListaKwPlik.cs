@@ -153,7 +153,7 @@ namespace KW_collector
                             sw.Write("zaminiono -> " + stary + "  >>  "  + item.NrKw + "\n");
                             Console.WriteLine("zaminiono -> " + stary + "  >>  "+ item.NrKw);
                             // The item's own line is replaced whole, as the file holds it.
-                            AllFile = Regex.Replace(AllFile, "^" + Regex.Escape(linie[ListaNumerowKw.IndexOf(item)]) + @"(?=\r?$)", m => item.NrKw.ToString(), RegexOptions.Multiline);
+                            ZamienLinie(linie[ListaNumerowKw.IndexOf(item)].Trim(), item.NrKw.ToString());
                         }
                         else
                         {
@@ -267,6 +267,15 @@ namespace KW_collector
         {
             Regex pg = new Regex(pattern);
             return pg.Match(line);
+        }
+
+        /// <summary>
+        /// Replaces in AllFile each line whose text, spaces around it aside, is stary with nowy,
+        /// keeping the line's indentation.
+        /// </summary>
+        internal void ZamienLinie(string stary, string nowy)
+        {
+            AllFile = Regex.Replace(AllFile, @"^(\s*)" + Regex.Escape(stary) + @"(?=\s*$)", m => m.Groups[1].Value + nowy, RegexOptions.Multiline);
         }
 
         /// <summary>
