@@ -427,25 +427,12 @@ namespace KW_reader
             return tmp;
         }
 
+        /// <summary>
+        /// The export's owner list: the same entries as listaWlascicieliToCompareTylkoPojedynczo.
+        /// </summary>
         public List<string> listaWlascicieli()
         {
-            var tmp = new List<string>();
-            tmp.AddRange(createCompareStringEwid(SkarbPanstwaList, UdzialList));
-           tmp.AddRange(createCompareStringEwid(JednostkaSamorzaduList, UdzialList));
-           tmp.AddRange(createCompareStringEwid(InnaOsobaPrawnaList, UdzialList));
-           tmp.AddRange(createCompareStringPojedynczo(OsobaFizycznaList, UdzialList));
-
-           tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.SkarbPanstwaList, UzytkownikWieczysty.UdzialList));
-           tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.JednostkaSamorzaduList, UzytkownikWieczysty.UdzialList));
-            tmp.AddRange(createCompareStringEwid(UzytkownikWieczysty.InnaOsobaPrawnaList, UzytkownikWieczysty.UdzialList));
-            tmp.AddRange(createCompareStringPojedynczo(UzytkownikWieczysty.OsobaFizycznaList, UzytkownikWieczysty.UdzialList));
-
-            tmp.AddRange(createCompareStringEwid(Uprawniony.SkarbPanstwaList, Uprawniony.UdzialList));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.JednostkaSamorzaduList, Uprawniony.UdzialList));
-            tmp.AddRange(createCompareStringEwid(Uprawniony.InnaOsobaPrawnaList, Uprawniony.UdzialList));
-            tmp.AddRange(createCompareStringPojedynczo(Uprawniony.OsobaFizycznaList, Uprawniony.UdzialList));
-
-            return tmp;
+            return listaWlascicieliToCompareTylkoPojedynczo();
         }
 
         private IEnumerable<string> createCompareString(
