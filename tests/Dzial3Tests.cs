@@ -21,7 +21,7 @@ namespace KW.Tests
             var prawo = dzial3.WpisyList[1].TrescWpisuRubryka;
             Assert.Empty(prawo.OsobaFizycznaList);
             Assert.Equal("SŁUŻEBNOŚĆ GRUNTOWA", prawo.TrescPrawa.RodzajWpisu.TrescPola);
-            var wspolobciazona = prawo.TrescPrawa.ListaNieruchomowsciWspolobciazonych.Single();
+            var wspolobciazona = prawo.TrescPrawa.ListaNieruchomosciWspolobciazonych.Single();
             Assert.Equal("AB1C/00012346/1", wspolobciazona.NumerKsiegiWieczystej.TrescPola);
             Assert.Equal("1", wspolobciazona.NumerWpisu.TrescPola);
             Assert.Equal("WPIS", prawo.TrescPrawa.RodzajZmianyList.Single().TrescPola);

@@ -151,9 +151,9 @@ namespace KW.Tests
         [Fact]
         public void APremisesAddressIsComparedWithoutCaseAndByItsNumber()
         {
-            var lokal = new KW_reader.Dz_1.Dz1Lokal { Ulica = "Leśna", NumerBudynku = "7", NumerLoaklu = "2A" };
+            var lokal = new KW_reader.Dz_1.Dz1Lokal { Ulica = "Leśna", NumerBudynku = "7", NumerLokalu = "2A" };
             Assert.Equal("", lokal.compareAdres("ul. LEŚNA 7/2a"));
-            lokal.NumerLoaklu = "1";
+            lokal.NumerLokalu = "1";
             Assert.Equal("lok", lokal.compareAdres("ul. LEŚNA 7/3"));
             Assert.Equal("", lokal.compareAdres("ul. LEŚNA 7"));
             Assert.Equal("ulc", new KW_reader.Dz_1.Dz1Lokal { NumerBudynku = "7" }.compareAdres("ul. LEŚNA 7"));

@@ -63,7 +63,7 @@ namespace KW_reader
         public bool LokChxNumerLokaluChx = false;
         public bool LokChxPrzeznaczenieLokaluChx = false;
         public bool LokChxOpisLokaluChx = false;
-        public bool LokChxOpisPomiesczenChx = false;
+        public bool LokChxOpisPomieszczenChx = false;
         public bool LokChxKondygnacjaChx = false;
         public bool LokChxOdrebnoscChx = false;
         
@@ -161,7 +161,7 @@ namespace KW_reader
                     "\nNumerLokaluCHX               : " + LokChxNumerLokaluChx.ToString() + 
                     "\nPrzeznaczenieLokaluCHX       : " + LokChxPrzeznaczenieLokaluChx.ToString() + 
                     "\nOpisLokaluCHX                : " + LokChxOpisLokaluChx.ToString() + 
-                    "\nOpisPomiesczenCHX            : " + LokChxOpisPomiesczenChx.ToString() + 
+                    "\nOpisPomiesczenCHX            : " + LokChxOpisPomieszczenChx.ToString() + 
                     "\nKondygnacjaCHX               : " + LokChxKondygnacjaChx.ToString() + 
                     "\nlok_OdrebnoscCHX                 : " + LokChxOdrebnoscChx.ToString());
                 sw.Close();
@@ -267,7 +267,7 @@ namespace KW_reader
             if (name == "NumerLokaluCHX") LokChxNumerLokaluChx = Boolean.Parse(val); 
             if (name == "PrzeznaczenieLokaluCHX") LokChxPrzeznaczenieLokaluChx = Boolean.Parse(val); 
             if (name == "OpisLokaluCHX") LokChxOpisLokaluChx = Boolean.Parse(val); 
-            if (name == "OpisPomiesczenCHX") LokChxOpisPomiesczenChx = Boolean.Parse(val); 
+            if (name == "OpisPomiesczenCHX") LokChxOpisPomieszczenChx = Boolean.Parse(val); 
             if (name == "KondygnacjaCHX") LokChxKondygnacjaChx = Boolean.Parse(val); 
             if (name == "lok_OdrebnoscCHX") LokChxOdrebnoscChx = Boolean.Parse(val);
         }

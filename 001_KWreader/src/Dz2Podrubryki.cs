@@ -341,7 +341,7 @@ namespace KW_reader
         /// Surname-first form with no PESEL, for example "Kowalski-Nowak Jan (Adam, Ewa)". The
         /// parent placeholders are ".." as in toPeselString.
         /// </summary>
-        internal string ToEvidFormat()
+        internal string ToEwidFormat()
         {   
             var result = "";
             if (!AppTools.isEmpty(this.Nazwisko))
@@ -360,9 +360,9 @@ namespace KW_reader
             return result.Trim();
         }
         /// <summary>
-        /// Same as ToEvidFormat with the PESEL suffix appended, two spaces before "PESEL:".
+        /// Same as ToEwidFormat with the PESEL suffix appended, two spaces before "PESEL:".
         /// </summary>
-        public string ToEvidFormatPesel()
+        public string ToEwidFormatPesel()
         {
             var result = "";
             if (!AppTools.isEmpty(this.Nazwisko))

@@ -6,9 +6,9 @@ namespace KW_reader
 		public KW_Wpis RodzajWpisu { get; set; }
 		public KW_Wpis TrescWpisu { get; set; }
 		public KW_Wpis PrzedmiotWykonania { get; set; }
-		public KW_Wpis Pierszenstwo { get; set; }
+		public KW_Wpis Pierwszenstwo { get; set; }
 		public KW_Wpis PrawoUprawnioneZPierwszenstwa { get; set; }
-		public List<Dz_3_ListaNieruchomosciWspolobciazonychElement> ListaNieruchomowsciWspolobciazonych { get; set; }
+		public List<Dz_3_ListaNieruchomosciWspolobciazonychElement> ListaNieruchomosciWspolobciazonych { get; set; }
 		public KW_WpisLista RodzajZmianyList { get; set; }
 		/// <summary>
 		/// Every field and list starts empty and non-null. The parser fills only what the record
@@ -19,9 +19,9 @@ namespace KW_reader
 			RodzajWpisu = new KW_Wpis();
 			TrescWpisu = new KW_Wpis();
 			PrzedmiotWykonania = new KW_Wpis();
-			Pierszenstwo = new KW_Wpis();
+			Pierwszenstwo = new KW_Wpis();
 			PrawoUprawnioneZPierwszenstwa = new KW_Wpis();
-			ListaNieruchomowsciWspolobciazonych = new List<Dz_3_ListaNieruchomosciWspolobciazonychElement>();
+			ListaNieruchomosciWspolobciazonych = new List<Dz_3_ListaNieruchomosciWspolobciazonychElement>();
 			RodzajZmianyList = new KW_WpisLista();
 
 		}

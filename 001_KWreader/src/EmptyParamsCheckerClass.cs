@@ -104,7 +104,7 @@ namespace KW_reader
                     //LokIdentyfikatorLokalu
                     if (IsEmpty(lokalItem.IdentyfikatorLokalu))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "1. Identyfikator lokalu", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "1. Identyfikator lokalu", "", "", "", ""));
                     }
                     #endregion LokIdentyfikatorLokalu
                 }
@@ -115,7 +115,7 @@ namespace KW_reader
                     //LokUlica
                     if (IsEmpty(lokalItem.Ulica))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "2. Ulica", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "2. Ulica", "", "", "", ""));
                     }
                     #endregion LokUlica
                 }
@@ -126,7 +126,7 @@ namespace KW_reader
                     //LokNumerBudynku
                     if (IsEmpty(lokalItem.NumerBudynku))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "3. Numer budynku", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "3. Numer budynku", "", "", "", ""));
                     }
                     #endregion LokNumerBudynku
                 }
@@ -135,9 +135,9 @@ namespace KW_reader
                 {
                     #region LokNumerLokalu
                     //LokNumerLokalu
-                    if (IsEmpty(lokalItem.NumerLoaklu))
+                    if (IsEmpty(lokalItem.NumerLokalu))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "4. Numer lokalu", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "4. Numer lokalu", "", "", "", ""));
                     }
                     #endregion LokNumerLokalu
                 }
@@ -148,7 +148,7 @@ namespace KW_reader
                     //LokPrzeznaczenieLokalu
                     if (IsEmpty(lokalItem.PrzeznaczenieLokalu))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "5. Przeznaczenie lokalu", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "5. Przeznaczenie lokalu", "", "", "", ""));
                     }
                     #endregion LokPrzeznaczenieLokalu
                 }
@@ -162,35 +162,35 @@ namespace KW_reader
                         {
                             if (IsEmpty(opisLokaluItem.RodzajIzby))
                             {
-                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "6. Opis lokalu, A: rodzaj izby Lp: ", opisLokaluItem.Lp, "", "", ""));
+                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "6. Opis lokalu, A: rodzaj izby Lp: ", opisLokaluItem.Lp, "", "", ""));
                             }
 
                             if (IsEmpty(opisLokaluItem.LiczbaIzb))
                             {
-                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "6. Opis lokalu, B: liczba izb Lp: ", opisLokaluItem.Lp, "", "", ""));
+                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "6. Opis lokalu, B: liczba izb Lp: ", opisLokaluItem.Lp, "", "", ""));
                             }
                         }
                     #endregion LokOpisLokalu
                 }
 
-                if (mainForm.LokOpisPomiesczenChx)
+                if (mainForm.LokOpisPomieszczenChx)
                 {
-                    #region LokOpisPomiesczen
-                    //LokOpisPomiesczen
+                    #region LokOpisPomieszczen
+                    //LokOpisPomieszczen
                     if (lokalItem.OpisPomieszczenList != null)
                         foreach (var opisPomieszczenItem in lokalItem.OpisPomieszczenList)
                         {
                             if (IsEmpty(opisPomieszczenItem.RodzajPomieszczenia))
                             {
-                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "7. Opis pomieszczeń przynależnych, A: rodzaj pomieszczenia Lp: ", opisPomieszczenItem.Lp, "", "", ""));
+                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "7. Opis pomieszczeń przynależnych, A: rodzaj pomieszczenia Lp: ", opisPomieszczenItem.Lp, "", "", ""));
                             }
 
                             if (IsEmpty(opisPomieszczenItem.LiczbaPomieszczen))
                             {
-                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "7. Opis pomieszczeń przynależnych, B: liczba pomieszczeń Lp: ", opisPomieszczenItem.Lp, "", "", ""));
+                                wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "7. Opis pomieszczeń przynależnych, B: liczba pomieszczeń Lp: ", opisPomieszczenItem.Lp, "", "", ""));
                             }
                         }
-                    #endregion LokOpisPomiesczen
+                    #endregion LokOpisPomieszczen
                 }
 
                 if (mainForm.LokKondygnacjaChx)
@@ -199,7 +199,7 @@ namespace KW_reader
                     //LokKondygnacja
                     if (IsEmpty(lokalItem.Kondygnacja))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "8. Kondygnacja", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "8. Kondygnacja", "", "", "", ""));
                     }
                     #endregion LokKondygnacja
                 }
@@ -210,7 +210,7 @@ namespace KW_reader
                     //LokOdrebnosc
                     if (IsEmpty(lokalItem.Odrebnosc))
                     {
-                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLoaklu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "11. Odrębność", "", "", "", ""));
+                        wynikList.Add(new _Dane.BladPorownaniaEwid(lokalItem.NumerLokalu, "Brak wartości", "Podrubryka 1.4.4 - Lokal", lokalItem.Lp, "11. Odrębność", "", "", "", ""));
                     }
                     #endregion LokOdrebnosc
                 }
@@ -403,7 +403,7 @@ namespace KW_reader
                                 wynikList.Add(new _Dane.BladPorownaniaEwid(budynekItem.Lp, "Brak wartości", "Podrubryka 1.4.2 - Budynek", budynekItem.Lp, "10. Nieruchomość, na której usytuowany jest budynek, A: numer księgi wieczystej", "", "", "", ""));
                             }
 
-                            if (IsEmpty(ruchosc.NumerObrebuewidencyjnego))
+                            if (IsEmpty(ruchosc.NumerObrebuEwidencyjnego))
                             {
                                 wynikList.Add(new _Dane.BladPorownaniaEwid(budynekItem.Lp, "Brak wartości", "Podrubryka 1.4.2 - Budynek", budynekItem.Lp, "10. Nieruchomość, na której usytuowany jest budynek, B: numer obrębu ewidencyjnego", "", "", "", ""));
                             }

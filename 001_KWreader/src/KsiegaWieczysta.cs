@@ -23,7 +23,7 @@ namespace KW_reader
         /// </summary>
         public string NumerKw;
         /// <summary>
-        /// Sciezka dokumnetu
+        /// Sciezka dokumentu
         /// </summary>
         public string PathStr;
         /// <summary>
@@ -85,10 +85,10 @@ namespace KW_reader
             string _d2 = PathStr + "/Dzial_2.html";
             string _d3 = PathStr + "/Dzial_3.html";
             string _d4 = PathStr + "/Dzial_4.html";
-            DodajInfoBrakwszsytkich(_d0, _d1, _d2, _d3, _d4);
+            DodajInfoBrakWszystkich(_d0, _d1, _d2, _d3, _d4);
         }
 
-        void DodajInfoBrakwszsytkich(string _d0, string _d1, string _d2, string _d3, string _d4)
+        void DodajInfoBrakWszystkich(string _d0, string _d1, string _d2, string _d3, string _d4)
         {
             if (!System.IO.File.Exists(_d0)) ZapiszBrakWPliku(_d0);
             if (!System.IO.File.Exists(_d1)) ZapiszBrakWPliku(_d1);

@@ -423,7 +423,7 @@ namespace KW_reader
                     }
                     if (currNode.InnerText.Trim() == "B: numer obrębu ewidencyjnego")
                     {
-                        tmp.NumerObrebuewidencyjnego = currNode.NextSibling.NextSibling.InnerText.Trim();
+                        tmp.NumerObrebuEwidencyjnego = currNode.NextSibling.NextSibling.InnerText.Trim();
                     }
                     if (currNode.InnerText.Trim() == "C: numer działki ewidencyjnej")
                     {
@@ -584,7 +584,7 @@ namespace KW_reader
 
             if (node.InnerText.Trim() == "4. Numer lokalu")
             {
-                _tmpLokal.NumerLoaklu = node.NextSibling.NextSibling.InnerText.Trim();
+                _tmpLokal.NumerLokalu = node.NextSibling.NextSibling.InnerText.Trim();
             }
 
             if (node.InnerText.Trim() == "5. Przeznaczenie lokalu")
@@ -690,7 +690,7 @@ namespace KW_reader
                     }
                     if(currNode.InnerText.Trim() == "B: numer obrębu ewidencyjnego")
                     {
-                        tmp.NumerObrebuewidencyjnego = currNode.NextSibling.NextSibling.InnerText.Trim();
+                        tmp.NumerObrebuEwidencyjnego = currNode.NextSibling.NextSibling.InnerText.Trim();
                     }
                     if(currNode.InnerText.Trim() == "C: numer działki ewidencyjnej")
                     {

@@ -466,19 +466,19 @@ namespace KW_reader
                     tmp.Add(
                         itemUdzial.WielkoscUdzialu + " " + 
                         tmpList.OrderBy(x=>x.Lp)
-                        .Select(x=>x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz "+nextItem) + " ; ");
+                        .Select(x=>x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz "+nextItem) + " ; ");
 
                     tmp.Add(
                        itemUdzial.WielkoscUdzialu + " " +
                        tmpList.OrderByDescending(x => x.Lp)
-                       .Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz "+nextItem) + " ; ");
+                       .Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz "+nextItem) + " ; ");
                     
                 }
                 else
                 {
                     if (tmpList.Count == 1)
                     {
-                        tmp.Add(itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() +
+                        tmp.Add(itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() +
                             " ; ");
                     }
                   
@@ -509,14 +509,14 @@ namespace KW_reader
                     tmp.Add(
                         itemUdzial.WielkoscUdzialu + " " +
                         tmpList.OrderBy(x => x.Lp)
-                        .Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ");
+                        .Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ");
 
                 }
                 else
                 {
                     if (tmpList.Count == 1)
                     {
-                        tmp.Add(itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() +
+                        tmp.Add(itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() +
                             " ; ");
                     }
 
@@ -692,7 +692,7 @@ namespace KW_reader
                             ParseOsobaFizyczna(item, rubryka);
                             break;
                         case "Rubryka 2.3 - Właściciel wyodrębnionego lokalu":
-                            ParseWlascicielLoklalu(item, rubryka);
+                            ParseWlascicielLokalu(item, rubryka);
                             break;
                         case "Podrubryka 2.4.1 - Napis":
                             ParseUzytkownikWieczystyNapis(item);
@@ -714,10 +714,10 @@ namespace KW_reader
                             break;
                         case "Rubryka 2.5 - Uprawniony":
                             // Rubryka 2.5 reuses the apartment-owner parser.
-                            // ParseWlascicielLoklalu then files those records in
+                            // ParseWlascicielLokalu then files those records in
                             // WlascicielWyodrebnionegoLokalu rather than in
                             // WlascicielWyodrebnionegoLokaluList.
-                            ParseWlascicielLoklalu(item, rubryka);
+                            ParseWlascicielLokalu(item, rubryka);
                             break;
                         case "Podrubryka 2.5.1 - Udział":
                             ParseUdzial(item, rubryka);
@@ -1095,13 +1095,13 @@ namespace KW_reader
                 // reported.
                 if (tmpList.Count > 1)
                 {
-                    var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.OrderBy(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                    var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.OrderBy(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                     if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                     {
                        
 
                         tmp = itemUdzial.WielkoscUdzialu + " " +
-                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwDzialka.NumerDzialki, "Błąd Właścicieli ",
@@ -1113,7 +1113,7 @@ namespace KW_reader
                 {
                     if (tmpList.Count == 1)
                     {
-                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() + " ; ";
+                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwDzialka.NumerDzialki, "Błąd Właścicieli ",
@@ -1169,12 +1169,12 @@ namespace KW_reader
                 if (tmpList.Count > 1)
                 {
                     var tmp = itemUdzial.WielkoscUdzialu + " " +
-                        tmpList.OrderBy(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                        tmpList.OrderBy(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                     if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                     {
                         
                         tmp = itemUdzial.WielkoscUdzialu + " " +
-                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwDzialka.NumerDzialki, "Błąd Właścicieli ",
@@ -1186,7 +1186,7 @@ namespace KW_reader
                 {
                     if (tmpList.Count == 1)
                     {
-                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() + " ; ";
+                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwDzialka.NumerDzialki, "Błąd Właścicieli ",
@@ -1228,13 +1228,13 @@ namespace KW_reader
                
                 if (tmpList.Count > 1)
                 {
-                    var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.OrderBy(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                    var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.OrderBy(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                     if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                     {
                        
 
                         tmp = itemUdzial.WielkoscUdzialu + " " +
-                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwBudynek.Lp, "Błąd Właścicieli ",
@@ -1246,7 +1246,7 @@ namespace KW_reader
                 {
                     if (tmpList.Count == 1)
                     {
-                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() + " ; ";
+                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwBudynek.Lp, "Błąd Właścicieli ",
@@ -1274,11 +1274,11 @@ namespace KW_reader
                 if (tmpList.Count > 1)
                 {
                     var tmp = itemUdzial.WielkoscUdzialu + " " +
-                        tmpList.OrderBy(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                        tmpList.OrderBy(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                     if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                     {
                         tmp = itemUdzial.WielkoscUdzialu + " " +
-                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwBudynek.Lp, "Błąd Właścicieli ",
@@ -1290,7 +1290,7 @@ namespace KW_reader
                 {
                     if (tmpList.Count == 1)
                     {
-                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() + " ; ";
+                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwBudynek.Lp, "Błąd Właścicieli ",
@@ -1328,13 +1328,13 @@ namespace KW_reader
                 
                 if (tmpList.Count > 1)
                 {
-                    var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.OrderBy(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                    var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.OrderBy(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                     if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                     {
                        
 
                         tmp = itemUdzial.WielkoscUdzialu + " " +
-                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwLokal.Lp, "Błąd Właścicieli ",
@@ -1346,7 +1346,7 @@ namespace KW_reader
                 {
                     if (tmpList.Count == 1)
                     {
-                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() + " ; ";
+                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwLokal.Lp, "Błąd Właścicieli ",
@@ -1373,11 +1373,11 @@ namespace KW_reader
                 if (tmpList.Count > 1)
                 {
                     var tmp = itemUdzial.WielkoscUdzialu + " " +
-                        tmpList.OrderBy(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                        tmpList.OrderBy(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                     if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                     {
                         tmp = itemUdzial.WielkoscUdzialu + " " +
-                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEvidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
+                            tmpList.OrderByDescending(x => x.Lp).Select(x => x.ToEwidFormat()).Aggregate((current, nextItem) => current + " oraz " + nextItem) + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwLokal.Lp, "Błąd Właścicieli ",
@@ -1389,7 +1389,7 @@ namespace KW_reader
                 {
                     if (tmpList.Count == 1)
                     {
-                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEvidFormat() + " ; ";
+                        var tmp = itemUdzial.WielkoscUdzialu + " " + tmpList.FirstOrDefault().ToEwidFormat() + " ; ";
                         if (!IsWlascicielInEwid(tmp, EwidWladajacy))
                         {
                             errorlist.Add(new _Dane.BladPorownaniaEwid(kwLokal.Lp, "Błąd Właścicieli ",
@@ -1785,7 +1785,7 @@ namespace KW_reader
         /// The A and B labels must match the full cell text exactly, including the final period of
         /// A and its absence in B.
         /// </summary>
-        private void ParseWlascicielLoklalu(HtmlAgilityPack.HtmlNode node, string rubryka)
+        private void ParseWlascicielLokalu(HtmlAgilityPack.HtmlNode node, string rubryka)
         {
             if (_tmpWlascicielWyodrebnionegoLokalu == null)
             {

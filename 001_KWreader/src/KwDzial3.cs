@@ -143,7 +143,7 @@ namespace KW_reader
                 case "1. Rodzaj wpisu": Fill(tresc.RodzajWpisu, node); break;
                 case "2. Treść wpisu": Fill(tresc.TrescWpisu, node); break;
                 case "3. Przedmiot wykonywania": Fill(tresc.PrzedmiotWykonania, node); break;
-                case "4. Pierwszeństwo": Fill(tresc.Pierszenstwo, node); break;
+                case "4. Pierwszeństwo": Fill(tresc.Pierwszenstwo, node); break;
                 case "5. Prawo uprawnione z pierwszeństwa": Fill(tresc.PrawoUprawnioneZPierwszenstwa, node); break;
                 case "A: numer księgi wieczystej":
                     tmpWspolobciazona = new Dz_3_ListaNieruchomosciWspolobciazonychElement { Lp = Lp(node) };
@@ -151,7 +151,7 @@ namespace KW_reader
                     break;
                 case "B: numer wpisu":
                     Fill(tmpWspolobciazona.NumerWpisu, node);
-                    tresc.ListaNieruchomowsciWspolobciazonych.Add(tmpWspolobciazona);
+                    tresc.ListaNieruchomosciWspolobciazonych.Add(tmpWspolobciazona);
                     break;
                 case "7. Rodzaj zmiany":
                     // {lp index value} triplets up to the end of the row.

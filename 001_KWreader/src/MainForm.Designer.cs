@@ -107,7 +107,7 @@ namespace KW_reader
             this.urz_chxPolozenie = new System.Windows.Forms.CheckBox();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
             this.lok_chxOdrebnosc = new System.Windows.Forms.CheckBox();
-            this.lok_chxOpisPomiesczen = new System.Windows.Forms.CheckBox();
+            this.lok_chxOpisPomieszczen = new System.Windows.Forms.CheckBox();
             this.lok_chxKondygnacja = new System.Windows.Forms.CheckBox();
             this.lok_chxOpisLokalu = new System.Windows.Forms.CheckBox();
             this.lok_chxPrzeznaczenieLokalu = new System.Windows.Forms.CheckBox();
@@ -1046,7 +1046,7 @@ namespace KW_reader
             this.groupBox7.Controls.Add(this.lok_chxNumerLokalu);
             this.groupBox7.Controls.Add(this.lok_chxPrzeznaczenieLokalu);
             this.groupBox7.Controls.Add(this.lok_chxOpisLokalu);
-            this.groupBox7.Controls.Add(this.lok_chxOpisPomiesczen);
+            this.groupBox7.Controls.Add(this.lok_chxOpisPomieszczen);
             this.groupBox7.Controls.Add(this.lok_chxKondygnacja);
             this.groupBox7.Controls.Add(this.lok_chxOdrebnosc);
             this.groupBox7.Controls.Add(this.lok_btnCheckAll);
@@ -1066,15 +1066,15 @@ namespace KW_reader
             this.lok_chxOdrebnosc.UseVisualStyleBackColor = true;
             this.lok_chxOdrebnosc.CheckedChanged += new System.EventHandler(this.lok_chxOdrebnosc_CheckedChanged);
             // 
-            // lok_chxOpisPomiesczen
+            // lok_chxOpisPomieszczen
             // 
-            this.lok_chxOpisPomiesczen.Location = new System.Drawing.Point(10, 178);
-            this.lok_chxOpisPomiesczen.AutoSize = true;
-            this.lok_chxOpisPomiesczen.Name = "lok_chxOpisPomiesczen";
-            this.lok_chxOpisPomiesczen.TabIndex = 62;
-            this.lok_chxOpisPomiesczen.Text = "Opis pomieszczeń przynależnych";
-            this.lok_chxOpisPomiesczen.UseVisualStyleBackColor = true;
-            this.lok_chxOpisPomiesczen.CheckedChanged += new System.EventHandler(this.lok_chxOpisPomiesczen_CheckedChanged);
+            this.lok_chxOpisPomieszczen.Location = new System.Drawing.Point(10, 178);
+            this.lok_chxOpisPomieszczen.AutoSize = true;
+            this.lok_chxOpisPomieszczen.Name = "lok_chxOpisPomieszczen";
+            this.lok_chxOpisPomieszczen.TabIndex = 62;
+            this.lok_chxOpisPomieszczen.Text = "Opis pomieszczeń przynależnych";
+            this.lok_chxOpisPomieszczen.UseVisualStyleBackColor = true;
+            this.lok_chxOpisPomieszczen.CheckedChanged += new System.EventHandler(this.lok_chxOpisPomieszczen_CheckedChanged);
             // 
             // lok_chxKondygnacja
             // 

@@ -432,7 +432,7 @@ namespace KW_reader
             lok_CheckAll();
         }
 
-        private void lok_chxOpisPomiesczen_CheckedChanged(object sender, EventArgs e)
+        private void lok_chxOpisPomieszczen_CheckedChanged(object sender, EventArgs e)
         {
             lok_CheckAll();
         }
@@ -468,7 +468,7 @@ namespace KW_reader
                 lok_chxNumerLokalu.Checked &&
                 lok_chxPrzeznaczenieLokalu.Checked &&
                 lok_chxOpisLokalu.Checked &&
-                lok_chxOpisPomiesczen.Checked &&
+                lok_chxOpisPomieszczen.Checked &&
                 lok_chxKondygnacja.Checked &&
                 lok_chxOdrebnosc.Checked)
                 lok_btnCheckAll.Text = Resources.chxUncheckAll;
@@ -486,7 +486,7 @@ namespace KW_reader
                 lok_chxNumerLokalu.Checked = true;
                 lok_chxPrzeznaczenieLokalu.Checked = true;
                 lok_chxOpisLokalu.Checked = true;
-                lok_chxOpisPomiesczen.Checked = true;
+                lok_chxOpisPomieszczen.Checked = true;
                 lok_chxKondygnacja.Checked = true;
                 lok_chxOdrebnosc.Checked = true;
                 lok_btnCheckAll.Text = Resources.chxUncheckAll;
@@ -499,7 +499,7 @@ namespace KW_reader
                 lok_chxNumerLokalu.Checked = false;
                 lok_chxPrzeznaczenieLokalu.Checked = false;
                 lok_chxOpisLokalu.Checked = false;
-                lok_chxOpisPomiesczen.Checked = false;
+                lok_chxOpisPomieszczen.Checked = false;
                 lok_chxKondygnacja.Checked = false;
                 lok_chxOdrebnosc.Checked = false;
                 lok_btnCheckAll.Text = Resources.chxCheckAll;
@@ -713,7 +713,7 @@ namespace KW_reader
             chx.LokChxNumerLokaluChx = lok_chxNumerLokalu.Checked;
             chx.LokChxPrzeznaczenieLokaluChx = lok_chxPrzeznaczenieLokalu.Checked;
             chx.LokChxOpisLokaluChx = lok_chxOpisLokalu.Checked;
-            chx.LokChxOpisPomiesczenChx = lok_chxOpisPomiesczen.Checked;
+            chx.LokChxOpisPomieszczenChx = lok_chxOpisPomieszczen.Checked;
             chx.LokChxKondygnacjaChx = lok_chxKondygnacja.Checked;
             chx.LokChxOdrebnoscChx = lok_chxOdrebnosc.Checked;
         }
@@ -785,7 +785,7 @@ namespace KW_reader
             lok_chxNumerLokalu.Checked = chx.LokChxNumerLokaluChx;
             lok_chxPrzeznaczenieLokalu.Checked = chx.LokChxPrzeznaczenieLokaluChx;
             lok_chxOpisLokalu.Checked = chx.LokChxOpisLokaluChx;
-            lok_chxOpisPomiesczen.Checked = chx.LokChxOpisPomiesczenChx;
+            lok_chxOpisPomieszczen.Checked = chx.LokChxOpisPomieszczenChx;
             lok_chxKondygnacja.Checked = chx.LokChxKondygnacjaChx;
             lok_chxOdrebnosc.Checked = chx.LokChxOdrebnoscChx;
         }

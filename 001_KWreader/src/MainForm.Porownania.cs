@@ -17,7 +17,7 @@ using KW_reader._Forms;
 
 namespace KW_reader {
     public partial class MainForm {
-        #region PAGE PORUWNANIE
+        #region PAGE PORÓWNANIE
 
         private void lok_ewidChoseFile_Click(object sender, EventArgs e) {
             lok_ewidTxtPath.Text = AppTools.GetWynikFileOpen(lok_ewidTxtPath.Text);
@@ -77,7 +77,7 @@ namespace KW_reader {
             }
             else
             {
-                DzialkiEwidTabela = new ExcelReader(pathEwidFile).ToEwitTable();
+                DzialkiEwidTabela = new ExcelReader(pathEwidFile).ToEwidTable();
                 // After an Excel import, KW numbers in the "Nr KW" column are normalized before
                 // comparing.
                 DzialkiEwidTabela.updateKwNumber_Ewid("Nr KW");
@@ -138,7 +138,7 @@ namespace KW_reader {
             }
             else
             {
-                BudynkiEwidTabela = new ExcelReader(path).ToEwitTable();
+                BudynkiEwidTabela = new ExcelReader(path).ToEwidTable();
                 BudynkiEwidTabela.updateKwNumber_Ewid("Nr KW");
                 if (porownanieEwidKw == null)
                 {
@@ -197,7 +197,7 @@ namespace KW_reader {
             }
             else
             {
-                LokaleEwidTabela = new ExcelReader(path).ToEwitTable();
+                LokaleEwidTabela = new ExcelReader(path).ToEwidTable();
                 LokaleEwidTabela.updateKwNumber_Ewid("Nr KW");
                 if (porownanieEwidKw == null)
                 {
@@ -392,7 +392,7 @@ namespace KW_reader {
         }
 
         /// <summary>
-        /// A query's rows as an EwidTable, in ExcelReader.ToEwitTable's pattern: the column names
+        /// A query's rows as an EwidTable, in ExcelReader.ToEwidTable's pattern: the column names
         /// as the header, a row each, NULL read as "" and values trimmed.
         /// </summary>
         private static EwidTable ToEwidTable(IDataReader reader) {
@@ -589,13 +589,13 @@ namespace KW_reader {
                         obrKw = string.Join("  ", kwDzialki.Select(x => x.NazwaObrebu)),
                         obrPorownanie = string.Join("  ", DzialkiEwidTabela.GetListaObrebNazwaByKWEwid(itemKw.NumerKw, itemDzialka)),
                         powKW = string.Join("  ", kwDzialki.Select(x => x.PrzylaczenieObszar)).Trim(),
-                        powPorownanie = string.Join("  ", DzialkiEwidTabela.GetListaPowierchniByKWEwid(itemKw.NumerKw, itemDzialka)),
+                        powPorownanie = string.Join("  ", DzialkiEwidTabela.GetListaPowierzchniByKWEwid(itemKw.NumerKw, itemDzialka)),
                         wlascicielKW = wlascicielKW,
                         wlascicielPorownanie = string.Join(" | ", DzialkiEwidTabela.GetListaWlascicieliByKW(itemKw.NumerKw, itemDzialka))
                     };
                     row.nrDzOK = row.nrDzPorownanie == row.nrDzKW;
                     row.obrOK = row.obrKw.ToLower().Trim() == row.obrPorownanie.ToLower().Trim();
-                    row.powOK = powownajPowierzchnieDzialkiEwOpis(row.powPorownanie, row.powKW);
+                    row.powOK = porownajPowierzchnieDzialkiEwOpis(row.powPorownanie, row.powKW);
                     // Owners are wrong when either side is empty or the Ewid comparison stored an
                     // owner error for this parcel.
                     row.wlascicielOK = row.wlascicielKW.Trim() != "" && row.wlascicielPorownanie.Trim() != "" &&
@@ -618,7 +618,7 @@ namespace KW_reader {
         /// Both texts are areas joined with two spaces. They are compared as numbers when both
         /// parse (decimal comma or point, the unit dropped), otherwise as trimmed text.
         /// </summary>
-        private bool powownajPowierzchnieDzialkiEwOpis(string powPorownanie, string powKW) {
+        private bool porownajPowierzchnieDzialkiEwOpis(string powPorownanie, string powKW) {
             double porownanie, kw;
             if (parsePowierzchnia(powPorownanie, out porownanie) && parsePowierzchnia(powKW, out kw))
                 return porownanie == kw;
@@ -676,7 +676,7 @@ namespace KW_reader {
                         }else {
                             row.nrDzKW = "";
                         }
-                        bool flag = false;
+                        bool zgodnaZArkuszem = false;
                         if (o3.Contains(itemDzialka)) {
                             row.nrDzPorownanie = itemDzialka;
                             used.Add(itemDzialka);
@@ -700,11 +700,11 @@ namespace KW_reader {
                                     used.Add(itemDzialka);
                                     used.Add(arkusz.ToString() + "." + itemDzialka);
                                     row.uwagi = "działki zgodne, arkusz w numerze działki";
-                                    flag = true;
+                                    zgodnaZArkuszem = true;
                                     break;
                                 }
                             }
-                            if (!flag) {
+                            if (!zgodnaZArkuszem) {
                                 row.nrDzPorownanie = "";
                                 used.Add(itemDzialka);
                             }
@@ -716,14 +716,14 @@ namespace KW_reader {
                         row.nrDzOK = row.nrDzPorownanie == row.nrDzKW;
 
                         List<Dz1Dzialka> kw1_row = itemKw.Dzial1.DzialkaList.Where(x => x.NumerDzialki.ToLower().Trim() == itemDzialka.ToLower().Trim()).ToList();
-                        List<string> kw2_row = DzialkiEwOpisTabela.GetListaPowierchniByKWEwOpis(itemKw.NumerKw, itemDzialka);
+                        List<string> kw2_row = DzialkiEwOpisTabela.GetListaPowierzchniByKWEwOpis(itemKw.NumerKw, itemDzialka);
 
-                        if (flag)
+                        if (zgodnaZArkuszem)
                         {
                             // Once the match went through a sheet prefix, areas are looked up
                             // under the prefixed number, because that is the form stored in the
                             // Ewopis table.
-                            kw2_row = DzialkiEwOpisTabela.GetListaPowierchniByKWEwOpis(itemKw.NumerKw, row.nrDzPorownanie);
+                            kw2_row = DzialkiEwOpisTabela.GetListaPowierzchniByKWEwOpis(itemKw.NumerKw, row.nrDzPorownanie);
                         }
 
                         if (kw1_row.Count > 0) {
@@ -748,12 +748,12 @@ namespace KW_reader {
                             row.powPorownanie = "";
                         }
                         
-                     row.powOK = powownajPowierzchnieDzialkiEwOpis(row.powPorownanie, row.powKW);
+                     row.powOK = porownajPowierzchnieDzialkiEwOpis(row.powPorownanie, row.powKW);
 
                      List<string> al_dzial1kw = itemKw.Dzial2.listaWlascicieliToCompareTylkoPojedynczo();
                      List<string> al_dzielk2kw = DzialkiEwOpisTabela.GetListaWlascicieliByKWEwopis(itemKw.NumerKw, itemDzialka);
                      
-                     if (flag)
+                     if (zgodnaZArkuszem)
                      {
                          // Owners are looked up under the prefixed number for the same reason as
                          // the areas above.

@@ -484,10 +484,10 @@ namespace KW_reader
             get { return lok_chxOpisLokalu.Checked; }
             set { lok_chxOpisLokalu.Checked = value; }
         }
-        public bool LokOpisPomiesczenChx
+        public bool LokOpisPomieszczenChx
         {
-            get { return lok_chxOpisPomiesczen.Checked; }
-            set { lok_chxOpisPomiesczen.Checked = value; }
+            get { return lok_chxOpisPomieszczen.Checked; }
+            set { lok_chxOpisPomieszczen.Checked = value; }
         }
         public bool LokKondygnacjaChx
         {
@@ -774,7 +774,7 @@ namespace KW_reader
         private CheckBox urz_chxPolozenie;
         private GroupBox groupBox7;
         private CheckBox lok_chxOdrebnosc;
-        private CheckBox lok_chxOpisPomiesczen;
+        private CheckBox lok_chxOpisPomieszczen;
         private CheckBox lok_chxKondygnacja;
         private CheckBox lok_chxOpisLokalu;
         private CheckBox lok_chxPrzeznaczenieLokalu;

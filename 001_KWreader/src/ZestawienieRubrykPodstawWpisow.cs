@@ -142,7 +142,7 @@ namespace KW_reader
 		/// <summary>
 		/// Data wystąpienia: 2019-01-03
 		/// </summary>
-		public string DataWystwawienia { get; set; }
+		public string DataWystawienia { get; set; }
 		/// <summary>
 		/// Wstawca: Starosta Pleszewski
 		/// </summary>

@@ -10,7 +10,7 @@ namespace KW_reader.Dz_1
     {
         public string Lp;
         public string NumerKsiegiWieczystej;
-        public string NumerObrebuewidencyjnego;
+        public string NumerObrebuEwidencyjnego;
         public string NumerDzialkiEwidencyjnej;
 
         public Dz1NieruchomoscZabudowanaBudynkiem()
@@ -21,7 +21,7 @@ namespace KW_reader.Dz_1
         {
             Lp = lp;
             NumerKsiegiWieczystej = numerKsiegiWieczystej;
-            NumerObrebuewidencyjnego = numerObrebuEwidencyjnego;
+            NumerObrebuEwidencyjnego = numerObrebuEwidencyjnego;
             NumerDzialkiEwidencyjnej = numerDzialkiEwidencyjnej;
         }
 
@@ -42,9 +42,9 @@ namespace KW_reader.Dz_1
                 r += "\nNumerKsiegiWieczystej: " + NumerKsiegiWieczystej;
             }
 
-            if (NumerObrebuewidencyjnego != null)
+            if (NumerObrebuEwidencyjnego != null)
             {
-                r += "\nNumerObrebuewidencyjnego: " + NumerObrebuewidencyjnego;
+                r += "\nNumerObrebuewidencyjnego: " + NumerObrebuEwidencyjnego;
             }
 
             if (NumerDzialkiEwidencyjnej != null)
@@ -59,14 +59,14 @@ namespace KW_reader.Dz_1
         /// Builds a one-line label of the form "kw:X obr:Y dz:Z " with a trailing space. A null
         /// field, or one holding exactly "---", adds nothing, so an entry with no data gives "".
         /// </summary>
-        public string ToZabudwanaBudynkiemString()
+        public string ToZabudowanaBudynkiemString()
         {
             string z = "";
             if (NumerKsiegiWieczystej != null)
                 z += NumerKsiegiWieczystej == "---" ? "" : "kw:" + NumerKsiegiWieczystej + " ";
 
-            if (NumerObrebuewidencyjnego != null)
-                z += NumerObrebuewidencyjnego == "---" ? "" : "obr:" + NumerObrebuewidencyjnego + " ";
+            if (NumerObrebuEwidencyjnego != null)
+                z += NumerObrebuEwidencyjnego == "---" ? "" : "obr:" + NumerObrebuEwidencyjnego + " ";
 
             if (NumerDzialkiEwidencyjnej != null)
                 z += NumerDzialkiEwidencyjnej == "---" ? "" : "dz:" + NumerDzialkiEwidencyjnej + " ";

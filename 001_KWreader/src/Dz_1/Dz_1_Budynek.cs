@@ -101,19 +101,19 @@ namespace KW_reader.Dz_1
         /// </summary>
         public string ToAdresString()
         {
-            string retrunString = "";
+            string returnString = "";
 
             if (this.NazwaUlicy != null)
             {
-                retrunString = retrunString + "ul. " + this.NazwaUlicy;
+                returnString = returnString + "ul. " + this.NazwaUlicy;
             }
-            retrunString += " ";
+            returnString += " ";
             if (this.NumerPorzadkowyBudynku != null)
             {
-                retrunString += this.NumerPorzadkowyBudynku;
+                returnString += this.NumerPorzadkowyBudynku;
             }
             
-            return retrunString.Trim();
+            return returnString.Trim();
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace KW_reader.Dz_1
     {
         public string Lp;
         public string NumerKsiegiWieczystej;
-        public string NumerObrebuewidencyjnego;
+        public string NumerObrebuEwidencyjnego;
         public string NumerDzialkiEwidencyjnej;
 
         public Dz1NieruchomoscUsytuowanyBudynek()
@@ -210,7 +210,7 @@ namespace KW_reader.Dz_1
         {
             this.Lp = lp;
             this.NumerKsiegiWieczystej = numerKsiegiWieczystej;
-            this.NumerObrebuewidencyjnego = numerObrebuEwidencyjnego;
+            this.NumerObrebuEwidencyjnego = numerObrebuEwidencyjnego;
             this.NumerDzialkiEwidencyjnej = numerDzialkiEwidencyjnej;
         }
 
@@ -232,9 +232,9 @@ namespace KW_reader.Dz_1
                 output = output + newLine + "NumerKsiegiWieczystej: " + this.NumerKsiegiWieczystej;
             }
 
-            if (this.NumerObrebuewidencyjnego != null)
+            if (this.NumerObrebuEwidencyjnego != null)
             {
-                output = output + newLine + "NumerObrebuewidencyjnego: " + this.NumerObrebuewidencyjnego;
+                output = output + newLine + "NumerObrebuewidencyjnego: " + this.NumerObrebuEwidencyjnego;
             }
 
             if(this.NumerDzialkiEwidencyjnej!= null)
@@ -253,7 +253,7 @@ namespace KW_reader.Dz_1
             string returnString = "";
 
             returnString = returnString + (this.NumerKsiegiWieczystej == null ? "" : this.NumerKsiegiWieczystej) + ", ";
-            returnString = returnString + (this.NumerObrebuewidencyjnego == null ? "" : this.NumerObrebuewidencyjnego) + ", ";
+            returnString = returnString + (this.NumerObrebuEwidencyjnego == null ? "" : this.NumerObrebuEwidencyjnego) + ", ";
             returnString += (this.NumerDzialkiEwidencyjnej == null ? "" : this.NumerDzialkiEwidencyjnej);
 
             return returnString;
@@ -309,11 +309,11 @@ namespace KW_reader.Dz_1
         /// </summary>
         public string ToWyodrebnioneString()
         {
-            string retrunString = "";
+            string returnString = "";
 
-            retrunString = retrunString + (this.NumerLokalu == null ? "" : this.NumerLokalu) + ", ";
-            retrunString += (this.NumerKsiegiWieczystej == null ? "" : this.NumerKsiegiWieczystej);
-            return retrunString;
+            returnString = returnString + (this.NumerLokalu == null ? "" : this.NumerLokalu) + ", ";
+            returnString += (this.NumerKsiegiWieczystej == null ? "" : this.NumerKsiegiWieczystej);
+            return returnString;
         }
 
     }

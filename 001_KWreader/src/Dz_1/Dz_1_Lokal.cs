@@ -15,7 +15,7 @@ namespace KW_reader.Dz_1
         public string IdentyfikatorLokalu;
         public string Ulica; 
         public string NumerBudynku;
-        public string NumerLoaklu;
+        public string NumerLokalu;
         public string PrzeznaczenieLokalu;
 
         public List<Dz1OpisLokalu> OpisLokaluList ;
@@ -47,8 +47,8 @@ namespace KW_reader.Dz_1
             if (NumerBudynku != null && NumerBudynku != "")
                 retValue += NumerBudynku + " ";
 
-            if (NumerLoaklu != null && NumerLoaklu != "")
-                retValue += NumerLoaklu;
+            if (NumerLokalu != null && NumerLokalu != "")
+                retValue += NumerLokalu;
 
             return retValue;
         }
@@ -112,23 +112,23 @@ namespace KW_reader.Dz_1
                 returnString += "bud";
             }
 
-            if (!AppTools.isEmpty(NumerLoaklu))
+            if (!AppTools.isEmpty(NumerLokalu))
             {
                // For premises "1" or "", a building-number mismatch or another premises number in
                // the address adds "lok". This lets an address without a premises number match
                // premises 1.
-               if (NumerLoaklu.Equals("1", StringComparison.CurrentCultureIgnoreCase) ||
-                    NumerLoaklu.Equals("", StringComparison.CurrentCultureIgnoreCase))
+               if (NumerLokalu.Equals("1", StringComparison.CurrentCultureIgnoreCase) ||
+                    NumerLokalu.Equals("", StringComparison.CurrentCultureIgnoreCase))
                 {
                     if (!(NumerBudynku ?? "").Equals(plausibleNumerBudynek, StringComparison.CurrentCultureIgnoreCase) ||
-                        (plausibleLokal != "" && !NumerLoaklu.Equals(plausibleLokal, StringComparison.CurrentCultureIgnoreCase)))
+                        (plausibleLokal != "" && !NumerLokalu.Equals(plausibleLokal, StringComparison.CurrentCultureIgnoreCase)))
                     {
                         if (returnString != "") returnString += "|";
                         returnString += "lok";
                     }
                 } else
                 {
-                    if(!NumerLoaklu.Equals(plausibleLokal, StringComparison.CurrentCultureIgnoreCase) )
+                    if(!NumerLokalu.Equals(plausibleLokal, StringComparison.CurrentCultureIgnoreCase) )
                     {
                         if (returnString != "") returnString += "|";
                         returnString += "lok";
@@ -168,9 +168,9 @@ namespace KW_reader.Dz_1
                 retValue += "\nnumerBudynku: " + this.NumerBudynku;
             }
 
-            if (this.NumerLoaklu != null)
+            if (this.NumerLokalu != null)
             {
-                retValue += "\nnumerLokalu: " + this.NumerLoaklu;
+                retValue += "\nnumerLokalu: " + this.NumerLokalu;
             }
 
             if (this.PrzeznaczenieLokalu != null)
@@ -301,7 +301,7 @@ namespace KW_reader.Dz_1
         /// <summary>
         /// Same format as ToOpisLokaluString: type, ": ", count, with null parts empty.
         /// </summary>
-        public string ToOpisPomiesczenString()
+        public string ToOpisPomieszczenString()
         {
             string retValue = "";
             retValue += (this.RodzajPomieszczenia == null ? "" : this.RodzajPomieszczenia); 

@@ -170,7 +170,7 @@ namespace KW_reader.Ewid
                .Where(x => x[GetColIndexByName("NR_DZ")].ToLower() == dzialka.ToLower())
                .Select(x => x[GetColIndexByName("WLASCICIEL")]).ToList();
         }
-        public List<string> GetListaPowierchniByKWEwid(string numerKw, string dzialka)
+        public List<string> GetListaPowierzchniByKWEwid(string numerKw, string dzialka)
         {
             return _daneTabela.Where(x => x[GetColIndexByName("Nr KW")].ToLower() == numerKw.ToLower())
                 .Where(x => x[GetColIndexByName("Nr działki")].ToLower() == dzialka.ToLower())
@@ -183,7 +183,7 @@ namespace KW_reader.Ewid
                 .Where(x => x[GetColIndexByName("Nr działki")].ToLower() == dzialka.ToLower())
                 .Select(x => x[GetColIndexByName("Obręb")]).ToList();
         }
-        public List<string> GetListaPowierchniByKWEwOpis(string numerKw, string dzialka)
+        public List<string> GetListaPowierzchniByKWEwOpis(string numerKw, string dzialka)
         {
             return _daneTabela.Where(x => x[GetColIndexByName("DOKUMENTY")].ToLower().Contains(numerKw.ToLower()))
                 .Where(x => x[GetColIndexByName("NR_DZ")].ToLower() == dzialka.ToLower())

@@ -529,10 +529,10 @@ namespace KW_reader.Ewid
         private void PorownajLokalEwOpis(ref BledyPorownaniaEwid bledyKw, Dz1Lokal kwLokal, EwidRow itemLokalEwOpis, KsiegaWieczysta kW, EwidTable _tabelaEwOpis)
         {
             // NR_ADR_LOK
-            if (kwLokal.NumerLoaklu != itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NR_ADR_LOK")])
+            if (kwLokal.NumerLokalu != itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NR_ADR_LOK")])
             {
                 bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwLokal.Lp, "Błąd Numeru Lokalu", "Podrubryka 1.4.4 - Lokal",
-                                                                                           kwLokal.Lp, "4. Numer lokalu", "", kwLokal.NumerLoaklu, itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NR_ADR_LOK")], itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("JR")]));
+                                                                                           kwLokal.Lp, "4. Numer lokalu", "", kwLokal.NumerLokalu, itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NR_ADR_LOK")], itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("JR")]));
             }
             //TYP
             if (!(kwLokal.PrzeznaczenieLokalu.Trim().ToLower().Contains(itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("TYP")].Trim().ToLower())))
@@ -1504,7 +1504,7 @@ namespace KW_reader.Ewid
                             break;
                         case "lok":
                             bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwLokal.Lp, "Niewłaściwy numer lokalu", "Podrubryka 1.4.4 - Lokal",
-                                                                                      kwLokal.Lp, "4. Numer lokalu", null, kwLokal.NumerLoaklu, itemLokalEwid[_tabelaEwid.GetColIndexByName("Adres")],
+                                                                                      kwLokal.Lp, "4. Numer lokalu", null, kwLokal.NumerLokalu, itemLokalEwid[_tabelaEwid.GetColIndexByName("Adres")],
                                                                                                             itemLokalEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
                             break;
 
@@ -1609,7 +1609,7 @@ namespace KW_reader.Ewid
         public void ExportBledyKwToExcel(List<BledyPorownaniaEwid> bledyLista, string filePath, bool eachKwFile = false)
         {
             var excel = new ExcelWriter(filePath, TypRaportu.RaportInny);
-            excel.AddHeader(GetheaderBleadyKw(true));
+            excel.AddHeader(GetHeaderBledyKw(true));
             // The CSV name is derived from the file name by lowercasing it and removing every dot
             // before adding ".csv"; the folder stays as it is. For example, "C:\Wyniki\Raport.xls"
             // gives "C:\Wyniki\raportxls.csv".
@@ -1644,7 +1644,7 @@ namespace KW_reader.Ewid
                 if (eachKwFile)
                 {
                     excelIndividual = new ExcelWriter(System.IO.Path.GetFullPath("wynikiKw/") + GetKwFilename(kw.NumerKw), TypRaportu.RaportInny);
-                    excelIndividual.AddHeader(GetheaderBleadyKw());
+                    excelIndividual.AddHeader(GetHeaderBledyKw());
                 }
                 foreach (var item in kw.ListaBledow)
                 {
@@ -1656,7 +1656,7 @@ namespace KW_reader.Ewid
                     if (eachKwFile)
                     {
                         // Per-KW files are written without the KW number column. That matches
-                        // GetheaderBleadyKw() being called without addNrKw.
+                        // GetHeaderBledyKw() being called without addNrKw.
                         excelIndividual.WriteRow(item.ToRowList());
                     }
                 }
@@ -1686,7 +1686,7 @@ namespace KW_reader.Ewid
             // cannot appear in a file name.
             return numerKw.Replace('/','_') + ".xls";
         }
-        private List<string> GetheaderBleadyKw(bool addNrKw = false)
+        private List<string> GetHeaderBledyKw(bool addNrKw = false)
         {
             var result = new List<string>();
             // Only the combined report has the nrKw column, so its column positions are shifted by

@@ -104,7 +104,7 @@ namespace KW_reader._Tools
         /// Rows with no cells are skipped. Every stored row has colCount entries, so in practice
         /// none is skipped.
         /// </summary>
-        public EwidTable ToEwitTable()
+        public EwidTable ToEwidTable()
         {
             var ewidTable = new EwidTable();
 
