@@ -328,24 +328,24 @@ namespace KW_reader
         }
 
         /// <summary>
-        /// CyfraKontrlolna must parse as an integer, or int.Parse throws.
+        /// CyfraKontrolna must parse as an integer, or int.Parse throws.
         /// </summary>
-        public static bool isValid(string SadKod, string NumerKw, string CyfraKontrlolna)
+        public static bool isValid(string SadKod, string NumerKw, string CyfraKontrolna)
         {
-            return int.Parse(CyfraKontrlolna) == EvalCyfraKontrolna(SadKod, NumerKw);
+            return int.Parse(CyfraKontrolna) == EvalCyfraKontrolna(SadKod, NumerKw);
         }
         /// <summary>
         /// Always returns the correct digit, whether the given one was right or was recomputed.
         /// </summary>
-        public static string getCyfra(string SadKod, string NumerKw, string CyfraKontrlolna)
+        public static string getCyfra(string SadKod, string NumerKw, string CyfraKontrolna)
         {
-            if (!isValid(SadKod, NumerKw, CyfraKontrlolna))
+            if (!isValid(SadKod, NumerKw, CyfraKontrolna))
             {
                 return EvalCyfraKontrolna(SadKod, NumerKw).ToString();
             }
             else
             {
-                return CyfraKontrlolna;
+                return CyfraKontrolna;
             }
         }
         /// <summary>

@@ -7,9 +7,9 @@ namespace KW_reader
 		/// <summary>
 		/// Wraps both values in one element. The references are stored as given, not copied.
 		/// </summary>
-		public void Add(KW_Wpis aWpis, KW_Wpis bOstaniNumer)
+		public void Add(KW_Wpis aWpis, KW_Wpis bOstatniNumer)
 		{
-			Add(new Dz_3_Pole3701_KomentarzDoMigracji(aWpis, bOstaniNumer));
+			Add(new Dz_3_Pole3701_KomentarzDoMigracji(aWpis, bOstatniNumer));
 		}
 	}
 }

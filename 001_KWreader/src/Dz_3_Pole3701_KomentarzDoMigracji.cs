@@ -14,10 +14,10 @@ namespace KW_reader
 			A_Wpis = new KW_Wpis();
 			B_OstatniNumer = new KW_Wpis();
 		}
-		public Dz_3_Pole3701_KomentarzDoMigracji(KW_Wpis aWpis, KW_Wpis bOstaniNumer)
+		public Dz_3_Pole3701_KomentarzDoMigracji(KW_Wpis aWpis, KW_Wpis bOstatniNumer)
 		{
 			A_Wpis = aWpis;
-			B_OstatniNumer = bOstaniNumer;
+			B_OstatniNumer = bOstatniNumer;
 		}
 
 	}

@@ -68,17 +68,17 @@ namespace KW_reader._Tools
                 {
                     row = new List<string>();
                     // LastCellNum is already one past the last cell, so < reads every column.
-                    for (int j2 = 0; j2 < colCount; j2++)
+                    for (int j = 0; j < colCount; j++)
                     {
                         if (x == 0)
                         {
-                            Header.Add(xlWorksheet.GetRow(x).GetCell(j2) != null ? xlWorksheet.GetRow(x).GetCell(j2).ToString().Trim() : "NULL");
+                            Header.Add(xlWorksheet.GetRow(x).GetCell(j) != null ? xlWorksheet.GetRow(x).GetCell(j).ToString().Trim() : "NULL");
                         }
                         else
                         {
                             try
                             {
-                                row.Add(xlWorksheet.GetRow(x).GetCell(j2) != null ? xlWorksheet.GetRow(x).GetCell(j2).ToString().Trim() : "NULL");
+                                row.Add(xlWorksheet.GetRow(x).GetCell(j) != null ? xlWorksheet.GetRow(x).GetCell(j).ToString().Trim() : "NULL");
                             }
                             catch (Exception e)
                             {
@@ -108,7 +108,7 @@ namespace KW_reader._Tools
         {
             var ewidTable = new EwidTable();
 
-            // Add heder
+            // Add header
             ewidTable.AddHeader(Header);
 
             foreach (var cell in Cells)
