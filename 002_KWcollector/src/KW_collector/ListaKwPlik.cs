@@ -85,7 +85,7 @@ namespace KW_collector
                     }
                 } finally {
                     if (file != null)
-                        ((IDisposable)file).Dispose();
+                        file.Dispose();
                 }
                 // Must run before the write below, because it rewrites AllFile with the completed
                 // numbers.
@@ -111,20 +111,20 @@ namespace KW_collector
             using (StreamWriter sw = new StreamWriter(Path.GetFullPath("zamienionoStareNowe.txt"),true))
             {
                 Regex pg = new Regex(@"[a-zA-Z0-9]{4}/\d{8}/\d{1}");
-                List<string> prfixKw = new List<string>();
+                List<string> prefixKw = new List<string>();
                 
                 foreach (string item in ListaNumerowKw.Select(x=>x.NrKw.ToString()))
                 {
                     if(pg.IsMatch(item.Trim())) {
-                        prfixKw.Add(item.Trim().Substring(0, 4));
+                        prefixKw.Add(item.Trim().Substring(0, 4));
                     }
                 }
                 // The most common code among the full numbers is used for all partial ones; with a
                 // tie, the group met first is taken.
-                string defaultPrefix = prfixKw.GroupBy(q => q.ToString())
+                string defaultPrefix = prefixKw.GroupBy(q => q)
                     .OrderByDescending(gp => gp.Count())
                     .Select(x => x.Key)
-                    .FirstOrDefault()?.ToString();
+                    .FirstOrDefault();
                 // With no full number in the file there is no code to pick, so this fixed fallback
                 // is used.
                 if (defaultPrefix == null) defaultPrefix = "KKKK";
@@ -248,19 +248,19 @@ namespace KW_collector
             
         }
 
-        static bool isValid(string SadKod, string NumerKw, string CyfraKontrlolna)
+        static bool isValid(string SadKod, string NumerKw, string CyfraKontrolna)
         {
-            return int.Parse(CyfraKontrlolna) == EvalCyfraKontrolna(SadKod, NumerKw);
+            return int.Parse(CyfraKontrolna) == EvalCyfraKontrolna(SadKod, NumerKw);
         }
 
         /// <summary>
         /// Returns the computed digit whenever the given one does not match it, so the result
         /// always agrees with EvalCyfraKontrolna.
         /// </summary>
-        static string getCyfra(string SadKod, string NumerKw, string CyfraKontrlolna)
+        static string getCyfra(string SadKod, string NumerKw, string CyfraKontrolna)
         {
-            if (!isValid(SadKod, NumerKw, CyfraKontrlolna)) return EvalCyfraKontrolna(SadKod, NumerKw).ToString();
-            return CyfraKontrlolna;
+            if (!isValid(SadKod, NumerKw, CyfraKontrolna)) return EvalCyfraKontrolna(SadKod, NumerKw).ToString();
+            return CyfraKontrolna;
         }
 
         private Match isValidateKw(string line)

@@ -7,7 +7,7 @@ namespace KW_collector
     {   
         public string SadKod;
         public string NumerKw;
-        public string CyfraKontrlolna;
+        public string CyfraKontrolna;
 
         public NumerKW(string nrkw) {
             // Input without a slash is kept whole as NumerKw; with fewer than three parts the
@@ -19,12 +19,12 @@ namespace KW_collector
                 } else {
                     SadKod = nrkw.Split('/')[0].Trim();
                     NumerKw = nrkw.Split('/')[1].Trim();
-                    CyfraKontrlolna = nrkw.Split('/')[2].Trim();
+                    CyfraKontrolna = nrkw.Split('/')[2].Trim();
                 }
             } catch (Exception) { }
         }
 
-        public NumerKW(string sadKod, string numerKw, string cyfraKontrlolna) {
+        public NumerKW(string sadKod, string numerKw, string cyfraKontrolna) {
             if (sadKod.Trim().Length == 4) {
                 SadKod = sadKod.Trim();
             } else if(sadKod.Trim().Contains("-")){
@@ -34,7 +34,7 @@ namespace KW_collector
                 SadKod = "----";
             }
             NumerKw = numerKw.Trim();
-            CyfraKontrlolna = cyfraKontrlolna.Trim();
+            CyfraKontrolna = cyfraKontrolna.Trim();
         }
 
         public override string ToString() {
@@ -42,11 +42,11 @@ namespace KW_collector
             if (SadKod == null || SadKod == "KKKK") {
                 return NumerKw;
             }
-            return SadKod + "/" + NumerKw + "/" + CyfraKontrlolna;
+            return SadKod + "/" + NumerKw + "/" + CyfraKontrolna;
         }
 
         public string ToFileString() {
-            return (SadKod + "_" + NumerKw + "_" + CyfraKontrlolna).ToUpper();
+            return (SadKod + "_" + NumerKw + "_" + CyfraKontrolna).ToUpper();
         }
 
         /// <summary>
@@ -114,19 +114,19 @@ namespace KW_collector
         }
 
         public bool isValid() {
-            if (CyfraKontrlolna == null) {
+            if (CyfraKontrolna == null) {
                 return false;
             }
 
             // Throws if the stored digit is not an integer string.
-            return int.Parse(CyfraKontrlolna) == EvalCyfraKontrolna();
+            return int.Parse(CyfraKontrolna) == EvalCyfraKontrolna();
         }
 
         public void poprawCyfre() {
             if (!isValid()) {
                 // Overwrites only when the check fails; a non-numeric stored digit throws in
                 // isValid before reaching here.
-                CyfraKontrlolna = EvalCyfraKontrolna().ToString();
+                CyfraKontrolna = EvalCyfraKontrolna().ToString();
             }
         }
     }
