@@ -310,7 +310,7 @@ namespace KW_reader
                 // IndexOf returns the first equal string. Equal strings have equal lengths, so
                 // duplicates still get the right row count.
                 int indexOfCell = collection.IndexOf(cell);
-                int rowForCell = cell == null ? 1 : (int)(cell.ToString().Length / maxCharInCell +1);
+                int rowForCell = cell == null ? 1 : cell.ToString().Length / maxCharInCell + 1;
                 if (rowForCell > theBiggestRow) theBiggestRow = rowForCell;
                 
                 collectionLengthMap[indexOfCell] = rowForCell;
@@ -991,7 +991,7 @@ namespace KW_reader
                             UzupelnijMaske(valuesKW);
                             int indexMinimum = 0;
                             int indexMax = 0;
-                            Int16 act = (Int16)(valuesKW[0]);
+                            Int16 act = valuesKW[0];
                             cellKW.CellStyle = ErrorValueStyle;
                             for (int i = 0; i < valuesKW.Length; i = i + 1)
                             {

@@ -160,12 +160,6 @@ namespace KW_reader.Ewid
         {
             // Matching on DOKUMENTY uses Contains, so a short book number also matches longer
             // numbers that include it.
-            var row = _daneTabela.Where(x => x[GetColIndexByName("DOKUMENTY")].ToLower().Contains(numerKw.ToLower())).ToList();
-             var row2 = _daneTabela.Where(x => x[GetColIndexByName("DOKUMENTY")].ToLower().Contains(numerKw.ToLower()))
-                .Where(x => x[GetColIndexByName("NR_DZ")].ToLower() == dzialka.ToLower()).ToList();
-             var row3 = _daneTabela.Where(x => x[GetColIndexByName("DOKUMENTY")].ToLower().Contains(numerKw.ToLower()))
-                .Where(x => x[GetColIndexByName("NR_DZ")].ToLower() == dzialka.ToLower()).Select(x => x[GetColIndexByName("WLASCICIEL")]).ToList();
-
             return _daneTabela.Where(x => x[GetColIndexByName("DOKUMENTY")].ToLower().Contains(numerKw.ToLower()))
                .Where(x => x[GetColIndexByName("NR_DZ")].ToLower() == dzialka.ToLower())
                .Select(x => x[GetColIndexByName("WLASCICIEL")]).ToList();
@@ -232,12 +226,7 @@ namespace KW_reader.Ewid
         public List<EwidRow> GetLokalRowsByKwEwopis(string numerKw)
         {
             Console.WriteLine("=========" + numerKw);
-            foreach (var item in _daneTabela.OrderBy(x=> x[GetColIndexByName("DOK")]))
-            {
-            }
-            List<EwidRow> xx;
-            xx = _daneTabela.Where(x => x[GetColIndexByName("DOK")].ToLower().Contains(numerKw.ToLower())).ToList();
-            return xx;
+            return _daneTabela.Where(x => x[GetColIndexByName("DOK")].ToLower().Contains(numerKw.ToLower())).ToList();
         }
 
         public List<EwidRow> GetBudynekRowsByKwEwopis(string numerKw)
@@ -291,10 +280,10 @@ namespace KW_reader.Ewid
                 }
             }
 
-            string wzorzec = stats.GroupBy(q => q.ToString())
+            string wzorzec = stats.GroupBy(q => q)
                                         .OrderByDescending(gp => gp.Count())
                                         .Select(x => x.Key)
-                                        .FirstOrDefault()?.ToString();
+                                        .FirstOrDefault();
             Console.WriteLine(wzorzec);
             if (wzorzec == null) wzorzec = "KKKK";
 
@@ -374,10 +363,10 @@ namespace KW_reader.Ewid
                 }
             }
 
-            string wzorzec = stats.GroupBy(q => q.ToString())
+            string wzorzec = stats.GroupBy(q => q)
                                         .OrderByDescending(gp => gp.Count())
                                         .Select(x => x.Key)
-                                        .FirstOrDefault()?.ToString();
+                                        .FirstOrDefault();
             Console.WriteLine(wzorzec);
             if (wzorzec == null) wzorzec = "KKKK";
 
@@ -425,7 +414,6 @@ namespace KW_reader.Ewid
                         string info = zamienKW(dana, wzorzec);
                         // Only whole '#' elements equal to this one are swapped.
                         item[GetColIndexByName(columnName)] = Regex.Replace(item[GetColIndexByName(columnName)], "(?<=^|#)" + Regex.Escape(item2) + "(?=#|$)", t => info);
-                        string tmp = item[GetColIndexByName(columnName)];
                         AppTools.addLogZmianaKW("zaminiono w ewOpis-> " + stare + "  >>  " + item[GetColIndexByName(columnName)]);
                     }
                     else
@@ -464,10 +452,10 @@ namespace KW_reader.Ewid
                 }
             }
 
-            string wzorzec = stats.GroupBy(q => q.ToString())
+            string wzorzec = stats.GroupBy(q => q)
                                         .OrderByDescending(gp => gp.Count())
                                         .Select(x => x.Key)
-                                        .FirstOrDefault()?.ToString();
+                                        .FirstOrDefault();
             Console.WriteLine(wzorzec);
             if (wzorzec == null) wzorzec = "KKKK";
 
@@ -488,7 +476,6 @@ namespace KW_reader.Ewid
                 if (kwList.Trim() == "" || kwList == null)
                     continue;
 
-                Match m = Regex.Match(kwList, pattern, RegexOptions.IgnoreCase);
                 if (!Regex.Match(kwList, pattern).Success)
                 {
                     int result = -1;
@@ -557,10 +544,10 @@ namespace KW_reader.Ewid
                 }
             }
 
-            string wzorzec = stats.GroupBy(q => q.ToString())
+            string wzorzec = stats.GroupBy(q => q)
                                         .OrderByDescending(gp => gp.Count())
                                         .Select(x => x.Key)
-                                        .FirstOrDefault()?.ToString();
+                                        .FirstOrDefault();
 
             if (wzorzec == null) wzorzec = "KKKK";
 
@@ -579,7 +566,6 @@ namespace KW_reader.Ewid
                 if (kwList.Trim() == "" || kwList == null)
                     continue;
 
-                Match m = Regex.Match(kwList, pattern, RegexOptions.IgnoreCase);
                 if (Regex.Match(kwList, pattern).Success)
                     continue;
 

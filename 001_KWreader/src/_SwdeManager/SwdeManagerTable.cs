@@ -37,7 +37,7 @@ namespace KW_reader._SwdeManager
                 List<string> headerList = new List<string>();
 
                 xlWorkbook = WorkbookFactory.Create(filePath);
-                xlWorksheet = (ISheet)xlWorkbook.GetSheetAt(0);
+                xlWorksheet = xlWorkbook.GetSheetAt(0);
 
 
                 // LastRowNum is the zero-based index of the last row, not a count.
@@ -199,9 +199,8 @@ namespace KW_reader._SwdeManager
             {
                 // One cell may hold several numbers separated by ';'.
                 string[] swdeKwArray = ewidRec[GetColIndexByName(columnName)].Split(';');
-                foreach (var item in swdeKwArray)
+                foreach (var swdeKw in swdeKwArray)
                 {
-                    string swdeKw = item;
                     // The "KW " prefix is dropped before matching, so "kw KR1P/00012345/6" also
                     // counts.
                     Match match = Regex.Match(swdeKw.ToUpper().Replace("KW ","").Trim(), pattern, RegexOptions.IgnoreCase);
@@ -216,7 +215,7 @@ namespace KW_reader._SwdeManager
             }
 
             /// wyznaczenie wydzialu po najczesciej wystepujacym wydziale
-            regionLicencjobiorcy = wydzialKw_KW_ID_list.GroupBy(q => q.ToString())
+            regionLicencjobiorcy = wydzialKw_KW_ID_list.GroupBy(q => q)
                                                                                      .OrderByDescending(gp => gp.Count())
                                                                                      .Select(x => x.Key)
                                                                                      .FirstOrDefault();
