@@ -650,7 +650,6 @@ namespace KW_reader {
                 {
                     continue;
                 }
-                var DzialkiRows = DzialkiEwOpisTabela.GetDzialkiRowsByKwEwopis(itemKw.NumerKw);
                 List<string> o1 = new List<string>();
                 List<string> o2 = itemKw.Dzial1.DzialkaList.Select(x => x.NumerDzialki.Trim()).ToList();
                 List<string> o3 = DzialkiEwOpisTabela.GetListaDzialekByKWEwOpis(itemKw.NumerKw);

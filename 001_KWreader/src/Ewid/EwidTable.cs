@@ -435,7 +435,6 @@ namespace KW_reader.Ewid
         public void updateKwNumber_LokaleEwOpis(string columnName)
         {
             string pattern = @"[a-zA-Z0-9]{4}/\d{8}/\d{1}";
-            Regex rg = new Regex(@"[a-zA-Z0-9]{4}/\d{8}/\d{1}");// numer KW do analizy.
             List<string> stats = new List<string>();
 
 
@@ -525,7 +524,6 @@ namespace KW_reader.Ewid
         public void updateKwNumber_BudynkiEwOpis(string columnName)
         {
             string pattern = @"[a-zA-Z0-9]{4}/\d{8}/\d{1}";
-            Regex rg = new Regex(@"[a-zA-Z0-9]{4}/\d{8}/\d{1}");// numer KW do analizy.
             List<string> stats = new List<string>();
 
 

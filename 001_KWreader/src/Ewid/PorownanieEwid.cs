@@ -10,17 +10,17 @@ namespace KW_reader.Ewid
 {
     partial class PorownanieEwid
     {
-        #region List of objects that were analized in interal bases
-        List<string> _zanalizwaneSwdeManagerKwDzialki = new List<string>();
+        #region List of objects that were analysed in internal bases
+        List<string> _zanalizowaneSwdeManagerKwDzialki = new List<string>();
         List<string> _kwNieZnalezioneWSwdeManagerDzialki = new List<string>();
-        List<string> _zanalizwaneSwdeManagerKwBudynki = new List<string>();
+        List<string> _zanalizowaneSwdeManagerKwBudynki = new List<string>();
         List<string> _kwNieZnalezioneWSwdeManagerBudynki = new List<string>();
 
-        List<string> _zanalizwaneKwDzialki = new List<string>();
+        List<string> _zanalizowaneKwDzialki = new List<string>();
         List<string> _kwNieZnalezioneWEwidDzialki = new List<string>();
-        List<string> _zanalizwaneKwBudynki = new List<string>();
+        List<string> _zanalizowaneKwBudynki = new List<string>();
         List<string> _kwNieZnalezioneWEwidBudynki = new List<string>();
-        List<string> _zanalizwaneKwLokale = new List<string>();
+        List<string> _zanalizowaneKwLokale = new List<string>();
         List<string> _kwNieZnalezioneWEwidLokale = new List<string>();
 
         List<BledyPorownaniaEwid> _bledyKwList = new List<BledyPorownaniaEwid>();
@@ -35,11 +35,11 @@ namespace KW_reader.Ewid
         BledyPorownaniaEwid _bledyKw_podstawa;
 
         #region EwidListOfChecked items
-        List<string> _zanalizwaneKwDzialkiEwopis = new List<string>();
+        List<string> _zanalizowaneKwDzialkiEwopis = new List<string>();
         List<string> _kwNieZnalezioneWEwidDzialkiEwopis = new List<string>();
-        List<string> _zanalizwaneKwBudynkiEwopis = new List<string>();
+        List<string> _zanalizowaneKwBudynkiEwopis = new List<string>();
         List<string> _kwNieZnalezioneWEwidBudynkiEwopis = new List<string>();
-        List<string> _zanalizwaneKwLokaleEwopis = new List<string>();
+        List<string> _zanalizowaneKwLokaleEwopis = new List<string>();
         List<string> _kwNieZnalezioneWEwidLokaleEwopis = new List<string>();
 
         List<BledyPorownaniaEwid> _bledyKwListEwopis = new List<BledyPorownaniaEwid>();
@@ -60,14 +60,14 @@ namespace KW_reader.Ewid
                 if (ewRec.Count == 0)
                     _kwNieZnalezioneWEwidDzialkiEwopis.Add(kw.NumerKw);
                 else
-                    _zanalizwaneKwDzialkiEwopis.Add(kw.NumerKw);
+                    _zanalizowaneKwDzialkiEwopis.Add(kw.NumerKw);
 
                 _bledyKwListEwopis.Add(AnalizujKwZEwOpisDzialki(kw, ewRec, tabelaEwopisDzialki));
                 i += 1;
             }
 
             ExportBledyKwToExcel(_bledyKwListEwopis, FilePath);
-            ExportListToExcel("Ewopis_dz_zanalizowaneKW.xls", _zanalizwaneKwDzialkiEwopis);
+            ExportListToExcel("Ewopis_dz_zanalizowaneKW.xls", _zanalizowaneKwDzialkiEwopis);
             ExportListToExcel("Ewopis_dz_nieznalezione.xls", _kwNieZnalezioneWEwidDzialkiEwopis);
             _mainForm.SetStatusLabel("Zakończono analize działek EwOpis.");
         }
@@ -116,7 +116,7 @@ namespace KW_reader.Ewid
                     _bledyKwListEwopis.Add(blad);
                 }
                 else
-                    _zanalizwaneKwLokaleEwopis.Add(kw.NumerKw);
+                    _zanalizowaneKwLokaleEwopis.Add(kw.NumerKw);
 
                 if (ewRec.Count > 0)
                 {
@@ -126,7 +126,7 @@ namespace KW_reader.Ewid
             }
 
             ExportBledyKwToExcel(_bledyKwListEwopis, FilePath);
-            ExportListToExcel("Ewopis_lok_zanalizowaneKW.xls", _zanalizwaneKwLokaleEwopis);
+            ExportListToExcel("Ewopis_lok_zanalizowaneKW.xls", _zanalizowaneKwLokaleEwopis);
             ExportListToExcel("Ewopis_lok_nieznalezione.xls", _kwNieZnalezioneWEwidLokaleEwopis);
             _mainForm.SetStatusLabel("Zakończono analize Lokali EwOpis.");
         }
@@ -171,7 +171,7 @@ namespace KW_reader.Ewid
                     _bledyKwListEwopis.Add(blad);
                 }
                 else
-                    _zanalizwaneKwBudynkiEwopis.Add(kw.NumerKw);
+                    _zanalizowaneKwBudynkiEwopis.Add(kw.NumerKw);
 
                 if (ewRec.Count > 0)
                 {
@@ -182,7 +182,7 @@ namespace KW_reader.Ewid
             }
 
             ExportBledyKwToExcel(_bledyKwListEwopis, FilePath);
-            ExportListToExcel("Ewopis_Bud_zanalizowaneKW.xls", _zanalizwaneKwBudynkiEwopis);
+            ExportListToExcel("Ewopis_Bud_zanalizowaneKW.xls", _zanalizowaneKwBudynkiEwopis);
             ExportListToExcel("Ewopis_bud_nieznalezione.xls", _kwNieZnalezioneWEwidBudynkiEwopis);
             _mainForm.SetStatusLabel("Zakończono analize działek EwOpis.");
         }
@@ -377,7 +377,6 @@ namespace KW_reader.Ewid
 
 
 
-            var lokalList = new List<Dz1Lokal>();
             // sprawdzenie czy wszystkie rekordy z ewidencji maja lokal
             if ( !(EwopisRows.Count == kw.Dzial1.LokalList.Count)) 
             {
@@ -424,7 +423,6 @@ namespace KW_reader.Ewid
             if (kw.Dzial1.BudynekList == null) return _bledyKw_podstawaEwopis;
             if (kw.Dzial1.BudynekList.Count == 0) return _bledyKw_podstawaEwopis;
 
-            var budynekList = new List<Dz1Budynek>();
             foreach (var kwBudynek in kw.Dzial1.BudynekList)
             {
                 // A row matches a building when either address column contains "street number" for
@@ -728,7 +726,7 @@ namespace KW_reader.Ewid
                 }
                 else
                 {
-                    _zanalizwaneSwdeManagerKwDzialki.Add(kw.NumerKw);
+                    _zanalizowaneSwdeManagerKwDzialki.Add(kw.NumerKw);
                     _bledyKwList.Add(AnalizujKwZswdeManagerDzialki(kw, ewRec, tabelaSweDzialki));
                     // The status label is refreshed on every tenth analysed KW, which keeps UI
                     // updates down.
@@ -741,7 +739,7 @@ namespace KW_reader.Ewid
             }
 
             ExportBledyKwToExcel(_bledyKwList, zbiorczyPath, eachKwFile);
-            ExportListToExcel("SwdeManager_dz_zanalizowaneKW.xls", _zanalizwaneSwdeManagerKwDzialki);
+            ExportListToExcel("SwdeManager_dz_zanalizowaneKW.xls", _zanalizowaneSwdeManagerKwDzialki);
             ExportListToExcel("SwdeManager_dz_nieznalezione_w_ewid.xls", _kwNieZnalezioneWSwdeManagerDzialki);
             _mainForm.SetStatusLabel("Zakończono analize budynków.");
         }
@@ -759,7 +757,7 @@ namespace KW_reader.Ewid
                 }
                 else
                 {
-                    _zanalizwaneSwdeManagerKwBudynki.Add(kw.NumerKw);
+                    _zanalizowaneSwdeManagerKwBudynki.Add(kw.NumerKw);
                     _bledyKwList.Add(AnalizujKwZswdeManagerBudynki(kw, ewRec, tabelaSwdeBudynki));
                     if (i % 10 == 0)
                     {
@@ -770,7 +768,7 @@ namespace KW_reader.Ewid
             }
 
             ExportBledyKwToExcel(_bledyKwList, zbiorczyPath, eachKwFile);
-            ExportListToExcel("SwdeManager_bud_zanalizowaneKW.xls", _zanalizwaneSwdeManagerKwBudynki);
+            ExportListToExcel("SwdeManager_bud_zanalizowaneKW.xls", _zanalizowaneSwdeManagerKwBudynki);
             ExportListToExcel("SwdeManager_bud_nieznalezione_w_ewid.xls", _kwNieZnalezioneWSwdeManagerBudynki);
             _mainForm.SetStatusLabel("Zakończono analize budynków.");
         }
@@ -786,7 +784,7 @@ namespace KW_reader.Ewid
                 if (ewRec.Count == 0) 
                     _kwNieZnalezioneWEwidDzialki.Add(kw.NumerKw);
                 else
-                    _zanalizwaneKwDzialki.Add(kw.NumerKw);
+                    _zanalizowaneKwDzialki.Add(kw.NumerKw);
 
                 _bledyKwList.Add(AnalizujKwZEwidDzialki(kw, ewRec, tabelaEwidDzialki));
                 if (i % 10 == 0)
@@ -797,7 +795,7 @@ namespace KW_reader.Ewid
             }
    
             ExportBledyKwToExcel(_bledyKwList, zbiorczyPath, eachKwFile);
-            ExportListToExcel("dz_zanalizowaneKW.xls", _zanalizwaneKwDzialki);
+            ExportListToExcel("dz_zanalizowaneKW.xls", _zanalizowaneKwDzialki);
             ExportListToExcel("dz_nieznalezione_w_ewid.xls", _kwNieZnalezioneWEwidDzialki);
             _mainForm.SetStatusLabel("Zakończono analizę działek.");
         }
@@ -811,7 +809,7 @@ namespace KW_reader.Ewid
                 if (ewRec.Count == 0) 
                     _kwNieZnalezioneWEwidBudynki.Add(kw.NumerKw);
                 else
-                    _zanalizwaneKwBudynki.Add(kw.NumerKw);
+                    _zanalizowaneKwBudynki.Add(kw.NumerKw);
 
                 _bledyKwList.Add(AnalizujKwZEwidBudynki(kw, ewRec, tabelaEwidBudynki));
             }
@@ -822,7 +820,7 @@ namespace KW_reader.Ewid
             {
                 ExportBledyKwToExcel(_bledyKwList, zbiorczyPath, eachKwFile);
             }
-            ExportListToExcel("bd_zanalizowaneKW.xls", _zanalizwaneKwBudynki);
+            ExportListToExcel("bd_zanalizowaneKW.xls", _zanalizowaneKwBudynki);
             ExportListToExcel("bd_nieznalezione_w_ewid.xls", _kwNieZnalezioneWEwidBudynki);
             _mainForm.SetStatusLabel("Zakończono analizę budynków.");
         }
@@ -837,7 +835,7 @@ namespace KW_reader.Ewid
                 if (ewRec.Count == 0) 
                     _kwNieZnalezioneWEwidLokale.Add(kw.NumerKw);
                 else
-                    _zanalizwaneKwLokale.Add(kw.NumerKw);
+                    _zanalizowaneKwLokale.Add(kw.NumerKw);
 
                 _bledyKwList.Add(AnalizujKwZEwidLokale(kw, ewRec, tabelaEwidLokale));
             }
@@ -846,7 +844,7 @@ namespace KW_reader.Ewid
             {
                 ExportBledyKwToExcel(_bledyKwList, zbiorczyPath, eachKwFile);
             }
-            ExportListToExcel("lok_zanalizowaneKW.xls", _zanalizwaneKwLokale);
+            ExportListToExcel("lok_zanalizowaneKW.xls", _zanalizowaneKwLokale);
             ExportListToExcel("lok_nieznalezione_w_ewid.xls", _kwNieZnalezioneWEwidLokale);
             _mainForm.SetStatusLabel("Zakończono analizę lokali.");
         }
@@ -885,10 +883,8 @@ namespace KW_reader.Ewid
             foreach (var kwDzialka in kw.Dzial1.DzialkaList)
             {
                 var targetSW = swdeManagerRows.Where(x => getNrDzialki(x[_tabelaSwdeManager.GetColIndexByName("Nr działki")]) == kwDzialka.NumerDzialki).ToList();
-                var targetKw = kw.Dzial1.DzialkaList.Where(x => x.NumerDzialki == kwDzialka.NumerDzialki).ToList();
                 if (targetSW.Count == 0)
                 {
-                    var val = kwDzialka.NumerDzialki;
                     _bledyKw_podstawa.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki + " ", 
                         EwidSlownik.BlNoDzInEwid, 
                         EwidSlownik.PodRubDzialka, 
@@ -1131,10 +1127,8 @@ namespace KW_reader.Ewid
             foreach (var kwDzialka in kw.Dzial1.DzialkaList)
             {
                 var targetSW = ewidRows.Where(x => x[_tabelaEwid.GetColIndexByName("Nr działki")] == kwDzialka.NumerDzialki).ToList();
-                var targetKw = kw.Dzial1.DzialkaList.Where(x => x.NumerDzialki == kwDzialka.NumerDzialki).ToList();
                 if (targetSW.Count == 0)
                 {
-                    var val = kwDzialka.NumerDzialki;
                     _bledyKw_podstawa.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki + " ", EwidSlownik.BlNoDzInEwid, EwidSlownik.PodRubDzialka, kwDzialka.Lp, EwidSlownik.DzeNr, null, kwDzialka.NumerDzialki, "",""));
                 }
                 foreach (var itemRow in targetSW)
@@ -1670,11 +1664,11 @@ namespace KW_reader.Ewid
             excel.SaveExcel();
             csvFile.Close();
         }
-        private void ExportListToExcel(string filepath, List<string> zanalizwaneKw)
+        private void ExportListToExcel(string filepath, List<string> zanalizowaneKw)
         {
             var ExcelWr = new ExcelWriter(System.IO.Path.GetFullPath(filepath), TypRaportu.RaportInny);
 
-            foreach (var item in zanalizwaneKw)
+            foreach (var item in zanalizowaneKw)
             {
                 ExcelWr.AddRowOneColumn(item);
             }

@@ -44,7 +44,6 @@ namespace KW_reader._Tools
         {
             Header = new List<string>();
             Cells = new List<List<string>>();
-            FileInfo fileInfo = new FileInfo(PathFile);
             xlWorkbook = createFactory(PathFile);
 
             if (xlWorkbook == null)
