@@ -220,7 +220,7 @@ namespace KW.Tests
         {
             var dzial2 = new KwDzial2(Path.Combine(Ui.Ksiegi, "AB1C_00012346_1"));
             var args = new object[] { "1/2 Małż.: NOWAK ANNA\nNOWAK TOMASZ\n", "" };
-            var lista = (List<string>)typeof(KwDzial2).GetMethod("createListswdeUsersFromSwdeManaerUserString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dzial2, args);
+            var lista = (List<string>)typeof(KwDzial2).GetMethod("createListSwdeUsersFromSwdeManagerUserString", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dzial2, args);
             Assert.Equal("1/2", args[1]);
             Assert.Contains("1/2  NOWAK ANNA", lista);
         }

@@ -804,7 +804,7 @@ namespace KW_reader
         /// Writes every collected problem, then reports success, cancellation or error through a
         /// message box and the status label.
         /// </summary>
-        private void SaveToExcelListaBladPorownaniaEwid(_Dane.ListaBledow listaBledow, MainForm mainForm1, ExcelWriter exWriter = null)
+        private void SaveToExcelListaBladPorownaniaEwid(_Dane.ListaBledow listaBledow, MainForm mainForm, ExcelWriter exWriter = null)
         {
             try
             {
@@ -837,7 +837,7 @@ namespace KW_reader
                         // The counter advances per register, not per written row, so registers
                         // without problems still move the progress on.
                         if (iter % 20 == 0)
-                            mainForm1.SetStatusLabel("zapisano: " + iter + "/" + count);
+                            mainForm.SetStatusLabel("zapisano: " + iter + "/" + count);
                         iter++;
                     }
                     exWriter.SaveExcel();
@@ -845,20 +845,20 @@ namespace KW_reader
                     System.Windows.Forms.MessageBox.Show("zapisano do pliku",
                         "Zakończono", System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Information);
-                    mainForm1.SetStatusLabel("Zapisano.");
+                    mainForm.SetStatusLabel("Zapisano.");
                 }
                 else
                 {
                     System.Windows.Forms.MessageBox.Show("nie wybrano pliku", "Anulowano",
                         System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                    mainForm1.SetStatusLabel("Anulowano.");
+                    mainForm.SetStatusLabel("Anulowano.");
                 }
             }
             catch (Exception e)
             {
                 System.Windows.Forms.MessageBox.Show("Wystąpił błąd:\n" + e.Message, "Error",
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                mainForm1.SetStatusLabel("Wystąpił błąd.");
+                mainForm.SetStatusLabel("Wystąpił błąd.");
                 AppTools.addLogError(e.Message);
             }
         }

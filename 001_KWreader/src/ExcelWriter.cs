@@ -164,7 +164,7 @@ namespace KW_reader
         /// </summary>
         public  void WriteRow(List<string> collection)
         {
-            List<List<string>> podzielonaKolekcja = createCollectonByCellLength(collection);
+            List<List<string>> podzielonaKolekcja = createCollectionByCellLength(collection);
 
             foreach (var col in podzielonaKolekcja)
             {
@@ -297,7 +297,7 @@ namespace KW_reader
         /// maxCharInCell characters. Excel caps a cell at 32767 characters, so 30000 leaves
         /// headroom. Returns a list of rows, each with as many entries as the input has.
         /// </summary>
-        private List<List<string>> createCollectonByCellLength(List<string> collection)
+        private List<List<string>> createCollectionByCellLength(List<string> collection)
         {
             // Each column needs Length / 30000 + 1 rows. For example, a 65000-character text needs
             // 3 rows, and a null or short value needs 1.
@@ -427,16 +427,16 @@ namespace KW_reader
         /// </summary>
         public void setColorColumn(int col, short color)
         {
-            int rodzieALK = (_mySheet.LastRowNum + 1);
+            int liczbaWierszy = (_mySheet.LastRowNum + 1);
             short kolumnaC = (_mySheet.GetRow(0).LastCellNum);// 7 -> w przypadku 8 kolumn
-            Console.WriteLine("from 1, " + col + "to " + rodzieALK + " , " + col + color.ToString());
+            Console.WriteLine("from 1, " + col + "to " + liczbaWierszy + " , " + col + color.ToString());
             //stworzenie stylu do komorki
 
 
             ICellStyle style = _myBook.CreateCellStyle();
             style.FillForegroundColor = color;
             style.FillPattern = FillPattern.SolidForeground;
-            for (int i = 0; i < rodzieALK; i++)
+            for (int i = 0; i < liczbaWierszy; i++)
             {
                 ICell ce = _mySheet.GetRow(i).GetCell(col);
                 if (ce != null) ce.CellStyle = style;
@@ -850,7 +850,7 @@ namespace KW_reader
         /// colours words in column1. Rows where only one cell exists get the missing cell created
         /// as empty text and are styled as errors.
         /// </summary>
-        internal void setColorsForDiffrence(int column1, int column2)
+        internal void setColorsForDifference(int column1, int column2)
         {
             int rowCount = (_mySheet.LastRowNum );
             int lastCol = (_mySheet.GetRow(0).LastCellNum);// 7 -> w przypadku 8 kolumn
@@ -916,10 +916,10 @@ namespace KW_reader
                             Int16[] valuesKW = Enumerable.Repeat((Int16)0, strValueKw.Length).ToArray();
                             Int16[] valuesEWID = Enumerable.Repeat((Int16)0, strValueEwid.Length).ToArray();
                             List<string> wordsToProcessInKW;
-                            var itElSame = uniqueWordsKW.Intersect(uniqueWordsEWID);
+                            var wordsIntersectEwid = uniqueWordsKW.Intersect(uniqueWordsEWID);
                             // Only column1 words are checked for absence. Words present only in
                             // column2 stay at 0.
-                            wordsToProcessInKW = ((uniqueWordsEWID.Except(itElSame)).ToList());
+                            wordsToProcessInKW = ((uniqueWordsEWID.Except(wordsIntersectEwid)).ToList());
                             //procesowanie slow z ewidencji, których nie ma w kw
                             foreach (string badWordInKW in wordsToProcessInKW)
                             {
@@ -956,7 +956,7 @@ namespace KW_reader
                                 }
                             }
                             //procesowanie wspólnych słow 
-                            foreach (string badWordInE in itElSame)
+                            foreach (string badWordInE in wordsIntersectEwid)
                             {
                                 if (sprawdzCzyPominac(badWordInE))
                                 {

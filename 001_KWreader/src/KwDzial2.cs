@@ -105,12 +105,12 @@ namespace KW_reader
                     continue;
                 }
 
-                foreach (var wlascick in tmpStringList)
+                foreach (var wlasciciel in tmpStringList)
                 {
-                    if (!IsWlascicielInEwOpis(wlascick, EwOpisWlasciciel))
+                    if (!IsWlascicielInEwOpis(wlasciciel, EwOpisWlasciciel))
                     {
                         errorlist.Add(new _Dane.BladPorownaniaEwid(kwDzialka.NumerDzialki, "Błąd Właścicieli ",
-                            "Dział II Własność", "", "Właściciele", "", wlascick, EwOpisWlasciciel, grupaRejestrowa));
+                            "Dział II Własność", "", "Właściciele", "", wlasciciel, EwOpisWlasciciel, grupaRejestrowa));
                     }
                 }
             }
@@ -149,12 +149,12 @@ namespace KW_reader
                 {
                     continue;
                 }
-                foreach (var wlascick in tmpStringList)
+                foreach (var wlasciciel in tmpStringList)
                 {
-                    if (!IsWlascicielInEwOpis(wlascick, EwOpisWlasciciel))
+                    if (!IsWlascicielInEwOpis(wlasciciel, EwOpisWlasciciel))
                     {
                         errorlist.Add(new _Dane.BladPorownaniaEwid(kwLokal.Lp, "Błąd Właścicieli ",
-                            "Dział II Własność", "", "Właściciele", "", wlascick, EwOpisWlasciciel, grupaRejestrowa));
+                            "Dział II Własność", "", "Właściciele", "", wlasciciel, EwOpisWlasciciel, grupaRejestrowa));
                     }
                 }
             }
@@ -192,12 +192,12 @@ namespace KW_reader
                     continue;
                 }
 
-                foreach (var wlascick in tmpStringList)
+                foreach (var wlasciciel in tmpStringList)
                 {
-                    if (!IsWlascicielInEwOpis(wlascick, EwOpisWlasciciel))
+                    if (!IsWlascicielInEwOpis(wlasciciel, EwOpisWlasciciel))
                     {
                         errorlist.Add(new _Dane.BladPorownaniaEwid(kwBudynek.Lp, "Błąd Właścicieli ",
-                            "Dział II Własność", "", "Właściciele", "", wlascick, EwOpisWlasciciel, grupaRejestrowa));
+                            "Dział II Własność", "", "Właściciele", "", wlasciciel, EwOpisWlasciciel, grupaRejestrowa));
                     }
                 }
             }
@@ -817,8 +817,8 @@ namespace KW_reader
             string swdeUdzial = "";
 
 
-            var listwlascicieliKW = createListswdeUsersFromSwdeManaerUserString(wlascicielKW, ref swdeUdzial);
-            var listFullFromSwde = createListswdeUsersFromFullSwdeManaerUserString(swdeWladajacy);
+            var listwlascicieliKW = createListSwdeUsersFromSwdeManagerUserString(wlascicielKW, ref swdeUdzial);
+            var listFullFromSwde = createListSwdeUsersFromFullSwdeManagerUserString(swdeWladajacy);
 
             if (listwlascicieliKW.Count > 1)
             {
@@ -831,9 +831,9 @@ namespace KW_reader
                         continue;
                         //jezeli nie ma udzialu to znaczy idziemy dalej szukamy
                     }
-                    foreach (var wlasciikw in listwlascicieliKW)
+                    foreach (var wlascicielKw in listwlascicieliKW)
                     {
-                        if (!swdeWladajacy.ToUpper().Contains(wlasciikw.ToUpper()))
+                        if (!swdeWladajacy.ToUpper().Contains(wlascicielKw.ToUpper()))
                         {
                             return false;
                         }
@@ -864,9 +864,9 @@ namespace KW_reader
         /// each part after it. Any other non-empty line is kept whole. Empty lines, such as the one
         /// after a trailing '\n', add nothing.
         /// </summary>
-        private List<string> createListswdeUsersFromSwdeManaerUserString(string wlasciciel, ref string swdeUdzial)
+        private List<string> createListSwdeUsersFromSwdeManagerUserString(string wlasciciel, ref string swdeUdzial)
         {
-            var listWalsciciele = new List<string>();
+            var listWlasciciele = new List<string>();
             foreach (var itemline in wlasciciel.Split(new[] { '\n' }))
             {
                 var line = itemline.ToUpper().Split(new[] { "Małż.:".ToUpper() }, StringSplitOptions.RemoveEmptyEntries).ToList();
@@ -878,20 +878,20 @@ namespace KW_reader
                     
                     for (int i = 1; i < line.Count; i++)
                     {
-                        listWalsciciele.Add(swdeUdzial + " " + line[i].ToUpper());
+                        listWlasciciele.Add(swdeUdzial + " " + line[i].ToUpper());
                     }
                 }
                 else
                 {
                     foreach (var item in line)
                     {
-                        listWalsciciele.Add(item.ToUpper());
+                        listWlasciciele.Add(item.ToUpper());
                     }
 
                 }
             }
 
-            return listWalsciciele;
+            return listWlasciciele;
         }
 
 
@@ -899,18 +899,18 @@ namespace KW_reader
         /// Splits the database text on "UDZIAŁ" and drops the piece before the first marker, so
         /// each block starts just after a share marker.
         /// </summary>
-        private List<string> createListswdeUsersFromFullSwdeManaerUserString(string swdeWladajacy)
+        private List<string> createListSwdeUsersFromFullSwdeManagerUserString(string swdeWladajacy)
         {
-            var listWalsciciele = new List<string>();
+            var listWlasciciele = new List<string>();
 
             var temp = swdeWladajacy.ToUpper().Split(new[] { "udział".ToUpper() }, StringSplitOptions.None).ToList();
 
             foreach (var item in temp.Skip(1))
             {
-                listWalsciciele.Add(item.ToUpper());
+                listWlasciciele.Add(item.ToUpper());
             }
 
-            return listWalsciciele;
+            return listWlasciciele;
         }
 
         /// <summary>

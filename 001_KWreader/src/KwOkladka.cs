@@ -87,16 +87,12 @@ namespace KW_reader
             {
                 doc.Load(FilePath, Encoding.UTF8);
 
-                foreach (var error in doc.ParseErrors)
-                {
-                }
-
                 // SelectNodes gives null rather than an empty collection when nothing matches,
                 // hence the null check.
-                var wszyskieTD = doc.DocumentNode.SelectNodes("//td");
-                if (wszyskieTD != null)
+                var wszystkieTD = doc.DocumentNode.SelectNodes("//td");
+                if (wszystkieTD != null)
                 {
-                    foreach (var td in wszyskieTD)
+                    foreach (var td in wszystkieTD)
                     {
                         // Labels must match exactly after trimming, including Polish diacritics,
                         // which is why the file is loaded as UTF-8.

@@ -680,9 +680,9 @@ namespace KW_reader {
                             row.nrDzPorownanie = itemDzialka;
                             used.Add(itemDzialka);
                         }else {
-                            var DzialkiRows2 = DzialkiEwOpisTabela.GetDzialkiRowsByKwEwopis(itemKw.NumerKw);
+                            var DzialkiRows = DzialkiEwOpisTabela.GetDzialkiRowsByKwEwopis(itemKw.NumerKw);
                             var index = DzialkiEwOpisTabela.GetColIndexByName("ARK");
-                            foreach (EwidRow t2 in DzialkiRows2)
+                            foreach (EwidRow t2 in DzialkiRows)
                             {
                                 var arkusz = t2[index];
                                 Console.WriteLine("arkusz: "+arkusz.ToString());

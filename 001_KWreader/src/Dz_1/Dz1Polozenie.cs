@@ -27,11 +27,11 @@ namespace KW_reader.Dz_1
         {
             if (noFile)
             {
-                setBrakdanych();
+                setBrakDanych();
             }
         }
 
-        void setBrakdanych()
+        void setBrakDanych()
         {
         }
 

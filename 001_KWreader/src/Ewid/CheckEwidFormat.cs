@@ -24,18 +24,18 @@ namespace KW_reader.Ewid
                 this.chxHeader.Checked = true;
                 using(System.IO.StreamReader FileReader = new System.IO.StreamReader(filePath))
                 {
-                    int liczner = 4;
+                    int licznik = 4;
                     string ReadFile;
                     while ((ReadFile = FileReader.ReadLine()) != null)
                     {
-                        if (liczner == 4)
+                        if (licznik == 4)
                             this.Separator = this.GetSeparator(ReadFile);
                         
                         this.EwidAreaViewer.AppendText(ReadFile + '\n');
                         // Post-decrement: the count goes 4, 3, 2, 1, 0, and the break fires only
                         // after the fifth line is appended, so the preview shows at most five
                         // lines. Only the first line is used to guess the separator.
-                        if (liczner-- < 1)
+                        if (licznik-- < 1)
                             break;
                     }
                 }

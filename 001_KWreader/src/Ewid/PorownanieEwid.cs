@@ -284,22 +284,22 @@ namespace KW_reader.Ewid
                         checkedDz.Add(itemDZ.Split('.')[1]);
                     }
 
-                    foreach (var kwDzialki1 in kwDzialki)
+                    foreach (var kwDzialka in kwDzialki)
                     {
                         // If a KW parcel has no identifier, it is compared against every matching
                         // EwOpis row, without checking the sheet.
-                        if (IsEmpty(kwDzialki1.IdentyfikatorDzialki))
+                        if (IsEmpty(kwDzialka.IdentyfikatorDzialki))
                         {
-                            foreach (var EwopisDzialki1 in EwopisDzialki)
+                            foreach (var ewopisDzialka in EwopisDzialki)
                             {
-                                PorownajDzialkaEwOpis(ref _bledyKw_podstawaEwopis, kwDzialki1, EwopisDzialki1, kw, _tabelaEwopis);
+                                PorownajDzialkaEwOpis(ref _bledyKw_podstawaEwopis, kwDzialka, ewopisDzialka, kw, _tabelaEwopis);
                             }
                             continue;
                         }
                         // A parcel whose identifier does not contain "ar" (case-insensitive) is
                         // not compared at all.
-                        if (!kwDzialki1.IdentyfikatorDzialki.ToLower().Contains("ar")) continue;
-                        var idSplit = kwDzialki1.IdentyfikatorDzialki.Split('.').ToList();
+                        if (!kwDzialka.IdentyfikatorDzialki.ToLower().Contains("ar")) continue;
+                        var idSplit = kwDzialka.IdentyfikatorDzialki.Split('.').ToList();
                         string numer,numerobreb;
                         try
                         {
@@ -339,7 +339,7 @@ namespace KW_reader.Ewid
                                 // sheet.
                                 if (IsEmpty(refNumProt)) 
                                 {
-                                    PorownajDzialkaEwOpis(ref _bledyKw_podstawaEwopis, kwDzialki1, item, kw, _tabelaEwopis);
+                                    PorownajDzialkaEwOpis(ref _bledyKw_podstawaEwopis, kwDzialka, item, kw, _tabelaEwopis);
                                     continue;
                                 }
                                 try
@@ -348,7 +348,7 @@ namespace KW_reader.Ewid
                                     // porownanie po numerze + porownanie numeru ewidencyjnego ar
                                     if (iref == inumberob)
                                     {
-                                        PorownajDzialkaEwOpis(ref _bledyKw_podstawaEwopis, kwDzialki1, item, kw, _tabelaEwopis);
+                                        PorownajDzialkaEwOpis(ref _bledyKw_podstawaEwopis, kwDzialka, item, kw, _tabelaEwopis);
                                         checkedDz.Add(numer);
                                     }
                                 }
@@ -479,8 +479,8 @@ namespace KW_reader.Ewid
                     if (!IsEmpty(kwDzialka.NumerObrebu))
                     {
                         var kwNumber = int.Parse(kwDzialka.NumerObrebu);
-                        var ewidNUmer = int.Parse(itemDzialkaEwOpis[_tabelaEwOpis.GetColIndexByName("NR_OBR")]);
-                        if (!(kwNumber == ewidNUmer))
+                        var ewidNumer = int.Parse(itemDzialkaEwOpis[_tabelaEwOpis.GetColIndexByName("NR_OBR")]);
+                        if (!(kwNumber == ewidNumer))
                         {
                             bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, blad, EwidSlownik.PodRubDzialka,
                                                                                         kwDzialka.Lp, EwidSlownik.DzeObrNr, "", kwDzialka.NumerObrebu, itemDzialkaEwOpis[_tabelaEwOpis.GetColIndexByName("NR_OBR")], itemDzialkaEwOpis[_tabelaEwOpis.GetColIndexByName("JR")]));
@@ -562,8 +562,8 @@ namespace KW_reader.Ewid
                 // The floor is compared as an integer, so "03" and "3" match. Any value that does
                 // not parse, on either side, is reported as a floor mismatch.
                 var kwNumer = int.Parse(kwLokal.Kondygnacja);
-                var ewidNUmer = int.Parse(itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NRKON")]);
-                if (!(kwNumer == ewidNUmer))
+                var ewidNumer = int.Parse(itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NRKON")]);
+                if (!(kwNumer == ewidNumer))
                 {
                     bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwLokal.Lp, "Niewłaściwe piętro", "Podrubryka 1.4.4 - Lokal",
                                                                                                 kwLokal.Lp, "8. Kondygnacja", "", kwLokal.Kondygnacja, itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("NRKON")], itemLokalEwOpis[_tabelaEwOpis.GetColIndexByName("JR")]));
@@ -1061,13 +1061,13 @@ namespace KW_reader.Ewid
                     }
                 }
             }
-            var kluczVall = _ewidSposobKorzystania.GetPelnaNazwa(maxKey);
+            var kluczVal = _ewidSposobKorzystania.GetPelnaNazwa(maxKey);
             // This is a substring test. The KW text only has to contain the full name of the
             // dominant land use, so extra uses listed in the KW are not reported.
-            if (!kwDzialka.SposobKorzystania.ToLower().Trim().Contains(kluczVall.ToLower()))
+            if (!kwDzialka.SposobKorzystania.ToLower().Trim().Contains(kluczVal.ToLower()))
             {
-                bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, GetBladType(kwDzialka.SposobKorzystania, kluczVall), EwidSlownik.PodRubDzialka,
-                                                 kwDzialka.Lp, EwidSlownik.DzeSpKorz, "", kwDzialka.SposobKorzystania, kluczVall, ""));
+                bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, GetBladType(kwDzialka.SposobKorzystania, kluczVal), EwidSlownik.PodRubDzialka,
+                                                 kwDzialka.Lp, EwidSlownik.DzeSpKorz, "", kwDzialka.SposobKorzystania, kluczVal, ""));
             }
 
             // wlasciciele
@@ -1075,7 +1075,7 @@ namespace KW_reader.Ewid
                 kwDzialka,
                 ""));
         }
-        #region Swdemanager
+        #region SwdeManager
         /// <summary>
         /// Keeps the part after the last dot, so an SWDE number like "0012.45/3" becomes "45/3". A
         /// value without a dot is returned unchanged.
@@ -1335,16 +1335,16 @@ namespace KW_reader.Ewid
                 }
             }
 
-            foreach (var uliacId in kwDzialka.UlicaList)
+            foreach (var ulicaId in kwDzialka.UlicaList)
             {
                 var ulicaval = itemDzialkaEwid[_tabelaEwid.GetColIndexByName("Adres")];
                 // Street checks are skipped when the ewid address is empty. Otherwise each KW
                 // street identifier must appear in the address.
                 if (!IsEmpty(ulicaval))
-                    if (!(ulicaval.ToLower().Contains(uliacId.UlicaId.ToLower())))
+                    if (!(ulicaval.ToLower().Contains(ulicaId.UlicaId.ToLower())))
                     {
                         bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, EwidSlownik.BlDiffVal, EwidSlownik.PodRubDzialka,
-                                kwDzialka.Lp, EwidSlownik.DzeUl, uliacId.Lp, uliacId.UlicaId, ulicaval, itemDzialkaEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
+                                kwDzialka.Lp, EwidSlownik.DzeUl, ulicaId.Lp, ulicaId.UlicaId, ulicaval, itemDzialkaEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
                     }
             }
 
@@ -1379,11 +1379,11 @@ namespace KW_reader.Ewid
                     }
                 }
             }
-            var kluczVall = _ewidSposobKorzystania.GetPelnaNazwa(maxKey);
-            if (!kwDzialka.SposobKorzystania.ToLower().Trim().Contains(kluczVall.ToLower()))
+            var kluczVal = _ewidSposobKorzystania.GetPelnaNazwa(maxKey);
+            if (!kwDzialka.SposobKorzystania.ToLower().Trim().Contains(kluczVal.ToLower()))
             {
-                bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, GetBladType(kwDzialka.SposobKorzystania, kluczVall), EwidSlownik.PodRubDzialka,
-                                                kwDzialka.Lp, EwidSlownik.DzeSpKorz, null, kwDzialka.SposobKorzystania, kluczVall, itemDzialkaEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
+                bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwDzialka.NumerDzialki, GetBladType(kwDzialka.SposobKorzystania, kluczVal), EwidSlownik.PodRubDzialka,
+                                                kwDzialka.Lp, EwidSlownik.DzeSpKorz, null, kwDzialka.SposobKorzystania, kluczVal, itemDzialkaEwid[_tabelaEwid.GetColIndexByName("Nr JR")]));
             }
    
             bledyKw.AddRangeBladPorownania(kW.Dzial2.GetBledyWlascicieli(itemDzialkaEwid[_tabelaEwid.GetColIndexByName("Władający")], 
@@ -1401,7 +1401,7 @@ namespace KW_reader.Ewid
                     kwBudynek.Lp, "1. Identyfikator budynku", null, kwBudynek.IdentyfikatorBudynku, itemBudynekEwid[_tabelaEwid.GetColIndexByName("Identyfikator")], itemBudynekEwid[_tabelaEwid.GetColIndexByName("Nr JRB")]));
             }
 
-            foreach (var dzialiId in kwBudynek.IdentyfikatorDzialki)
+            foreach (var dzialkaId in kwBudynek.IdentyfikatorDzialki)
             {
                 // Every parcel number in the comma-separated list is prefixed with the building's
                 // precinct. Each KW parcel identifier that differs from one of these combinations
@@ -1411,11 +1411,11 @@ namespace KW_reader.Ewid
                 var nrObrebu = itemBudynekEwid[_tabelaEwid.GetColIndexByName("Identyfikator")].Substring(0, itemBudynekEwid[_tabelaEwid.GetColIndexByName("Identyfikator")].LastIndexOf('.'));
                 foreach (var id in ewidIds)
                 {
-                    blad = GetBladType(dzialiId.DzialkaId.ToLower(), (nrObrebu + "." + id).ToLower());
+                    blad = GetBladType(dzialkaId.DzialkaId.ToLower(), (nrObrebu + "." + id).ToLower());
                     if (blad != "")
                     {
                         bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwBudynek.Lp, blad, "Podrubryka 1.4.2 - Budynek",
-                            kwBudynek.Lp, "2. Identyfikator działki", dzialiId.Lp, dzialiId.DzialkaId, nrObrebu + "." + id, itemBudynekEwid[_tabelaEwid.GetColIndexByName("Nr JRB")]));
+                            kwBudynek.Lp, "2. Identyfikator działki", dzialkaId.Lp, dzialkaId.DzialkaId, nrObrebu + "." + id, itemBudynekEwid[_tabelaEwid.GetColIndexByName("Nr JRB")]));
                     }
                 }
             }
@@ -1528,8 +1528,8 @@ namespace KW_reader.Ewid
                 try
                 {
                     var kwNumer = int.Parse(kwLokal.Kondygnacja);
-                    var ewidNUmer = int.Parse(itemLokalEwid[_tabelaEwid.GetColIndexByName("Piętro")]);
-                    if (!(kwNumer == ewidNUmer))
+                    var ewidNumer = int.Parse(itemLokalEwid[_tabelaEwid.GetColIndexByName("Piętro")]);
+                    if (!(kwNumer == ewidNumer))
                     {
                         bledyKw.AddBladPorownania(new BladPorownaniaEwid(kwLokal.Lp, "Niewłaściwe piętro", "Podrubryka 1.4.4 - Lokal",
                                                                                                     kwLokal.Lp, "8. Kondygnacja", null, kwLokal.Kondygnacja, itemLokalEwid[_tabelaEwid.GetColIndexByName("Piętro")],
@@ -1660,7 +1660,7 @@ namespace KW_reader.Ewid
                 }
             }
             excel.setHeaderBold();
-            excel.setColorsForDiffrence(7,8);
+            excel.setColorsForDifference(7,8);
             excel.SaveExcel();
             csvFile.Close();
         }

@@ -53,16 +53,16 @@ namespace KW_reader._Dane
             // Unlike the parameterless overload, this one trims every value and prepends the
             // register number, giving ten cells that match GetBledyHeader; a null field stays null
             // instead of throwing.
-            List<string> row = new List<string>(){ (nrKw!=null)?nrKw.ToString().Trim():null
-                                                             ,_NumerObiektu?.ToString().Trim()    
-                                                             ,_RodzajBledu?.ToString().Trim()   
-                                                             ,_Rubryka?.ToString().Trim()
-                                                             ,_LpRubryka?.ToString().Trim()  
-                                                             ,_NazwaPola?.ToString().Trim()   
-                                                             ,_LpPola?.ToString().Trim()        
-                                                             ,_WartoscAktualna?.ToString().Trim() 
-                                                             ,_WartoscEwid?.ToString().Trim()    
-                                                             ,_GrupaRejestrowa?.ToString().Trim() };
+            List<string> row = new List<string>(){ (nrKw!=null)?nrKw.Trim():null
+                                                             ,_NumerObiektu?.Trim()    
+                                                             ,_RodzajBledu?.Trim()   
+                                                             ,_Rubryka?.Trim()
+                                                             ,_LpRubryka?.Trim()  
+                                                             ,_NazwaPola?.Trim()   
+                                                             ,_LpPola?.Trim()        
+                                                             ,_WartoscAktualna?.Trim() 
+                                                             ,_WartoscEwid?.Trim()    
+                                                             ,_GrupaRejestrowa?.Trim() };
             return row;
         }
 
@@ -129,7 +129,7 @@ namespace KW_reader._Dane
                 .Distinct().ToList();
 
         }
-        public List<BladPorownaniaEwid> getListaBladowBynrObiektu(string nrObiektu)
+        public List<BladPorownaniaEwid> getListaBledowByNrObiektu(string nrObiektu)
         {
             // Matching uses the same lowercase-and-trim rule as getListaNrObiektow, so every key
             // that method returns finds its entries again here.
