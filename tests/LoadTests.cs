@@ -27,8 +27,8 @@ namespace KW.Tests
                 Assert.Equal("141201_1.0001.12/3.1_BUD", budynek.IdentyfikatorBudynku);
                 Assert.Equal("AB1C/00012346/1", budynek.WyodrebnioneLokale.Single().NumerKsiegiWieczystej);
                 Assert.Equal("KOWALSKI", grunt.Dzial2.ListaOsobFizycznychKW().Single().Nazwisko);
-                Assert.Equal("DO 31.12.2099", grunt.Dzial1Sp.PrawoUzytkownika.OkresUzytkownika.TrescPola);
-                Assert.Equal("ZABUDOWA MIESZKANIOWA", grunt.Dzial1Sp.PrawoUzytkownika.SposobKorzystania.TrescPola);
+                Assert.Equal("DO 31.12.2099", grunt.Dzial1Sp.PrawoUzytkowania.OkresUzytkowania.TrescPola);
+                Assert.Equal("ZABUDOWA MIESZKANIOWA", grunt.Dzial1Sp.PrawoUzytkowania.SposobKorzystania.TrescPola);
                 var lokal = ksiegi[1].Dzial1.LokalList.Single();
                 Assert.Equal("141201_1.0001.12/3.1_BUD.1_LOK", lokal.IdentyfikatorLokalu);
                 Assert.Equal(2, ksiegi[1].Dzial2.ListaOsobFizycznychKW().Count);

@@ -10,7 +10,7 @@ namespace KW_reader
     public class KwDzial1Sp
     {
         public List<Dz1SpisPraw_1_11_1> SpisPraw_Lista;
-        public Dz1PrawoUzytkowaniaWieczystego1_11_2 PrawoUzytkownika;
+        public Dz1PrawoUzytkowaniaWieczystego1_11_2 PrawoUzytkowania;
         public Dz_1_OpisSpoldzielni_1_11_3 OpisSpoldzielni;
         /// <summary>
         /// These are the markers that end the "7. Rodzaj zmiany" list: an empty cell, a dash, the
@@ -32,7 +32,7 @@ namespace KW_reader
         {
             _filePath = pathFolder + "\\Dzial_1-Sp.html";
             SpisPraw_Lista = new List<Dz1SpisPraw_1_11_1>();
-            PrawoUzytkownika = new Dz1PrawoUzytkowaniaWieczystego1_11_2();
+            PrawoUzytkowania = new Dz1PrawoUzytkowaniaWieczystego1_11_2();
             OpisSpoldzielni = new Dz_1_OpisSpoldzielni_1_11_3();
             // Any parse failure is swallowed here. The path is appended to bledy.txt in the
             // working directory, and the object is left with whatever was filled before the
@@ -140,19 +140,19 @@ namespace KW_reader
 
         private void parseSpisPraw_11_2(HtmlNode node)
         {
-            if (PrawoUzytkownika == null)
-                PrawoUzytkownika = new Dz1PrawoUzytkowaniaWieczystego1_11_2();
+            if (PrawoUzytkowania == null)
+                PrawoUzytkowania = new Dz1PrawoUzytkowaniaWieczystego1_11_2();
 
             if (node.InnerText.Trim() == "1. Okres użytkowania")
             {
-                PrawoUzytkownika.OkresUzytkownika.IndexWpisu = node.NextSibling.InnerText.Trim();
-                PrawoUzytkownika.OkresUzytkownika.TrescPola = node.NextSibling.NextSibling.InnerText.Trim();
+                PrawoUzytkowania.OkresUzytkowania.IndexWpisu = node.NextSibling.InnerText.Trim();
+                PrawoUzytkowania.OkresUzytkowania.TrescPola = node.NextSibling.NextSibling.InnerText.Trim();
 
             }
             else if (node.InnerText.Trim() == "2. Sposób korzystania")
             {
-                PrawoUzytkownika.SposobKorzystania.IndexWpisu = node.NextSibling.InnerText.Trim();
-                PrawoUzytkownika.SposobKorzystania.TrescPola = node.NextSibling.NextSibling.InnerText.Trim();
+                PrawoUzytkowania.SposobKorzystania.IndexWpisu = node.NextSibling.InnerText.Trim();
+                PrawoUzytkowania.SposobKorzystania.TrescPola = node.NextSibling.NextSibling.InnerText.Trim();
 
             }
             else

@@ -7,12 +7,12 @@ namespace KW_reader.Dz_1
     /// </summary>
     public class Dz1PrawoUzytkowaniaWieczystego1_11_2
     {
-        public KW_Wpis OkresUzytkownika;
+        public KW_Wpis OkresUzytkowania;
         public KW_Wpis SposobKorzystania;
 
         public Dz1PrawoUzytkowaniaWieczystego1_11_2()
         {
-            OkresUzytkownika = new KW_Wpis();
+            OkresUzytkowania = new KW_Wpis();
             SposobKorzystania = new KW_Wpis();
         }
 

@@ -10,18 +10,18 @@ internal class EwidSposobKorzystania
     public string Oznaczenie;
     public string OpisSlowny;
     public string UzytekG5Ofu;
-    public string KonturG50Zu;
+    public string KonturG5Ozu;
     public string KonturG5Ozk;
 	
 	public EwidSposobKorzystania () {}
 	
-	public EwidSposobKorzystania (String v1, String v2, String v3, String v4, String v5)
+	public EwidSposobKorzystania (String oznaczenie, String opisSlowny, String uzytekG5Ofu, String konturG5Ozu, String konturG5Ozk)
 	{
-		Oznaczenie = v1;
-		OpisSlowny = v2;
-		UzytekG5Ofu = v3;
-		KonturG50Zu = v4;
-		KonturG5Ozk = v5;	
+		Oznaczenie = oznaczenie;
+		OpisSlowny = opisSlowny;
+		UzytekG5Ofu = uzytekG5Ofu;
+		KonturG5Ozu = konturG5Ozu;
+		KonturG5Ozk = konturG5Ozk;	
 	}
 	
 	/// <summary>
@@ -33,7 +33,7 @@ internal class EwidSposobKorzystania
 		str += Oznaczenie + " ; ";
     	str += OpisSlowny + " ; ";
     	str += UzytekG5Ofu + " ; ";
-    	str += KonturG50Zu + " ; ";
+    	str += KonturG5Ozu + " ; ";
     	str += KonturG5Ozk + " ; ";
 	return str;
 	}
