@@ -44,7 +44,7 @@ namespace KW_reader.Ewid
                 MessageBox.Show("Nie znaleziono pliku", "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        private void radioButton4_CheckedChanged(object sender, EventArgs e)
+        private void radInny_CheckedChanged(object sender, EventArgs e)
         {
             this.txtSeparator.Enabled = this.radInny.Checked;
         }
@@ -82,7 +82,7 @@ namespace KW_reader.Ewid
                     this.radTab.Checked = true;
 
                 if (lineFile.Contains(','))
-                    this.radColon.Checked = true;
+                    this.radComma.Checked = true;
 
                 if (lineFile.Contains(';'))
                     this.radSemiColon.Checked = true;
@@ -90,7 +90,7 @@ namespace KW_reader.Ewid
 
             if (this.radSemiColon.Checked)
                 return ';';
-            else if (this.radColon.Checked)
+            else if (this.radComma.Checked)
                 return ',';
             else if (this.radTab.Checked)
                 return '\t';
@@ -126,7 +126,7 @@ namespace KW_reader.Ewid
             this.EwidAreaViewer = new System.Windows.Forms.RichTextBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.radInny = new System.Windows.Forms.RadioButton();
-            this.radColon = new System.Windows.Forms.RadioButton();
+            this.radComma = new System.Windows.Forms.RadioButton();
             this.radTab = new System.Windows.Forms.RadioButton();
             this.radSemiColon = new System.Windows.Forms.RadioButton();
             this.label1 = new System.Windows.Forms.Label();
@@ -150,7 +150,7 @@ namespace KW_reader.Ewid
             // groupBox1
             // 
             this.groupBox1.Controls.Add(this.radInny);
-            this.groupBox1.Controls.Add(this.radColon);
+            this.groupBox1.Controls.Add(this.radComma);
             this.groupBox1.Controls.Add(this.radTab);
             this.groupBox1.Controls.Add(this.radSemiColon);
             this.groupBox1.Controls.Add(this.label1);
@@ -174,19 +174,19 @@ namespace KW_reader.Ewid
             this.radInny.TabStop = true;
             this.radInny.Text = "Inny:";
             this.radInny.UseVisualStyleBackColor = true;
-            this.radInny.CheckedChanged += new System.EventHandler(this.radioButton4_CheckedChanged);
+            this.radInny.CheckedChanged += new System.EventHandler(this.radInny_CheckedChanged);
             // 
-            // radColon
+            // radComma
             // 
-            this.radColon.AutoSize = true;
-            this.radColon.Font = new System.Drawing.Font("Arial Black", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.radColon.Location = new System.Drawing.Point(128, 196);
-            this.radColon.Name = "radColon";
-            this.radColon.Size = new System.Drawing.Size(29, 19);
-            this.radColon.TabIndex = 7;
-            this.radColon.TabStop = true;
-            this.radColon.Text = ",";
-            this.radColon.UseVisualStyleBackColor = true;
+            this.radComma.AutoSize = true;
+            this.radComma.Font = new System.Drawing.Font("Arial Black", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.radComma.Location = new System.Drawing.Point(128, 196);
+            this.radComma.Name = "radComma";
+            this.radComma.Size = new System.Drawing.Size(29, 19);
+            this.radComma.TabIndex = 7;
+            this.radComma.TabStop = true;
+            this.radComma.Text = ",";
+            this.radComma.UseVisualStyleBackColor = true;
             // 
             // radTab
             // 
@@ -293,7 +293,7 @@ namespace KW_reader.Ewid
         private System.Windows.Forms.RadioButton radTab;
         private System.Windows.Forms.RadioButton radSemiColon;
         private System.Windows.Forms.RadioButton radInny;
-        private System.Windows.Forms.RadioButton radColon;
+        private System.Windows.Forms.RadioButton radComma;
 
     }
 }
