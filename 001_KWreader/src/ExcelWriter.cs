@@ -515,7 +515,7 @@ namespace KW_reader
         /// up to LastCellNum must exist, or GetCell returns null and the assignment throws before
         /// any data row is styled.
         /// </summary>
-        public void setColorsInExcel(_Dane.TypRaportu raportDzialki)
+        public void setColorsInExcel(_Dane.TypRaportu typRaportu)
         {
             int rowCount = (_mySheet.LastRowNum );
             int lastCol = (_mySheet.GetRow(0).LastCellNum);// 7 -> w przypadku 8 kolumn
@@ -540,7 +540,7 @@ namespace KW_reader
                                 // later columns are shifted back by 3 to reuse the same case
                                 // numbers. For example, column 7 maps to 4, 10 to 7, 13 to 10 and
                                 // 14 to 11.
-                                if (raportDzialki == _Dane.TypRaportu.RaportDzialkiWithObr)
+                                if (typRaportu == _Dane.TypRaportu.RaportDzialkiWithObr)
                                 {
                                     if (iterNCell > 4)
                                         tmpIter = iterNCell - 3;

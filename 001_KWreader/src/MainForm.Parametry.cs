@@ -578,12 +578,12 @@ namespace KW_reader
             foreach (string kw in _listaKwPaths)
             {
                 //ilosc nieruchemosci w ksiedze
-                int dziskw = 0, bydskw = 0, urdskw = 0, locdskw = 0;
+                int dzialekWKw = 0, budynkowWKw = 0, urzadzenWKw = 0, lokaliWKw = 0;
                 // A folder without this page still gets a CSV row, with all four counts at zero,
                 // so every subfolder appears once in the output.
                 if (!File.Exists(kw + "\\Dzial_1-O.html"))
                 {
-                    wynikWyszukiwaniaCsv.Write(kw + ";" + dziskw + ";" + bydskw + ";" + urdskw + ";" + locdskw + "\n");
+                    wynikWyszukiwaniaCsv.Write(kw + ";" + dzialekWKw + ";" + budynkowWKw + ";" + urzadzenWKw + ";" + lokaliWKw + "\n");
                     continue;
                 }
                 HtmlDocument htmlDzialI = new HtmlDocument();
@@ -597,21 +597,21 @@ namespace KW_reader
                         // is compared against all four labels, and a page with no td cells leaves
                         // every count at zero.
                         if (node.InnerText.Trim() == "1. Identyfikator działki")
-                            dziskw++;
+                            dzialekWKw++;
                         if (node.InnerText.Trim() == "1. Identyfikator budynku")
-                            bydskw++;
+                            budynkowWKw++;
                         // Devices are counted by the "3. Opis" label alone, so any other cell with
                         // exactly this text on the page also adds to the device count.
                         if (node.InnerText.Trim() == "3. Opis")
-                            urdskw++;
+                            urzadzenWKw++;
                         if (node.InnerText.Trim() == "1. Identyfikator lokalu")
-                            locdskw++;
+                            lokaliWKw++;
                     }
-                wynikWyszukiwaniaCsv.Write(kw + ";" + dziskw + ";" + bydskw + ";" + urdskw + ";" + locdskw + "\n");
-                ileDzialek += dziskw;
-                ileBudynkow += bydskw;
-                ileUrzadzen += urdskw;
-                ileLokali += locdskw;
+                wynikWyszukiwaniaCsv.Write(kw + ";" + dzialekWKw + ";" + budynkowWKw + ";" + urzadzenWKw + ";" + lokaliWKw + "\n");
+                ileDzialek += dzialekWKw;
+                ileBudynkow += budynkowWKw;
+                ileUrzadzen += urzadzenWKw;
+                ileLokali += lokaliWKw;
             }
             String txtSubDir = "Podsumowanie działania analizy programu KW_reader\n";
             // The total counts every subfolder found, including those skipped for lacking the
