@@ -80,11 +80,11 @@ namespace KW_reader
             if (System.IO.File.Exists(FilePath))
             {
                 htmlDoc.Load(FilePath,Encoding.UTF8);
-                var paragraphs = htmlDoc.DocumentNode.SelectNodes("//td");
+                var tdCollection = htmlDoc.DocumentNode.SelectNodes("//td");
                 String status = "";
-                if (paragraphs != null)
+                if (tdCollection != null)
                 {
-                    foreach (var node in paragraphs)
+                    foreach (var node in tdCollection)
                     {
                         // Heading checks come before the switch so the heading cell itself is also
                         // passed to the new handler; the handlers ignore it because it matches
