@@ -116,10 +116,8 @@ namespace KW_reader.Ewid
                     _bledyKwListEwopis.Add(blad);
                 }
                 else
-                    _zanalizowaneKwLokaleEwopis.Add(kw.NumerKw);
-
-                if (ewRec.Count > 0)
                 {
+                    _zanalizowaneKwLokaleEwopis.Add(kw.NumerKw);
                     _bledyKwListEwopis.Add(AnalizujKwZEwOpisLokale(kw, ewRec, tabelaEwopisLokale));
                 }
                 i += 1;
@@ -171,10 +169,8 @@ namespace KW_reader.Ewid
                     _bledyKwListEwopis.Add(blad);
                 }
                 else
-                    _zanalizowaneKwBudynkiEwopis.Add(kw.NumerKw);
-
-                if (ewRec.Count > 0)
                 {
+                    _zanalizowaneKwBudynkiEwopis.Add(kw.NumerKw);
                     _bledyKwListEwopis.Add(AnalizujKwZEwOpisBudynki(kw, ewRec, tabelaEwopisBudynki));
                 }
                 Console.WriteLine("Budynek: " + kw.NumerKw);
