@@ -134,15 +134,9 @@ namespace KW.Tests
 
                 // From Excel: the first data row, past an empty row, its spaced number normalized;
                 // with the address right, the floor is still checked.
-                var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
-                var sheet = book.CreateSheet("Lokale");
-                string[][] cells = { new[] { "Nr KW", "Identyfikator", "Adres", "Funkcja", "Liczba izb", "Piętro", "Nr JR", "Władający" },
+                Ui.Get<TextBox>(form, "lok_ewidTxtPath").Text = Ui.WriteSheet(Path.Combine(dir, "lokale.xls"), new[] { new[] { "Nr KW", "Identyfikator", "Adres", "Funkcja", "Liczba izb", "Piętro", "Nr JR", "Władający" },
                     new[] { "AB1C / 00012346 / 1", "141201_1.0001.12/3.1_BUD.1_LOK", "ul. LEŚNA 5/1", "MIESZKALNY", "1", "2", "8", "1/1 NOWAK ANNA MARIA (JÓZEF, ZOFIA)" },
-                    null, new[] { "AB1C/00099999/6" } };
-                for (int i = 0; i < cells.Length; i++)
-                    for (int j = 0; cells[i] != null && j < cells[i].Length; j++) (sheet.GetRow(i) ?? sheet.CreateRow(i)).CreateCell(j).SetCellValue(cells[i][j]);
-                using (var f = File.Create(Path.Combine(dir, "lokale.xls"))) book.Write(f);
-                Ui.Get<TextBox>(form, "lok_ewidTxtPath").Text = Path.Combine(dir, "lokale.xls");
+                    null, new[] { "AB1C/00099999/6" } });
                 Ui.Call(form, "lok_EwidBtnRun_Click", null, EventArgs.Empty);
                 Assert.Contains(Ui.Sheet(Path.Combine(dir, "Ewid", "lk_zbiorczy.xls")), r => r.Contains("Niewłaściwe piętro") && r.Contains(";1;2;"));
             }, SaveOrFormat);

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace KW.Tests
@@ -10,20 +9,8 @@ namespace KW.Tests
     public class SwdeManagerTests
     {
         /// <summary>A SWDE Manager export: a title row, the header, data rows.</summary>
-        static string Export(string dir, string[] header, params string[][] rows)
-        {
-            var book = new HSSFWorkbook();
-            var sheet = book.CreateSheet("SWDE");
-            sheet.CreateRow(0).CreateCell(0).SetCellValue("Raport SWDE Manager");
-            foreach (var (cells, i) in new[] { header }.Concat(rows).Select((r, i) => (r, i)))
-            {
-                var row = sheet.CreateRow(i + 1);
-                for (int j = 0; j < cells.Length; j++) if (cells[j] != null) row.CreateCell(j).SetCellValue(cells[j]);
-            }
-            var path = Path.Combine(dir, "swde.xls");
-            using (var f = File.Create(path)) book.Write(f);
-            return path;
-        }
+        static string Export(string dir, string[] header, params string[][] rows) =>
+            Ui.WriteSheet(Path.Combine(dir, "swde.xls"), new[] { new[] { "Raport SWDE Manager" }, header }.Concat(rows));
 
         static bool IsSaveDialog(Form f) => f.Text.StartsWith("Save");
 

@@ -141,6 +141,20 @@ namespace KW.Tests
                 .Select(r => string.Join(";", r.Cells.Select(c => c.ToString()))).ToList();
         }
 
+        /// <summary>Writes an .xls of one sheet at path, a row a line; a null line or cell stays empty.</summary>
+        public static string WriteSheet(string path, IEnumerable<string[]> rows)
+        {
+            var book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            var sheet = book.CreateSheet();
+            foreach (var (cells, i) in rows.Select((r, i) => (r, i)).Where(x => x.r != null))
+            {
+                var row = sheet.CreateRow(i);
+                for (int j = 0; j < cells.Length; j++) if (cells[j] != null) row.CreateCell(j).SetCellValue(cells[j]);
+            }
+            using (var f = File.Create(path)) book.Write(f);
+            return path;
+        }
+
         public static void Set(object target, string field, object value)
         {
             target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
