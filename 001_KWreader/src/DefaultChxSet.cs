@@ -183,9 +183,8 @@ namespace KW_reader
             if (File.Exists(filepath) && filepath.Trim() != "")
             {
                 string line = "";
-                StreamReader sr = new StreamReader(filepath);
                 // The file is closed even when a value throws while it is read.
-                try {
+                using (StreamReader sr = new StreamReader(filepath))
                 while((line = sr.ReadLine()) != null)
                 {
                     // Only lines whose colon is past the first character are taken. This drops
@@ -199,7 +198,6 @@ namespace KW_reader
                         SetParam(temp[0].Trim(), temp[1].Trim());
                     }
                 }
-                } finally { sr.Close(); }
                 return true;
             }
             else return false;
